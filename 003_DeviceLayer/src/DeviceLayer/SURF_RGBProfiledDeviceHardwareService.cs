@@ -1,0 +1,48 @@
+using System;
+using System.Diagnostics;
+using Zalvazo.Devices;
+using Zalvazo.RATPro;
+using Zalvazo.HardwareControl;
+using Zalvazo.Diagnostics;
+
+
+namespace DeviceLayer
+{
+    class SURF_RGBProfiledDeviceHardwareService : ProfiledDeviceHardwareService
+    {
+        #region Public Interface Functions
+
+        /// <summary>
+        /// IsDeviceValid - Is this interface device valid.
+        /// </summary>
+        /// <param name="device"></param>
+        /// <returns></returns>
+        public override bool IsDeviceValid(Device device)
+        {
+            bool isValid = SURF_RGBInterface.Instance.IsDeviceValid(device);
+
+            if (isValid)
+            {
+                try
+                {
+                    this.LoadDeviceProfiles(device);
+                    VerbosityTrace.TraceMsg(Reporter.Verbosity.Level5, Reporter.Component.ConfigApp, "SURFProfiledDeviceHardwareService.IsDeviceValid OK");
+                }
+                catch (Exception e)
+                {
+                    isValid = false;
+                    Debug.WriteLine("SURFProfiledDeviceHardwareService.IsDeviceValid : [" + e.Message + "]");
+                    VerbosityTrace.TraceMsg(Reporter.Verbosity.Level5, Reporter.Component.ConfigApp, "SURFProfiledDeviceHardwareService.IsDeviceValidNG : [" + e.Message + "]");
+                    VerbosityTrace.TraceMsg(Reporter.Verbosity.Level5, Reporter.Component.ConfigApp, "-----------------------------------------------------");
+                    VerbosityTrace.TraceMsg(Reporter.Verbosity.Level5, Reporter.Component.ConfigApp, "-----SURFProfiledDeviceHardwareService.IsDeviceValid NG-----");
+                    VerbosityTrace.TraceMsg(Reporter.Verbosity.Level5, Reporter.Component.ConfigApp, "-----------------------------------------------------");
+                    throw new Exception("Dana . Hit message ");
+                }
+            }
+
+            return (isValid);
+        }
+
+        #endregion // Public Interface Functions
+    }
+}

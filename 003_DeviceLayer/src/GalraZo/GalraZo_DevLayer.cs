@@ -1,0 +1,429 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.InteropServices;
+using System.Threading;
+using System.Linq;
+using System.Text;
+using System.Text.Json;
+using Zalvazo.Devices;
+using Zalvazo.RATPro;
+
+namespace GalraZo
+{
+    //
+    public class MacroData_BAT6_Plus
+    {
+        // raw macro area: 4 header bytes followed by 4 bytes per entry
+        private const int RAW_DATA_SIZE = 120;
+        private const int HEADER_SIZE = 4;
+        private const int CONTENT_SIZE = 4;
+        private const int MAX_CONTENT_COUNT = (RAW_DATA_SIZE - HEADER_SIZE) / CONTENT_SIZE;
+
+        public ExecutionMethod_T ExeMethod = ExecutionMethod_T.OneShot;
+        public int LoopTimes = 1;
+        public int TimeBaseUnit = 1;
+        public List<MacroContent_T> listMacroContent = new List<MacroContent_T>();
+
+        public bool ParseData(byte[] rawData)
+        {
+            if (rawData == null || rawData.Length < RAW_DATA_SIZE)
+                return false;
+
+            if (!Enum.IsDefined(typeof(ExecutionMethod_T), (int)rawData[0]))
+                return false;
+
+            this.ExeMethod = (ExecutionMethod_T)rawData[0];
+            this.LoopTimes = rawData[1];
+            this.TimeBaseUnit = rawData[2];
+
+            int count = Math.Min((int)rawData[3], MAX_CONTENT_COUNT);
+            this.listMacroContent = new List<MacroContent_T>();
+
+            for (int i = 0; i < count; i++)
+            {
+                int offset = HEADER_SIZE + (CONTENT_SIZE * i);
+                MacroContent_T content = new MacroContent_T();
+                content.ContentType = (MacroContent_T.ContentType_T)(rawData[offset] >> 4);
+                content.CodeType = (MacroContent_T.CodeType_T)(rawData[offset] & 0x0F);
+                content.Code = rawData[offset + 1];
+                content.DelayTime = (ushort)(rawData[offset + 2] | (rawData[offset + 3] << 8));
+                this.listMacroContent.Add(content);
+            }
+
+            return true;
+        }
+
+        public void NewMacro()
+        {
+            this.ExeMethod = ExecutionMethod_T.OneShot;
+            this.LoopTimes = 1;
+            this.TimeBaseUnit = 1;
+            this.listMacroContent = new List<MacroContent_T>();
+        }
+
+        public void ClearMacro()
+        {
+            if (this.listMacroContent == null)
+                this.listMacroContent = new List<MacroContent_T>();
+            else
+                this.listMacroContent.Clear();
+        }
+
+        public void AddMarcoContent(MacroContent_T content)
+        {
+            if (content == null)
+                return;
+
+            if (this.listMacroContent == null)
+                this.listMacroContent = new List<MacroContent_T>();
+
+            if (this.listMacroContent.Count < MAX_CONTENT_COUNT)
+                this.listMacroContent.Add(content);
+        }
+
+        public byte[] GetRawData()
+        {
+            byte[] rawData = new byte[RAW_DATA_SIZE];
+            int count = this.listMacroContent == null ? 0 : Math.Min(this.listMacroContent.Count, MAX_CONTENT_COUNT);
+
+            rawData[0] = (byte)this.ExeMethod;
+            rawData[1] = (byte)this.LoopTimes;
+            rawData[2] = (byte)this.TimeBaseUnit;
+            rawData[3] = (byte)count;
+
+            for (int i = 0; i < count; i++)
+            {
+                int offset = HEADER_SIZE + (CONTENT_SIZE * i);
+                MacroContent_T content = this.listMacroContent[i];
+                rawData[offset] = (byte)((((int)content.ContentType & 0x0F) << 4) | ((int)content.CodeType & 0x0F));
+                rawData[offset + 1] = content.Code;
+                rawData[offset + 2] = (byte)(content.DelayTime & 0xFF);
+                rawData[offset + 3] = (byte)(content.DelayTime >> 8);
+            }
+
+            return rawData;
+        }
+
+        public string GetJson()
+        {
+            StringBuilder sb = new StringBuilder();
+            sb.Append("{\"ExeMethod\":").Append((int)this.ExeMethod);
+            sb.Append(",\"LoopTimes\":").Append(this.LoopTimes);
+            sb.Append(",\"TimeBaseUnit\":").Append(this.TimeBaseUnit);
+            sb.Append(",\"MacroContent\":[");
+
+            if (this.listMacroContent != null)
+            {
+                for (int i = 0; i < this.listMacroContent.Count; i++)
+                {
+                    if (i > 0)
+                        sb.Append(",");
+                    sb.Append(this.listMacroContent[i].GetJson());
+                }
+            }
+
+            sb.Append("]}");
+            return sb.ToString();
+        }
+
+        public void ParseJson(string jsonStr)
+        {
+            if (string.IsNullOrEmpty(jsonStr))
+                return;
+
+            using (JsonDocument doc = JsonDocument.Parse(jsonStr))
+            {
+                JsonElement root = doc.RootElement;
+
+                this.ExeMethod = (ExecutionMethod_T)root.GetProperty("ExeMethod").GetInt32();
+                this.LoopTimes = root.GetProperty("LoopTimes").GetInt32();
+                this.TimeBaseUnit = root.GetProperty("TimeBaseUnit").GetInt32();
+                this.listMacroContent = new List<MacroContent_T>();
+
+                foreach (JsonElement item in root.GetProperty("MacroContent").EnumerateArray())
+                {
+                    MacroContent_T content = new MacroContent_T();
+                    content.CodeType = (MacroContent_T.CodeType_T)item.GetProperty("CodeType").GetInt32();
+                    content.ContentType = (MacroContent_T.ContentType_T)item.GetProperty("ContentType").GetInt32();
+                    content.DelayTime = item.GetProperty("DelayTime").GetUInt16();
+                    content.Code = item.GetProperty("Code").GetByte();
+                    this.listMacroContent.Add(content);
+                }
+            }
+        }
+
+        public class MacroContent_T
+        {
+            private const uint MAPVK_VK_TO_VSC = 0;
+            private const byte BREAK_FLAG = 0x80;
+            private const byte MOUSE_CODE_BASE = 0xF0;
+
+            [DllImport("user32.dll")]
+            private static extern uint MapVirtualKey(uint uCode, uint uMapType);
+
+            public CodeType_T CodeType;
+            public ContentType_T ContentType;
+            public ushort DelayTime;
+            public byte Code;
+
+            public static byte GetKDB_MakeCode(System.Windows.Input.Key key)
+            {
+                int virtualKey = System.Windows.Input.KeyInterop.VirtualKeyFromKey(key);
+                return (byte)(MapVirtualKey((uint)virtualKey, MAPVK_VK_TO_VSC) & 0x7F);
+            }
+
+            public static byte GetKDB_BreakCode(System.Windows.Input.Key key)
+            {
+                return (byte)(GetKDB_MakeCode(key) | BREAK_FLAG);
+            }
+
+            public static CodeType_T GetCodeType(byte code)
+            {
+                if (code == 0)
+                    return CodeType_T.None;
+                if (code >= MOUSE_CODE_BASE)
+                    return CodeType_T.Mouse;
+                return CodeType_T.Keyboard;
+            }
+
+            public string CodeStr
+            {
+                get
+                {
+                    switch (this.CodeType)
+                    {
+                        case CodeType_T.Keyboard:
+                            return ((this.Code & BREAK_FLAG) != 0 ? "Key Up 0x" : "Key Down 0x") + (this.Code & 0x7F).ToString("X2");
+                        case CodeType_T.Mouse:
+                            return "Mouse 0x" + this.Code.ToString("X2");
+                        default:
+                            return string.Empty;
+                    }
+                }
+            }
+
+            public string GetJson()
+            {
+                return "{\"CodeType\":" + (int)this.CodeType +
+                       ",\"ContentType\":" + (int)this.ContentType +
+                       ",\"DelayTime\":" + this.DelayTime +
+                       ",\"Code\":" + this.Code + "}";
+            }
+
+            public enum CodeType_T
+            {
+                None,
+                Mouse,
+                Keyboard
+            }
+
+            public enum ContentType_T
+            {
+                StartLoop,
+                EndLoop,
+                Content
+            }
+        }
+
+        public enum ExecutionMethod_T
+        {
+            OneShot = 1,
+            Loop = 4,
+            Hold = 7,
+            Repeat = 12,
+            ReportTime = 8
+        }
+    }
+
+    //
+    public class MouseBAT6_Plus : RatProInterface
+    {
+        // Alias id
+        public const string DEVICE_NAME = "GalraZo_SURF";
+        public const int PROGRAMMABLE_SECTION_COUNT = 5;
+        public const int NUMBER_OF_PROFILE_SLOTS = 5;
+        public static readonly Guid BAT6PLUS_BALIAS = new Guid("902984E4-EC9C-428C-8A2A-D25E0501A566");
+        public static readonly Guid BAT6PLUS_ALIAS = new Guid("E8B6C32C-AD2C-40F0-8235-1AE96355DE24");
+
+        public static MouseBAT6_Plus Instance;
+
+        public override bool IsDeviceValid(Device value)
+        {
+            return value.Description.Contains("GalraZo");
+        }
+        protected override List<byte[]> BuildSettingResetPackets(RatProInterface.SupportedSensors resetSensor)
+        {
+            return base.BuildSettingResetPackets(resetSensor);
+        }
+        public override ISensorSettings GetSensorSettings(RatProInterface.SupportedSensors sensor)
+        {
+            return base.GetSensorSettings(sensor);
+        }
+        protected override RatProInterface.SupportedSensors GetInstalledSensor(ProfileDevice device)
+        {
+            return RatProInterface.SupportedSensors.Bat6_Plus;
+        }
+
+        public void RebootDev()
+        {
+            byte temp_data = 0;
+            this.ReadByte(0x00A1, ref temp_data);
+        }
+        public void ReloadDev()
+        {
+            this.ReloadData();
+        }
+
+        public void SetCurrentProfile(int profileIndex)
+        {
+            this.WriteByte(0x7f30, (byte)(profileIndex));
+        }
+
+        public void SetMacroToBtnFunc(int macroIndex)
+        {
+            this.WriteByte(0x7f31, (byte)macroIndex);
+        }
+
+        //
+        //
+        public void WriteByte(ushort memAddr, byte data)
+        {
+            this.DojoWrite(memAddr, 1, new byte[1] { data });
+        }
+        public bool ReadByte(ushort memAddr, ref byte result)
+        {
+            byte[] data = new byte[15];
+
+            if (this.DojoRead(memAddr, 1, ref data) == true)
+            {
+                result = data[7];
+                return true;
+            }
+            else
+                return false;
+        }
+
+        //
+        public void WriteMacroData(int macroIndex, MacroData_BAT6_Plus macroData)
+        {
+            ushort addrStart = (ushort)(0x314 + (macroIndex * 120));
+            byte[] macroRawData = macroData.GetRawData();
+            byte[] buff = new byte[8];
+
+
+            for (int i = 0; i < 15; i++)
+            {
+                Array.Copy(macroRawData, 8 * i, buff, 0, 8);
+
+                this.DojoWrite((ushort)(addrStart + (8 * i)), 8, buff);
+            }
+
+            Thread.Sleep(10);
+
+        }
+        public void WriteMacroBlockData(int macroIndex, int blockIndex, byte[] blockData)
+        {
+            ushort addrStart = (ushort)(0x2FC + (120 * macroIndex) + (blockIndex * 8));
+            byte[] wBuff = new byte[6];
+
+            Array.Copy(blockData, 0, wBuff, 0, 6);
+            this.DojoWrite(addrStart, (byte)wBuff.Length, wBuff);
+
+            Thread.Sleep(10);
+        }
+        public bool ReadMacroData(int macroIndex, ref byte[] macroData)
+        {
+            byte[] rBuff = new byte[15];
+
+            ushort addrStart = (ushort)(0x314 + (macroIndex * 120));
+
+            if (this.DojoRead(addrStart, 120, ref rBuff))
+            {
+                if (rBuff[7] != 0)
+                {
+                    Array.Copy(rBuff, 7, macroData, 0, 8);
+
+                    for (int i = 1; i < 15; i++)
+                    {
+                        this.DojoRead((ushort)(addrStart + (8 * i)), 8, ref rBuff);
+
+                        Array.Copy(rBuff, 7, macroData, 8 * i, 8);
+                    }
+
+                    return true;
+                }
+                else
+                    return false;
+            }
+            else
+                return false;
+        }
+        public bool ReadMacroBlockData(int macroIndex, int blockIndex, ref byte[] blockData)
+        {
+            // hid reports are 15 bytes in length
+            byte[] rBuff = new byte[15];
+
+            ushort addrStart = (ushort)(0x314 + (120 * macroIndex) + (blockIndex * 8));
+
+            if (this.DojoRead(addrStart, 8, ref rBuff) == true)
+            {
+                Array.Copy(rBuff, 7, blockData, 0, 8);
+
+                return true;
+            }
+            else
+                return false;
+
+        }
+
+    }
+    //
+    public class ProfiledDeviceHardwareServiceBAT6 : ProfiledDeviceHardwareService
+    {
+        public override bool IsDeviceValid(Device device)
+        {
+            return device.Description.Contains("GalraZo");
+        }
+    }
+
+
+
+    //
+    public class SURF_RGB : RatProInterface
+    {
+        // Alias id
+        public const int PROGRAMMABLE_SECTION_COUNT = 5;
+        public const int NUMBER_OF_PROFILE_SLOTS = 5;
+        public static readonly Guid BAT6PLUS_BALIAS = new Guid("902984E4-EC9C-428C-8A2A-D25E0501A566");
+        public static readonly Guid BAT6PLUS_ALIAS = new Guid("E8B6C32C-AD2C-40F0-8235-1AE96355DE24");
+        public const string DEVICE_NAME = "SURF_RGB";
+
+        public static SURF_RGB Instance;
+
+        public override bool IsDeviceValid(Device value)
+        {
+            return value.Description.Contains("SURF");
+        }
+        protected override List<byte[]> BuildSettingResetPackets(RatProInterface.SupportedSensors resetSensor)
+        {
+            return base.BuildSettingResetPackets(resetSensor);
+        }
+        public override ISensorSettings GetSensorSettings(RatProInterface.SupportedSensors sensor)
+        {
+            return base.GetSensorSettings(sensor);
+        }
+        protected override RatProInterface.SupportedSensors GetInstalledSensor(ProfileDevice device)
+        {
+            return RatProInterface.SupportedSensors.Bat6_Plus;
+        }
+
+    }
+
+    public class ProfiledDeviceHardwareServiceSURF : ProfiledDeviceHardwareService
+    {
+        public override bool IsDeviceValid(Device device)
+        {
+            return device.Description.Contains("SURF");
+        }
+    }
+}
