@@ -133,7 +133,7 @@ namespace Zalvazo.Devices.Sensors
 
         public static string XmlTag(this DpiValue values)
         {
-            return XML_TAG_DPI_VALUES;
+            return XML_TAG_DPI_VALUE;
         }
 
         public static XmlNode Serialize(this DpiValue value, XmlDocument xmlDoc, XmlNode parentNode)
@@ -261,7 +261,7 @@ namespace Zalvazo.Devices.Sensors
             try
             {
                 string xmlTag, value;
-                if (success = Xml.GetFeatureNode(node, out xmlTag, out value))
+                if (success = Xml.GetFeatureNode(node, out xmlTag, out value) && string.Compare(xmlTag, XML_TAG_ANGLE_SNAP, true, CultureInfo.InvariantCulture) == 0)
                 {
                     snap.Value = bool.Parse(value);
                 }
