@@ -1,8 +1,9 @@
+extern alias ZalvazoLib;
 namespace Zalvazo.ProfileControl.StoredProfiles
 {
     #region Using Statements
     using System;
-    using Zalvazo.Helpers;
+    using ZalvazoLib::Zalvazo.Helpers;
     #endregion
 
     /// <summary>
@@ -31,7 +32,10 @@ namespace Zalvazo.ProfileControl.StoredProfiles
             GetAction = 0x02,
             ClearProfile = 0x03,
             ClearCommand = 0x04,
-            ClearAction = 0x05
+            ClearAction = 0x05,
+            SetCommandMapping = 0x06,
+            SetSectionFlags = 0x07,
+            SetActionBlockFlags = 0x08
         }
         #endregion Public types
 

@@ -95,7 +95,7 @@ namespace Zalvazo.ProfileControl.StoredProfiles
 
                 packets.Add(ProfileDevice.PacketSetActionBlockFlags(commandSlot, type, actionBlock.Attributes));
 
-                for (byte actionIndex = 0; actionIndex < actionBlock.Count; actionIndex++)
+                for (int actionIndex = 0; actionIndex < actionBlock.Count; actionIndex++)
                 {
                     Action action = actionBlock[actionIndex];
                     // Set Up the action packet.
