@@ -14,7 +14,9 @@ namespace Zalvazo.Devices
     /// Builds the feature reports that write a stored profile to the device.
     /// A packet is the set header (the report id) and 64 bytes: the command, the operation, the
     /// profile id, the command number (big endian; 0 is the profile itself, a command slot is sent
-    /// as slot + 1), the action block, then the data from DataIndex on.
+    /// as slot + 1), the action block, then the data from DataIndex on: a string as ProfileStrings
+    /// writes it, a guid's 16 bytes, or an action's index, end point, page, usage, value and
+    /// timeout (big endian).
     /// </summary>
     internal static class ProfileDevice
     {
