@@ -51,7 +51,7 @@ typedef struct {
 } Product;
 
 static const Product products[] = {
-    { "SURF_RGB", "GalraZo SURF RGB Gaming Mouse", 0x0738, 0x0F01, 0x4012, 1, -1, 549, 9, 9, 0, 0, 0x12, 0x11, 0x42 },
+    { "SURF_RGB", "GalraZo SURF RGB Gaming Mouse", 0x0738, 0x0F01, 0x4012, 1, -1, 65, 65, 65, 0, 0, 0x12, 0x11, 0x42 },
     { "DWS", "GalraZo DWS Wireless Mouse", 0x0738, 0x0C09, 0x4012, 1, 3, 549, 9, 9, 0, 0, 0x12, 0x11, 0x42 },
     { "_STRIKE6", "STRIKE6 Gaming Mouse", 0x2442, 0x0001, 0x4012, 1, 5, 549, 9, 9, 0, 0, 0x12, 0x11, 0x42 },
     { "STRIKE6", "STRIKE6 Gaming Mouse", 0x0738, 0x0A08, 0x4012, 0, -1, 549, 9, 9, 0, 0, 0x12, 0x11, 0x42 },
@@ -466,7 +466,7 @@ int si_caps(int d, uint16_t *usage, uint16_t *page, uint16_t *in, uint16_t *out,
 
 /* ---- handles ------------------------------------------------------------------------------- */
 
-#define NHANDLES 256
+#define NHANDLES 1024
 #define HBASE 0x4D000000u
 typedef struct {
     int used, dev, is_event, manual, signaled;
