@@ -129,7 +129,7 @@ namespace Zalvazo.ProfileControl.StoredProfiles
             }
 
             // Convert the control list
-            foreach (NodeControl control in controlList)
+            foreach (Base control in controlList)
             {
                 if (control is ControlButton)
                 {
