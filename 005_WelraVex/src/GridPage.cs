@@ -249,7 +249,7 @@ namespace WelraVex
 				SaiNode.Schema.SD.ControlHat hat = control as SaiNode.Schema.SD.ControlHat;
 				if (hat != null)
 					viewisfour = (hat.Way == 9) || (hat.Way == 8);
-				artist.DrawControlHat(true, g, rect, control.Name, viewisfour, ctrlhat, helper);
+				artist.DrawControlHat(isassigned, g, rect, control.Name, viewisfour, ctrlhat, helper);
 			}
 		}
 		private static string GetButtonString(string btnname, SaiNode.Schema.SD.ControlButton btn, ProfileHelper helper, out bool isassigned)

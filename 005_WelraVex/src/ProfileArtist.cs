@@ -4,7 +4,6 @@ using System.Drawing.Text;
 using System.Globalization;
 using System.IO;
 using Zalvazo;
-using Zalvazo.Common;
 using SaiNode.Schema;
 using SaiNode.Schema.SD;
 using System.Windows.Forms;
