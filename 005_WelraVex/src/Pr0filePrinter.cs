@@ -22,6 +22,7 @@ namespace WelraVex
 		public Pr0filePrinter()
 		{
 			m_document.PrintPage += new System.Drawing.Printing.PrintPageEventHandler(OnPrintPage);
+			m_document.BeginPrint += delegate { ResetDocument(); };
 			m_document.DefaultPageSettings.Margins = m_margin;
 			m_settings.DefaultPageSettings.Margins = m_margin;
 			m_settings.DefaultPageSettings.Landscape = true;

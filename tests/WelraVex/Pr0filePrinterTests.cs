@@ -57,13 +57,13 @@ namespace Tests.WelraVex
 
         // The pages as bitmaps, landscape letter at 100 dpi. Mono's PrintDocument.Print wants an installed
         // printer even for a preview, so the pages are driven here as it drives them: a preview controller,
-        // ResetDocument (as Print and PrintPreview do), then the PrintPage handler until no more pages.
+        // BeginPrint, then PrintPage until no more pages.
         static List<Bitmap> PrintToImages(Pr0filePrinter printer)
         {
             const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
             var document = (PrintDocument)typeof(Pr0filePrinter).GetField("m_document", Private).GetValue(printer);
             document.PrintController = new PreviewPrintController();
-            typeof(Pr0filePrinter).GetMethod("ResetDocument", Private).Invoke(printer, null);
+            typeof(PrintDocument).GetMethod("OnBeginPrint", Private).Invoke(document, new object[] { new PrintEventArgs() });
             var pages = new List<Bitmap>();
             PrintPageEventArgs e;
             do
@@ -144,6 +144,10 @@ namespace Tests.WelraVex
                     Assert.False(Same(pages[0], pages[1], 900, 80, 1050, 110));
                     Assert.True(Shows(pages[1], Color.Cyan, 350, 190, 550, 400));      // the hat's and wheel's commands
                     Assert.False(Shows(pages[1], Color.Magenta, 350, 450, 750, 800));
+
+                    var again = PrintToImages(printer);   // as the preview dialog's Print button does
+                    Assert.Equal(2, again.Count);
+                    Assert.True(Same(pages[1], again[1], 0, 0, 1100, 850));
                 }
             }
             finally
