@@ -1,12 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
-using System.Drawing.Imaging;
 using System.Drawing.Printing;
 using System.IO;
 using System.Reflection;
-using System.Runtime.InteropServices;
-using SaiNode;
 using SaiNode.Schema.SD;
 using WelraVex;
 using Xunit;
@@ -173,7 +170,7 @@ namespace Tests.WelraVex
         public void AColumnWiderThanThePageWontFit()
         {
             var profile = MakeProfile(1, "Normal");
-            ((ControlList)ProfileParts.FindControlList(ProfileParts.FindController(profile, Alias))).GetChild(0).Name = new string('W', 80);
+            ProfileParts.FindControlList(ProfileParts.FindController(profile, Alias)).GetChild(0).Name = new string('W', 80);
             using (var printer = MakePrinter())
             {
                 Assert.True(printer.SetProfileData(profile, Alias));
