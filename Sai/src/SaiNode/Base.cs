@@ -110,7 +110,7 @@ namespace SaiNode
         /// <summary>
         /// Creates the node class that carries the tag (a plain Base for an unknown tag) under parent.
         /// </summary>
-        public static Base Create(string tag, Base parent)
+        internal static Base Create(string tag, Base parent)
         {
             if (s_types == null)
             {
