@@ -1,10 +1,8 @@
-using CommonTool;
 using NLog;
 using Microsoft.Win32;
 using Newtonsoft.Json;
 using Zalvazo.Devices;
 using Zalvazo.RATPro;
-using Zalvazo.StoredProfiles;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;

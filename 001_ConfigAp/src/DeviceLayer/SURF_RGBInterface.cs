@@ -3,8 +3,8 @@
  * sets fixed lighting through a 64-byte feature report. It supplies a single sensor-settings
  * object for the one sensor type it reports. A lazily created shared instance serves callers,
  * while the base class gets device-added events and calls the overridden hooks. The shortcut,
- * spectrum, DPI, profile-switch and full-write methods send nothing, so only the lighting call
- * reaches the hardware.
+ * spectrum, DPI, profile-switch and full-write methods go through the base's profile mode
+ * (m_pModes[0]) of the attached mouse.
  */
 using Zalvazo.Devices;
 using Zalvazo.RATPro;
@@ -51,31 +51,41 @@ namespace DeviceLayer
             {
                 ProfileNum = 0;
             }
+            // Read Setting from HW
+            m_pModes[0].GetAllSettingsToDev(ProfileNum, this.ProfiledHID);
         }
 
         public void WriteShortcutsToDevice(Dictionary<string, string> BtnSetting, List<string> Button, Dictionary<string, int> BtnAddr, byte CurrentProNum)
         {
+            m_pModes[0].WriteShortcutsSttToDev(BtnSetting, Button, BtnAddr, CurrentProNum, this.ProfiledHID);
         }
 
 
         public void WriteSpectrumToDevice(Dictionary<string, string> Lighting, byte CurrentProNum)
         {
+            m_pModes[0].WriteSpectrumToDevice(Lighting, CurrentProNum, this.ProfiledHID);
         }
 
         public void WriteDPIToDevice(Dictionary<string, string> Lighting, byte CurrentProNum)
         {
+            m_pModes[0].WriteDpiToDevice(Lighting, CurrentProNum, this.ProfiledHID);
         }
 
         public void SwitchProfile(byte DestProfileNum)
         {
+            if (m_pModes[0] != null)
+                m_pModes[0].SndProfileSwitchToDev(DestProfileNum);
         }
 
         public void SetProfileDef(byte ProNum)
         {
+            if (m_pModes[0] != null)
+                m_pModes[0].SndDefProfileSetting(ProNum);
         }
 
         public void WriteAllConfigDataToDevice(byte CurrentProNum)
         {
+            m_pModes[0].WriteAllCfgDataToDevice(CurrentProNum, this.ProfiledHID);
         }
 
         public void FixColor(byte Brightness, byte r1, byte g1, byte b1, byte r2, byte g2, byte b2)
@@ -83,7 +93,7 @@ namespace DeviceLayer
             // Every byte outside the command, brightness and six colour bytes stays zero in the
             // report.
             byte[] ConfigData = new byte[64];
-            Array.Fill(ConfigData, (byte)0, 0, 64);
+            Array.Clear(ConfigData, 0, 64);
             // With no profile device attached nothing is sent and the call returns silently; a
             // device that isn't a HidDevice would throw on the cast below.
             if(ProfileDevice != null)
@@ -146,13 +156,13 @@ namespace DeviceLayer
 
         public void ChangeCurentModeFile(int mode)
         {
-            System.Diagnostics.Debug.WriteLine("Not implement ChangeCurentModeFile");
+            m_pModes[0].ChangeCurentModeFile(mode);
         }
 
 
         public void RestoreBtnColor(int mode)
         {
-            System.Diagnostics.Debug.WriteLine("Not implement RestoreBtnColor");
+            m_pModes[0].RestoreBtnColor(mode);
         }
 
 

@@ -190,8 +190,8 @@ namespace GalraZo
         }
 
         /// <summary>
-        /// GetRawData must return at least 258 bytes or Array.Copy throws; bytes 0 to 128 become
-        /// block 0 and bytes 129 to 257 become block 1, sent with a 150 ms pause between them.
+        /// Bytes 0 to 128 of GetRawData become block 0 and bytes 129 to 257 become block 1 (zeros
+        /// where the raw data is shorter), sent with a 150 ms pause between them.
         /// </summary>
         public void WriteMacroData(int macroIndex, MacroData_BAT6_Plus macroData)
         {
@@ -200,8 +200,9 @@ namespace GalraZo
             byte[] blockData = new byte[129];
             byte[] blockData2 = new byte[129];
 
-            Array.Copy(tmpBuffer, 0, blockData, 0, blockData.Length);
-            Array.Copy(tmpBuffer, blockData.Length, blockData2, 0, blockData2.Length);
+            Array.Copy(tmpBuffer, 0, blockData, 0, Math.Min(tmpBuffer.Length, blockData.Length));
+            if (tmpBuffer.Length > blockData.Length)
+                Array.Copy(tmpBuffer, blockData.Length, blockData2, 0, Math.Min(tmpBuffer.Length - blockData.Length, blockData2.Length));
 
             WriteMacroBlockData(macroIndex, 0, blockData);
 

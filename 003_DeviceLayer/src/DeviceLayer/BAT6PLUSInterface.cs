@@ -26,6 +26,8 @@ namespace DeviceLayer
         public const int NUMBER_OF_PROFILE_SLOTS = 5;
         public static readonly Guid BAT6PLUS_BALIAS;
         public static readonly Guid BAT6PLUS_ALIAS;
+        private static BAT6PLUSInterface m_instance;
+        private static readonly object s_lock = new object();
         //-----------------
 
         #region Public Interface Functions - High Level, Heavily Abstracted

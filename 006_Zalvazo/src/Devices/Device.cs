@@ -140,5 +140,11 @@ namespace Zalvazo.Devices
 
         /// <summary>The input report, report ID in byte 0.</summary>
         public byte[] Data { get; private set; }
+
+        /// <summary>The same input report.</summary>
+        public byte[] Buffer
+        {
+            get { return Data; }
+        }
     }
 }

@@ -24,10 +24,10 @@ namespace Zalvazo.RATPro
         public enum SupportedSensors
         {
             Unknown = 0,
-            PMW3385 = 1,
             BAT6PLUS = 2,
-            Bat6_Plus = 3,
             GalraZo_SURF = 4,
+            PMW3385 = 0x42,
+            Bat6_Plus = 0x4C,
             ALL_SENSORS = 0xFF
         }
 
@@ -37,8 +37,9 @@ namespace Zalvazo.RATPro
         protected const int SENSOR_ID_PACKET_LENGTH = 9;
         protected const int PACKET_ID = 1;
         protected const int SENSOR_ID_PKT_DIRECTION = 2;
-        protected const int SENSOR_ID_PKT_SENSOR_ID = 3;
-        protected const byte Getter = 0x00;
+        /// <summary>The answer "B0 C5 01 00 00 id" holds the sensor ID in byte 5.</summary>
+        protected const int SENSOR_ID_PKT_SENSOR_ID = 5;
+        protected const byte Getter = 0x01;
 
         private readonly List<SupportedSensors> m_supportedSensors = new List<SupportedSensors>();
         private bool m_started;

@@ -37,11 +37,11 @@ namespace Zalvazo.RATPro
         public const int GLOBAL_SETTING_VALIDITYSECOND_OFFSET = 5;
     }
 
-    /// <summary>The packet IDs of the sensor channel (byte 1 of a packet).</summary>
+    /// <summary>The packet IDs of the sensor channel (byte 1 of a packet): sensor register access.</summary>
     public enum PacketIds : byte
     {
-        IdSensorID = 0x20,
-        IdSensorSetting = 0x21
+        IdSensorID = 0xC5,
+        IdSensorSetting = 0xC5
     }
 
     public enum SupportedSensorSettings : byte
@@ -52,7 +52,8 @@ namespace Zalvazo.RATPro
     /// <summary>
     /// The settings of one sensor: its common (global) settings by HidId and its profile settings.
     /// Sensor packets are feature reports without report ID: byte 0 is 0, byte 1 the packet ID,
-    /// byte 2 the direction (Getter/Setter), byte 3 the setting or sensor ID.
+    /// byte 2 the direction (Getter/Setter), byte 3 the register (setting ID), byte 4 the value;
+    /// the answer reads "B0 C5 direction register 00 value".
     /// </summary>
     public abstract class SensorSettingsBase : ISensorSettings
     {
@@ -62,8 +63,8 @@ namespace Zalvazo.RATPro
         protected const int SENSOR_PKT_TYPE_OFFSET = 1;
         protected const int SENSOR_DIRECTION_OFFSET = 2;
         protected const int SENSOR_SETTING_ID_OFFSET = 3;
-        protected const byte Getter = 0x00;
-        protected const byte Setter = 0x01;
+        protected const byte Getter = 0x01;
+        protected const byte Setter = 0x00;
 
         protected readonly Dictionary<int, ICommonSetting> CommonSettings = new Dictionary<int, ICommonSetting>();
         protected readonly List<IProfileSetting> ProfileSettings = new List<IProfileSetting>();

@@ -1,7 +1,7 @@
 /*
  * Supplies one optical sensor's identity and defaults to the settings framework and reuses the
- * base logic for everything else. Construction starts with no button selected, and the explicit
- * interface members pass the reset, save and add calls unchanged to the base.
+ * base logic for everything else. Construction starts with no button selected. The explicit
+ * reset member sends the global settings reset packet; save and add go unchanged to the base.
  */
 using Zalvazo.Devices;
 using Zalvazo.RATPro;
@@ -63,7 +63,45 @@ namespace DeviceLayer.PMW3385
         {
             // This is an explicit implementation, so it can be reached only through an
             // ISensorSettings reference.
-            base.ResetGlobalSettings(device);
+            byte[] inBuf = new byte[SENSOR_SETTING_PACKET_LENGTH];
+            if (device.ReadFeatureReport(inBuf))
+            {
+                //Global settings
+                bool check = false;
+
+                foreach (ICommonSetting gSetting in this.CommonSettings.Values)
+                {
+                    check |= isGlobalSetting((byte)gSetting.HidId, inBuf);
+                }
+
+                if (check != false)
+                {
+                    byte[] outBuf = new byte[SENSOR_SETTING_PACKET_LENGTH];
+                    outBuf[SENSOR_PKT_TYPE_OFFSET] = (byte)PacketIds.IdSensorSetting;
+                    outBuf[SENSOR_DIRECTION_OFFSET] = (byte)Setter;
+                    outBuf[SENSOR_SETTING_ID_OFFSET] = (byte)SupportedSensorSettings.GlobalSettingReset;
+                    device.WriteFeatureReport(outBuf);
+
+                    if (device.ReadFeatureReport(inBuf))
+                    {
+                        #region check flags for valid settings
+                        foreach (ICommonSetting gSetting in this.CommonSettings.Values)
+                        {
+                            byte flag_gs = (byte)(1 << gSetting.HidId);
+                            byte flag_ = (byte)(flag_gs >> 3);
+                            //check for third byte and fourth byte bit masks
+                            if (((flag_gs & inBuf[PacketHelper.GLOBAL_SETTING_VALIDITYFIRST_OFFSET]) != inBuf[PacketHelper.GLOBAL_SETTING_VALIDITYFIRST_OFFSET]) || ((flag_ & inBuf[PacketHelper.GLOBAL_SETTING_VALIDITYSECOND_OFFSET]) != inBuf[PacketHelper.GLOBAL_SETTING_VALIDITYSECOND_OFFSET]))
+                            {
+                                gSetting.Value = gSetting.Default;
+                                gSetting.RecordValue();
+                            }
+                        }
+                        #endregion // check flags for valid settings
+                        device.WriteFeatureReport(outBuf);
+                    }
+                }
+            }
+            base.SaveGlobalSettings();
         }
 
         void ISensorSettings.SaveProfileSettings()
