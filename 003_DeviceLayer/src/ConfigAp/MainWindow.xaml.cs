@@ -810,7 +810,7 @@ namespace ConfigAp
             {
                 dpi_x = (int)Math.Round(dpi_x * 100E-5);
                 Debug.WriteLine($"RecDPIx = {dpi_x}");
-                lstEquiKey = MainWindow.ZalvazoDPIKeyMap(dpi_x);
+                lstEquiKey = k_MacroKeyDef.ZalvazoDPIKeyMap(dpi_x, MainWindow.m_hardwareService.CurrentProfileName);
                 Debug.WriteLine($"lstEquiKey count ={lstEquiKey.Count}");
 
                 lstEquiKey.ForEach(tmpKey =>
@@ -823,7 +823,7 @@ namespace ConfigAp
             {
                 dpi_y = (int)Math.Round(dpi_y * 100E-5);
                 Debug.WriteLine($"RecDPIy = {dpi_y}");
-                lstEquiKey = MainWindow.ZalvazoDPIKeyMap(dpi_y);
+                lstEquiKey = k_MacroKeyDef.ZalvazoDPIKeyMap(dpi_y, MainWindow.m_hardwareService.CurrentProfileName);
                 Debug.WriteLine($"lstEquiKey count ={lstEquiKey.Count}");
 
                 lstEquiKey.ForEach(tmpKey =>
@@ -835,58 +835,6 @@ namespace ConfigAp
             }
 
             return;
-        }
-
-        private static List<string> ZalvazoDPIKeyMap(int dpi)
-        {
-            List<string> list = new List<string>();
-            int nType;
-            switch (dpi)
-            {
-                case 25:
-                    return k_MacroKeyDef.indexToName(k_MacroKeyDef.KeyIndex.DevDPI_2500, out nType, MainWindow.m_hardwareService.CurrentProfileName);
-
-                case 100:
-                    return k_MacroKeyDef.indexToName(k_MacroKeyDef.KeyIndex.DevDPI_1000, out nType, MainWindow.m_hardwareService.CurrentProfileName);
-
-                case 125:
-                    return k_MacroKeyDef.indexToName(k_MacroKeyDef.KeyIndex.DevDPI_1250, out nType, MainWindow.m_hardwareService.CurrentProfileName);
-
-                case 150:
-                    return k_MacroKeyDef.indexToName(k_MacroKeyDef.KeyIndex.DevDPI_1500, out nType, MainWindow.m_hardwareService.CurrentProfileName);
-
-                case 175:
-                    return k_MacroKeyDef.indexToName(k_MacroKeyDef.KeyIndex.DevDPI_1750, out nType, MainWindow.m_hardwareService.CurrentProfileName);
-
-                case 200:
-                    return k_MacroKeyDef.indexToName(k_MacroKeyDef.KeyIndex.DevDPI_2000, out nType, MainWindow.m_hardwareService.CurrentProfileName);
-
-                case 225:
-                    return k_MacroKeyDef.indexToName(k_MacroKeyDef.KeyIndex.DevDPI_2250, out nType, MainWindow.m_hardwareService.CurrentProfileName);
-
-                case 250:
-                    return k_MacroKeyDef.indexToName(k_MacroKeyDef.KeyIndex.DevDPI_2500, out nType, MainWindow.m_hardwareService.CurrentProfileName);
-
-                case 275:
-                    return k_MacroKeyDef.indexToName(k_MacroKeyDef.KeyIndex.DevDPI_2750, out nType, MainWindow.m_hardwareService.CurrentProfileName);
-
-                case 300:
-                    return k_MacroKeyDef.indexToName(k_MacroKeyDef.KeyIndex.DevDPI_3000, out nType, MainWindow.m_hardwareService.CurrentProfileName);
-
-                case 325:
-                    return k_MacroKeyDef.indexToName(k_MacroKeyDef.KeyIndex.DevDPI_3250, out nType, MainWindow.m_hardwareService.CurrentProfileName);
-
-                case 350:
-                    return k_MacroKeyDef.indexToName(k_MacroKeyDef.KeyIndex.DevDPI_3500, out nType, MainWindow.m_hardwareService.CurrentProfileName);
-
-                case 375:
-                    return k_MacroKeyDef.indexToName(k_MacroKeyDef.KeyIndex.DevDPI_3750, out nType, MainWindow.m_hardwareService.CurrentProfileName);
-
-                default:
-                    Debug.WriteLine("Dpi not found!");
-                    break;
-            }
-            return list;
         }
 
         public void InitDevInter()
