@@ -27,5 +27,40 @@ namespace Tests.LaunchAPAndLeave
                 Assert.Equal(0, p.ExitCode);
             }
         }
+
+        /// <summary>
+        /// A process named ConfigAp runs (a copy of sleep under that name): the found branch calls
+        /// ShowWindowAsync and SetForegroundWindow, which must resolve in the user32 stand-in, or
+        /// the program dies of a missing entry point instead of leaving with 0.
+        /// </summary>
+        [Fact]
+        public void RaisesARunningConfigApThroughUser32AndLeaves()
+        {
+            var dir = Path.Combine(Path.GetTempPath(), "LaunchAPAndLeave-" + Process.GetCurrentProcess().Id);
+            Directory.CreateDirectory(dir);
+            var app = Path.Combine(dir, "ConfigAp");
+            File.Copy("/bin/sleep", app, true);
+            using (var running = Process.Start(new ProcessStartInfo(app, "60") { UseShellExecute = false }))
+            {
+                try
+                {
+                    for (int i = 0; i < 100 && Process.GetProcessesByName("ConfigAp").Length == 0; i++)
+                        System.Threading.Thread.Sleep(50);
+                    Assert.NotEmpty(Process.GetProcessesByName("ConfigAp"));
+                    using (var p = Start())
+                    {
+                        Assert.True(p.WaitForExit(30000));
+                        Assert.Equal(0, p.ExitCode);
+                    }
+                    Assert.False(running.HasExited);
+                }
+                finally
+                {
+                    running.Kill();
+                    running.WaitForExit();
+                    Directory.Delete(dir, true);
+                }
+            }
+        }
     }
 }
