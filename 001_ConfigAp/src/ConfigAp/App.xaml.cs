@@ -92,6 +92,25 @@ namespace ConfigAp
         }
         private bool WasRunning { get; set; }
 
+        /// <summary>
+        /// Brings the main window of the copy that owns the mutex forward, as LaunchAPAndLeave
+        /// does from outside.
+        /// </summary>
+        private void ShowExistingWindow()
+        {
+            WasRunning = true;
+            Process current = Process.GetCurrentProcess();
+            foreach (Process process in Process.GetProcessesByName(current.ProcessName))
+            {
+                if (process.Id != current.Id && process.MainWindowHandle != IntPtr.Zero)
+                {
+                    ShowWindow(process.MainWindowHandle, SW_SHOWNORMAL);
+                    SetForegroundWindow(process.MainWindowHandle);
+                    break;
+                }
+            }
+        }
+
         #region Win32 API
         // Import the SetForegroundWindow function from User32.DLL
         [System.Runtime.InteropServices.DllImport("User32.dll")]
@@ -201,6 +220,12 @@ namespace ConfigAp
                 Application.Current.Shutdown();
             }
             else lg.Debug("StartUp-");
+            // Start the device layer of each product found (a product with several matching
+            // interfaces is listed more than once).
+            foreach (var prod in ProdClass.PlugInProd.Distinct())
+            {
+                if (Initialze.ContainsKey(prod)) Initialze[prod].Invoke();
+            }
         }
 
         public void ExitOnEvt(object sender, ExitEventArgs e)
@@ -234,6 +259,7 @@ namespace ConfigAp
                 lg.Debug("App_Activated false");
             }
             lg.Debug("App_Activated--");
+            _App_Activated(sender, e);
         }
 
         /// <summary>
@@ -649,6 +675,17 @@ namespace ConfigAp
         public static void Show(string text, string caption, int timeout)
         {
             new AutoClosingMessageBox(text, caption, timeout);
+        }
+        /// <summary>
+        /// Closes the box (the dialog window class #32770 with this caption) once the timeout is
+        /// over.
+        /// </summary>
+        void OnTimerElapsed(object state)
+        {
+            IntPtr mbWnd = FindWindow("#32770", _caption);
+            if (mbWnd != IntPtr.Zero)
+                SendMessage(mbWnd, WM_CLOSE, IntPtr.Zero, IntPtr.Zero);
+            _timeoutTimer.Dispose();
         }
     }
 }

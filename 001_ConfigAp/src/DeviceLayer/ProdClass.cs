@@ -25,23 +25,23 @@ namespace DeviceLayer
         /// </summary>
         public static readonly Dictionary<string, int> Product = new Dictionary<string, int>
         {
-            {"SURF_RGB", 0}, {"_STRIKE6", 1}, {"STRIKE6", 1}, {"MAD4", 2}
+            {"SURF_RGB", 0}, {"DWS", 0}, {"BAT6PLUS", 0}, {"_STRIKE6", 1}, {"STRIKE6", 1}, {"MAD4", 2}
         };
         public static readonly Dictionary<string, int> Pid = new Dictionary<string, int>
         {
-            {"SURF_RGB", 0xF01}, {"DWS", 0xC09}, {"_STRIKE6", 1}, { "STRIKE6", 0xA08 }, { "MAD4", 0x161F }
+            {"SURF_RGB", 0xF01}, {"DWS", 0xC09}, {"_STRIKE6", 1}, { "STRIKE6", 0xA08 }, { "MAD4", 0x161F }, {"BAT6PLUS", 0xC11}
         };
         public static readonly Dictionary<string, int> Vid = new Dictionary<string, int>
         {
-            {"SURF_RGB", 0x738}, {"DWS", 0x738}, {"_STRIKE6", 0x2442 }, {"STRIKE6", 0x738}, { "MAD4", 0xC76 }
+            {"SURF_RGB", 0x738}, {"DWS", 0x738}, {"_STRIKE6", 0x2442 }, {"STRIKE6", 0x738}, { "MAD4", 0xC76 }, {"BAT6PLUS", 0x738}
         };
         public static readonly Dictionary<string, int> InterfaceMi = new Dictionary<string, int>
         {
-            {"SURF_RGB", 1}, {"DWS", 1}, { "_STRIKE6", 1 }, {"STRIKE6", 0}, { "MAD4", 3 }
+            {"SURF_RGB", 1}, {"DWS", 1}, { "_STRIKE6", 1 }, {"STRIKE6", 0}, { "MAD4", 3 }, {"BAT6PLUS", 3}
         };
         public static readonly Dictionary<string, int> Col = new Dictionary<string, int>
         {
-            {"SURF_RGB", 0x00 }, {"DWS", 0x03 }, { "_STRIKE6", 0x05 }, { "STRIKE6", 0xFFFF }, { "MAD4", 0xFFFF }
+            {"SURF_RGB", 0x00 }, {"DWS", 0x03 }, { "_STRIKE6", 0x05 }, { "STRIKE6", 0xFFFF }, { "MAD4", 0xFFFF }, {"BAT6PLUS", 0x01}
         };
         /// <summary>
         /// This table holds the same value as InterfaceMi for every key, just as DetectionCol
@@ -49,11 +49,11 @@ namespace DeviceLayer
         /// </summary>
         public static readonly Dictionary<string, int> DetectionMi = new Dictionary<string, int>
         {
-            {"SURF_RGB", 1}, {"DWS", 1}, {"_STRIKE6", 1}, {"STRIKE6", 0}, {"MAD4", 3}
+            {"SURF_RGB", 1}, {"DWS", 1}, {"_STRIKE6", 1}, {"STRIKE6", 0}, {"MAD4", 3}, {"BAT6PLUS", 3}
         };
         public static readonly Dictionary<string, int> DetectionCol = new Dictionary<string, int>()
         {
-            {"SURF_RGB", 0x00}, {"DWS", 0x03}, { "_STRIKE6", 0x05 }, {"STRIKE6", 0xFFFF}, {"MAD4", 0xFFFF}
+            {"SURF_RGB", 0x00}, {"DWS", 0x03}, { "_STRIKE6", 0x05 }, {"STRIKE6", 0xFFFF}, {"MAD4", 0xFFFF}, {"BAT6PLUS", 0x01}
         };
     }
 }
