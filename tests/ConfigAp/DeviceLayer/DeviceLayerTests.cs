@@ -72,7 +72,7 @@ namespace Tests.ConfigAp.DeviceLayer
             DWSInterface dws = Started("SURF_RGB", new DWSInterface());
             try
             {
-                StandIn_Plug("BAT6PLUS");
+                StandIn_Plug("MAD4");
                 Enumerator.Instance.Refresh();
                 Assert.Null(dws.ProfileDevice);
             }
