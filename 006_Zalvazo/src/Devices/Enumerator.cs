@@ -10,7 +10,8 @@ namespace Zalvazo.Devices
 {
     /// <summary>
     /// Lists the present HID device interfaces through SetupAPI and, while started, looks again every
-    /// PollInterval milliseconds, raising DeviceAdded and DeviceRemoved for the changes.
+    /// PollInterval milliseconds, raising DeviceAdded and DeviceRemoved for the changes (on the
+    /// synchronization context of the thread that started it, e.g. the UI thread).
     /// </summary>
     public class Enumerator
     {
@@ -18,6 +19,7 @@ namespace Zalvazo.Devices
         private readonly object m_lock = new object();
         private Dictionary<string, Device> m_devices = new Dictionary<string, Device>();
         private Timer m_timer;
+        private SynchronizationContext m_context;
         private int m_users;
 
         public static int PollInterval = 1000;
@@ -50,7 +52,8 @@ namespace Zalvazo.Devices
                 {
                     // the first look is quiet: who starts the enumerator walks Devices itself
                     Refresh(false);
-                    m_timer = new Timer(delegate { Refresh(true); }, null, PollInterval, PollInterval);
+                    m_context = SynchronizationContext.Current;
+                    m_timer = new Timer(delegate { Poll(); }, null, PollInterval, PollInterval);
                 }
             }
         }
@@ -65,6 +68,14 @@ namespace Zalvazo.Devices
                     m_timer = null;
                 }
             }
+        }
+
+        private void Poll()
+        {
+            if (m_context != null)
+                m_context.Post(delegate { Refresh(true); }, null);
+            else
+                Refresh(true);
         }
 
         /// <summary>Looks at the present devices now and raises the change events.</summary>

@@ -5,12 +5,14 @@ namespace Zalvazo.Devices
 {
     /// <summary>
     /// Listens to the input reports of one HID interface on a background thread and raises
-    /// HidDataReceived for each.
+    /// HidDataReceived for each, on the synchronization context (e.g. the UI thread) of the thread
+    /// that started listening.
     /// </summary>
     public class RawInputDevice : IDisposable
     {
         private readonly HidDevice m_device;
         private Thread m_thread;
+        private SynchronizationContext m_context;
 
         public RawInputDevice(string linkName)
         {
@@ -25,6 +27,7 @@ namespace Zalvazo.Devices
         {
             if (m_thread != null)
                 return;
+            m_context = SynchronizationContext.Current;
             m_thread = new Thread(Listen);
             m_thread.IsBackground = true;
             m_thread.Start();
@@ -40,7 +43,11 @@ namespace Zalvazo.Devices
             byte[] report;
             while ((report = m_device.ReadInputReport()) != null)
             {
-                HidDataReceived?.Invoke(this, new HidDataEventArgs(report));
+                HidDataEventArgs e = new HidDataEventArgs(report);
+                if (m_context != null)
+                    m_context.Post(delegate { HidDataReceived?.Invoke(this, e); }, null);
+                else
+                    HidDataReceived?.Invoke(this, e);
             }
         }
     }

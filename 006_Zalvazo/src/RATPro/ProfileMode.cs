@@ -12,6 +12,7 @@ namespace Zalvazo.RATPro
     /// answers; report 5 "05 00 slot checksum data" writes it whole, and "0C DC offset slot bytes"
     /// writes bytes at an offset (acknowledged by "B0 C1 offset slot" in report 0x0C).
     /// Setting values are hex byte strings ("01 02 00"); DPI and spectrum keys are offsets in the block.
+    /// A mouse may answer report 0x0C with its report ID before the B0.
     /// </summary>
     public class ProfileMode
     {
@@ -139,7 +140,7 @@ namespace Zalvazo.RATPro
             for (int i = 0; i < RETRIES; i++)
             {
                 Thread.Sleep(DELAY);
-                byte[] ack = hid.GetFeature(0x0C);
+                byte[] ack = Answer(hid);
                 if (ack[0] == 0xB0 && ack[1] == 0xC1 && ack[2] == (byte)offset && ack[3] == profile)
                     return true;
             }
@@ -150,12 +151,21 @@ namespace Zalvazo.RATPro
         {
             for (int i = 0; i < RETRIES; i++)
             {
-                byte[] ack = hid.GetFeature(0x0C);
+                byte[] ack = Answer(hid);
                 if (ack[0] == 0xB0 && ack[1] == report && ack[2] == profile)
                     return true;
                 Thread.Sleep(DELAY);
             }
             return false;
+        }
+
+        /// <summary>The answer to the last command, from its B0 on.</summary>
+        private static byte[] Answer(HidDevice hid)
+        {
+            byte[] answer = hid.GetFeature(0x0C);
+            if (answer[0] == 0x0C)
+                Array.Copy(answer, 1, answer, 0, answer.Length - 1);
+            return answer;
         }
 
         private static byte[] ParseBytes(string value)
