@@ -36,7 +36,7 @@ namespace Tests.ConfigAp.DeviceLayer
         {
             yield return new object[] { "SURF_RGB", "DWSInterface", (Func<RatProInterface>)(() => DWSInterface.Instance), "DeviceLayer.DWSProfiledDeviceHardwareService" };
             yield return new object[] { "SURF_RGB", "SURF_RGBInterface", (Func<RatProInterface>)(() => SURF_RGBInterface.Instance), "DeviceLayer.SURF_RGBProfiledDeviceHardwareService" };
-            yield return new object[] { "BAT6PLUS", "BAT6PLUSInterface", (Func<RatProInterface>)(() => BAT6PLUSInterface.Instance), null };
+            yield return new object[] { "BAT6PLUS", "BAT6PLUSInterface", (Func<RatProInterface>)(() => BAT6PLUSInterface.Instance), "DeviceLayer.BAT6PLUSProfiledDeviceHardwareService" };
             yield return new object[] { "BAT6PLUS", "MouseBAT6_Plus", (Func<RatProInterface>)(() => MouseBAT6_Plus.Instance), "GalraZo.ProfiledDeviceHardwareServiceBAT6" };
             yield return new object[] { "SURF_RGB", "GalraZo.SURF_RGB", (Func<RatProInterface>)(() => GalraZo.SURF_RGB.Instance), "GalraZo.ProfiledDeviceHardwareServiceSURF" };
         }
@@ -49,15 +49,12 @@ namespace Tests.ConfigAp.DeviceLayer
             try
             {
                 Assert.Contains(mouse == "SURF_RGB" ? "pid_0f01" : "pid_0c11", device.ProfileDevice.LinkName);
-                if (service != null)
-                {
-                    var hardware = (ProfiledDeviceHardwareService)Activator.CreateInstance(typeof(DWSInterface).Assembly.GetType(service, true), true);
-                    hardware.Initialize();
-                    Assert.Equal(ProfiledDeviceHardwareService.State.Ready, hardware.CurrentState);
-                    Assert.Contains(hardware.GetArrivedDeviceList(), d => d.CustomId == device.ProfileDevice.LinkName);
-                    hardware.Uninitialize();
-                    hardware.Dispose();
-                }
+                var hardware = (ProfiledDeviceHardwareService)Activator.CreateInstance(typeof(DWSInterface).Assembly.GetType(service, true), true);
+                hardware.Initialize();
+                Assert.Equal(ProfiledDeviceHardwareService.State.Ready, hardware.CurrentState);
+                Assert.Contains(hardware.GetArrivedDeviceList(), d => d.CustomId == device.ProfileDevice.LinkName);
+                hardware.Uninitialize();
+                hardware.Dispose();
             }
             finally
             {
