@@ -126,9 +126,17 @@ namespace Zalvazo.Devices
             return DevicesByName(e).Where(d => d.Usage == usage).ToList();
         }
 
+        /// <summary>The interfaces of the device named <paramref name="name"/>, opened (those that can be).</summary>
         public List<HidDevice> HidDevicesByName(string name)
         {
-            return Devices.Where(d => d.BusFriendlyName == name || d.DeviceName == name).Select(d => new HidDevice(d)).ToList();
+            List<HidDevice> devices = new List<HidDevice>();
+            foreach (Device device in Devices.Where(d => d.BusFriendlyName == name || d.DeviceName == name))
+            {
+                HidDevice hid = new HidDevice(device);
+                if (hid.Open())
+                    devices.Add(hid);
+            }
+            return devices;
         }
 
         private static List<string> GetDeviceLinkNames()
