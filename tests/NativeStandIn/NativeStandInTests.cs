@@ -6,6 +6,7 @@ using Xunit;
 namespace Tests.NativeStandIn
 {
     /// <summary>The native stand-in for hid.dll/setupapi.dll/kernel32.dll, called as the device code calls Windows.</summary>
+    [Collection("Mouse stand-in")]
     public class NativeStandInTests
     {
         [StructLayout(LayoutKind.Sequential)]

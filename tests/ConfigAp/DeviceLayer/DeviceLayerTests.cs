@@ -136,7 +136,7 @@ namespace Tests.ConfigAp.DeviceLayer
         public void ProfileBlocksAndSingleOffsetsAreWrittenAndReadBack()
         {
             byte[] block = Enumerable.Range(0, 542).Select(i => (byte)(i * 7)).ToArray();
-            DWSInterface writer = Started("SURF_RGB", new DWSInterface());
+            DWSInterface writer = Started("_STRIKE6", new DWSInterface());
             DWSInterface reader = new DWSInterface();
             reader.Start();
             try
