@@ -16,6 +16,7 @@ using System.ComponentModel;
 using System.Timers;
 using System.Windows;
 
+namespace ConfigAp.handle;
 public partial class API
 {
 

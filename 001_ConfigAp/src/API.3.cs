@@ -12,6 +12,7 @@
 using System.ComponentModel;
 using System.IO;
 
+namespace ConfigAp.handle;
 public partial class API
 {
     public partial class ProfileStData : INotifyPropertyChanged

@@ -15,14 +15,13 @@ using System.Text;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media.Effects;
-using CoreAudio;
-using Mainstream;
 using Microsoft.Win32;
 using NLog;
 using Zalvazo;
 
 using Newtonsoft.Json;
 
+namespace ConfigAp.handle;
 public partial class API
 {
     public partial class ProfileStData : INotifyPropertyChanged

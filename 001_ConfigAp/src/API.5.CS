@@ -1,9 +1,5 @@
 using System.ComponentModel;
 using System.Windows.Forms;
-using Mainstream.UHD;
-using Mainstream.UHD.RazerSynapse;
-using Mainstream.UHD.Registries;
-using Mainstream.UHD.Services;
 using ConfigAp.Properties;
 using System.Windows;
 using System.Text.Json;
@@ -11,12 +7,12 @@ using Newtonsoft.Json;
 using System.Text.Encodings.Web;
 using Microsoft.VisualBasic.Logging;
 using NLog.Targets;
-using OpenHardwareMonitor.Hardware;
 using System.Windows.Controls;
 using Forms = System.Windows.Forms;
 using System.Runtime.CompilerServices;
 
 
+namespace ConfigAp.handle;
 public partial class API
 {
     /// <summary>

@@ -15,6 +15,7 @@ using System.Threading;
 using Microsoft.Win32;
 using System.Windows.Forms;
 
+namespace ConfigAp.handle;
 public partial class API
 {
 	public static bool SetGalsaFenLEDTestMode(byte LED, byte[] Color)

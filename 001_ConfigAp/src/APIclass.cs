@@ -14,6 +14,7 @@ using System.IO;
 using System.Text;
 
 
+namespace ConfigAp.handle;
 public partial class API
 
 {

@@ -15,6 +15,7 @@ using ConfigAp;
 using System.Windows;
 using Microsoft.VisualBasic;
 
+namespace ConfigAp.handle;
 public partial class API
 {
     #region CALLBACK_OBJ

@@ -12,6 +12,7 @@ using System.ComponentModel;
 using System.Text.Json;
 using System.Windows.Forms;
 
+namespace ConfigAp.handle;
 public partial class API
 {
 

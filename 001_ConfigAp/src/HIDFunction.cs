@@ -15,6 +15,7 @@ using System.Collections;
 using System.Text;
 using System.Runtime.InteropServices;
 
+namespace ConfigAp.handle;
 class HIDFunction
 {
     /// <summary>

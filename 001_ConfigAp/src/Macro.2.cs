@@ -9,6 +9,7 @@
  */
 using System;
 
+namespace ConfigAp.handle;
 internal partial class Macro
 {
     /// <summary>

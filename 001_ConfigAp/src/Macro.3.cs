@@ -12,6 +12,7 @@ using System;
 using System.Text;
 using System.Windows.Forms;
 
+namespace ConfigAp.handle;
 internal partial class Macro
 {
     /// <summary>

@@ -17,6 +17,7 @@ using System.Threading;
 using System.Runtime.InteropServices;
 using System.Windows;
 
+namespace ConfigAp.handle;
 partial class Macro
 {
     private const int RID_INPUT = 0x10000003;

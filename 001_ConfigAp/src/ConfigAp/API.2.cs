@@ -13,15 +13,12 @@ using System.Threading;
 
 using Newtonsoft.Json;
 
-using OpenHardwareMonitor.Hardware;
 
 using Zalvazo;
 
-using static ConfigAp.GlobalVariable;
 using static ConfigAp.NativeMethods;
-using static ConfigAp.API;
 
-namespace ConfigAp
+namespace ConfigAp.handle
 {
 	public partial class API
 	{
@@ -374,7 +371,7 @@ namespace ConfigAp
 		/// Builds the parameter bytes for one button and stores them in the in-memory ProfileData
 		/// slot. Buttons 1–24 map to B1–B24, 25 to WheelUp and 26 to WheelDown.
 		/// </summary>
-		public static bool WriteButtonFunction(int Button, string Function, int Parameter1, int Parameter2)
+		public static bool WriteButtonFunction(int Button, string Function, int Parameter1, int Parameter2 = 0)
 		{
 			if (UseDevice == "")
 				return false;

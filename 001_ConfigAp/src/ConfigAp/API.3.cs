@@ -13,7 +13,6 @@
 using Microsoft.Win32;
 using Newtonsoft.Json;
 using NLog;
-using OpenHardwareMonitor.Hardware;
 using Zalvazo;
 using System;
 using System.Collections;
@@ -30,8 +29,7 @@ using System.Timers;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Forms;
-using Mainstream;
-namespace ConfigAp
+namespace ConfigAp.handle
 {
     public partial class API
     {

@@ -9,7 +9,7 @@
  */
 using System.ComponentModel;
 
-namespace ConfigAp {
+namespace ConfigAp.handle {
     public partial class API {
         public partial class ProfileStData : INotifyPropertyChanged {
             /// <summary>

@@ -9,7 +9,6 @@
  */
 using Microsoft.Win32;
 using Zalvazo;
-using Zalvazo.RatPro;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -17,7 +16,7 @@ using System.ComponentModel;
 using System.Linq;
 using System.Text.Json;
 using System.Threading;
-namespace ConfigAp
+namespace ConfigAp.handle
 {
     /// <summary> Quasatia application programming interface for HID device </summary>
     public partial class API

@@ -13,7 +13,7 @@
 using System;
 using System.Windows.Input;
 
-namespace MouseHook
+namespace ConfigAp.handle
 {
     public partial class API
     {

@@ -12,7 +12,7 @@ using Newtonsoft.Json.Linq;
 using System.ComponentModel;
 using System.Windows;
 
-namespace PC
+namespace ConfigAp.handle
 {
     public partial class API
     {

@@ -11,12 +11,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Windows;
-using static ConfigAp.device.Device;
 using static ConfigAp.handle.API;
-using static ConfigAp.handle.ButtonHook;
-using static ConfigAp.handle.MasiltyConfig;
-using static ConfigAp.handle.MouseHook;
-using static ConfigAp.handle.XmlHelper;
 
 namespace ConfigAp.handle
 {
