@@ -16,6 +16,8 @@ using System.Windows.Data;
 using System.Windows.Forms;
 using Microsoft.Win32;
 
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("Tests")]
+
 namespace ConfigAp.handle;
 
 public partial class API
@@ -837,6 +839,47 @@ public partial class API
             return false;
         Process.Start(App.ToString());
         return true;
+    }
+
+    /// <summary>
+    /// Factory image of the six profiles that the resets write: 1000 Hz, DPI 400/800/1600/3200
+    /// with 800 active, left/right/middle/back/forward and DPI cycle on B1-B6, the wheel scrolling,
+    /// other buttons disabled, zone 1 lit red, names "Profile1".."Profile6".
+    /// </summary>
+    private static byte[][] DefaultProfiles()
+    {
+        byte[][] Profiles = new byte[6][];
+        byte[][] Buttons =
+        {
+            new byte[] { 0x01, 0x01, 0, 0, 0 }, new byte[] { 0x01, 0x02, 0, 0, 0 }, new byte[] { 0x01, 0x04, 0, 0, 0 },
+            new byte[] { 0x01, 0x08, 0, 0, 0 }, new byte[] { 0x01, 0x10, 0, 0, 0 }, new byte[] { 0x0B, 0, 0, 0, 0 }
+        };
+        for (int i = 0; i < 6; i++)
+        {
+            byte[] Data = new byte[ProfileMemSize];
+            Data[0x00] = 0x01;
+            Data[DPI] = 0x41;
+            Data[DPIONOFF] = 0x0F;
+            for (int Level = 0; Level < 4; Level++)
+            {
+                Data[DPI1X_Low + Level * 4] = (byte)(4 << Level);
+                Data[DPI1Y_Low + Level * 4] = (byte)(4 << Level);
+            }
+            for (int Button = B1Function; Button < WheelUpFunction; Button += 5)
+            {
+                int n = (Button - B1Function) / 5;
+                for (int k = 0; k < 5; k++)
+                    Data[Button + k] = n < Buttons.Length ? Buttons[n][k] : (byte)0xFF;
+            }
+            Data[WheelUpFunction] = 0x00;
+            Data[WheelUpParameter1] = 0x01;
+            Data[LEDZONE1Method] = 0x01;
+            Data[LEDZONE1_Color_1_Brightness] = 100;
+            Data[LEDZONE1_Color_1_R] = 0xFF;
+            Encoding.Unicode.GetBytes("Profile" + (i + 1).ToString()).CopyTo(Data, ProfileNameAdd);
+            Profiles[i] = Data;
+        }
+        return Profiles;
     }
     #endregion
 

@@ -107,7 +107,13 @@ public partial class API
 
     public static ProfileStData ProfileDefaultData;
 
-    public static API.InverseBooleanConverter BooleanConverter;
+    // Created on first use and held as object, so the class also loads where WPF is absent.
+    private static object booleanConverter;
+
+    public static API.InverseBooleanConverter BooleanConverter
+    {
+        get { return (API.InverseBooleanConverter)(booleanConverter ?? (booleanConverter = new InverseBooleanConverter())); }
+    }
 
     public static string[,] KeyFunction;
 

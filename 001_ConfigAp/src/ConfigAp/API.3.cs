@@ -155,9 +155,9 @@ namespace ConfigAp.handle
             UseProfile = 0x01;
             ProfileData = new ProfileStData();
             ProfileDefaultData = new ProfileStData();
+            ProfileDefaultData.FullData = DefaultProfiles();
             ProfileTempData = new ProfileStData();
 
-            BooleanConverter = new InverseBooleanConverter();
 
 
             // Each row is a display label in column 0 followed by five two-digit hex strings, read
