@@ -965,7 +965,7 @@ namespace ConfigAp.handle
                     GetFeature(out nFeatureSet, 12);
                     if ((nFeatureSet[0] == ReportID) && (nFeatureSet[1] == 0xB0) && (nFeatureSet[2] == 0xC6) && (nFeatureSet[3] == 0x01))
                     {
-                        return true;
+                        if (index == 1) return true;
                     }
                 }
             }

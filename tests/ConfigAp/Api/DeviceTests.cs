@@ -87,6 +87,85 @@ namespace Tests.ConfigAp.Api
         }
 
         [Fact]
+        public void MacroIsUploadedToItsSlotAndBoundToItsButton()
+        {
+            Select();
+            API.ProfileData.Profilelevels = 0x21;
+            var macro = Enumerable.Range(0, 256).Select(i => (byte)(i * 3)).ToArray();
+            API.ProfileData.Macro3Data = macro;
+            int slot = 1 * API.UseMacro + 2;
+            Assert.Equal(new byte[] { 6, (byte)slot, 0, 0, 0 }, API.ProfileData.B3);
+            for (byte chunk = 0; chunk < 2; chunk++)
+            {
+                Assert.True(API.SendCommand(new byte[] { API.ReportID, 0xC6, 0x00, (byte)slot, chunk }));
+                Assert.True(API.GetCommand(out byte[] reply));
+                Assert.Equal(macro.Skip(chunk * 128).Take(128), reply.Skip(5).Take(128));
+            }
+        }
+
+        [Fact]
+        public void FirmwareBatteryEepromAndSensorAreQueried()
+        {
+            Select();
+            byte fw = 0;
+            Assert.True(API.Quasatia_Get_RF_FW_Ver(ref fw));
+            Assert.Equal(0x05, fw);
+            Assert.True(API.Quasatia_Get_Dongle_FW_Ver(ref fw));
+            Assert.Equal(0x04, fw);
+            int version = 0;
+            Assert.True(API.GalsaFen_Get_FW_Ver(ref version));
+            Assert.Equal(0x0105, version);
+            var cap = new int[2];
+            Assert.True(API.Quasatia_Wired_Get_BatteryCap(ref cap));
+            Assert.Equal(80, cap[0]);
+            Assert.True(API.GalsaFen_Get_BatteryCap(ref cap));
+            Assert.Equal(80, cap[1]);
+
+            byte id = 0;
+            Assert.True(API.SetEEPROM_ID_AP(0x2A));
+            Assert.True(API.GetEEPROM_ID_AP(ref id));
+            Assert.Equal(0x2A, id);
+            Assert.True(API.WriteSenMemData(0x21, 0x5A));
+            Assert.True(API.ReadSenMemData(0x21, ref id));
+            Assert.Equal(0x5A, id);
+            Assert.True(API.ReadSenMemData(0, ref id));
+            Assert.Equal(0x4C, id);
+            Assert.True(API.SetLEDTestMode(1, new byte[] { 255, 0, 0 }));
+            Assert.True(API.EnterBootLoader());
+            var boot = HIDFunction.ListForBootDevice(0x0738, 0x0C11);
+            Assert.Equal("SN32F26x", boot[7][0]);
+            Assert.Equal(0x12CF, boot[14][0]);
+        }
+
+        [Fact]
+        public void VendorInputReportsReachTheRegisteredCallbacks()
+        {
+            Select();
+            API.SensorID = 0x4C;
+            Assert.True(API.SetButtonTestMode());
+            bool[] buttons = null;
+            int[] profile = null;
+            API.SetButtonTesModeCallBack(b => buttons = (bool[])b.Clone());
+            API.SetProfile_DPICallBack(d => profile = d);
+            string name = API.DeviceInfo[0].ToString() + API.DeviceInfo[4] + API.DeviceInfo[5];
+            int[][] Report(params int[] vendor) => new[] { new int[0], new int[0], new int[0], vendor };
+
+            Assert.True(API.RawInput_Vendor_Data(Report(3, 0xA6, 0x80, 0, 0x01), name));
+            Assert.True(buttons[0]);
+            Assert.True(buttons[API.DPI1Y_Low]);
+            Assert.False(buttons[1]);
+            Assert.True(API.RawInput_Vendor_Data(Report(3, 0xA6, 0, 0, 0), name));
+            Assert.False(buttons[0]);
+
+            Assert.True(API.RawInput_Vendor_Data(Report(3, 0xA0, 0x51, 0x42, 0x12, 0, 0x12, 0), name));
+            Assert.Equal(new[] { 5, 1, 4, 2, 800, 800 }, profile);
+            Assert.Equal(0x42, API.ProfileData.FullData[1][API.DPI]);
+            Assert.False(API.RawInput_Vendor_Data(Report(2, 0xA0), name));
+            Assert.False(API.RawInput_Vendor_Data(Report(3, 0xA0), "other"));
+            Assert.True(API.LeaveButtonTestMode());
+        }
+
+        [Fact]
         public void DeviceIsFoundAndSelected()
         {
             Assert.True(API.Set_Device_ID(new[] { "0738" }, new[] { "0C11" }));
