@@ -1,0 +1,37 @@
+using System.Linq;
+using ConfigAp.handle;
+using Xunit;
+
+namespace Tests.ConfigAp.Api
+{
+    [Collection("API")]
+    public class RecordTests : ApiTestBase
+    {
+        static int[][] Key(int flags, int makeCode, int vKey) =>
+            new[] { new[] { 0, 1, 0 }, new int[6], new[] { 0, flags, makeCode, 0, 0, vKey } };
+
+        [Fact]
+        public void KeyboardReportsAreRecordedAsMacroSteps()
+        {
+            API.MacroUIData.Clear();
+            API.Enable_Macro_Record = false;
+            Assert.False(API.RawInput_Record_Mouse_Keyboard(Key(0, 0x1E, 0x41), true, false, "0", false));
+            API.Enable_Macro_Record = true;
+            Macro.initKeyDatax();
+            Macro.StartRecord(0);
+            try
+            {
+                Assert.True(API.RawInput_Record_Mouse_Keyboard(Key(0, 0x1E, 0x41), true, false, "0", false));
+                System.Threading.Thread.Sleep(30);
+                Assert.True(API.RawInput_Record_Mouse_Keyboard(Key(1, 0x1E, 0x41), true, false, "0", false));
+            }
+            finally
+            {
+                API.Enable_Macro_Record = false;
+            }
+            Assert.Equal(new[] { "Key down", "Key up" }, API.MacroUIData.Select(d => d.DownOrUp));
+            Assert.All(API.MacroUIData, d => Assert.Equal("A", d.KeyOrDelay));
+            Assert.True(int.Parse(API.MacroUIData[0].ms) >= 30);
+        }
+    }
+}
