@@ -166,6 +166,74 @@ namespace Tests.ConfigAp.Api
         }
 
         [Fact]
+        public void LinkedProgramInFrontSelectsItsProfile()
+        {
+            Select();
+            for (int i = 0; i < 6; i++)
+                API.writeLinkProgramRegister(i, false, "", "");
+            string name = System.Diagnostics.Process.GetCurrentProcess().ProcessName;
+            Assert.True(API.writeLinkProgramRegister(2, true, "/usr/bin/" + name, name));
+            Assert.False(API.writeLinkProgramRegister(3, true, "/usr/bin/" + name, name));
+            Assert.True(API.IsLinkProgramEnabled(2));
+            Assert.True(API.WriteProfileLEVEL(3, 1));
+            API.ProfileData.Profilelevels = 0x30;
+
+            Assert.True(API.Enable_API_LinkProgram(true));
+            for (int i = 0; i < 50 && API.ProfileData.ProfileNum != 2; i++)
+                Thread.Sleep(100);
+            API.Enable_API_LinkProgram(false);
+            Assert.Equal(2, API.ProfileData.ProfileNum);
+            byte level = 0;
+            Assert.True(API.ReadMemData(0x94, ref level));
+            Assert.Equal(0x32, level);
+        }
+
+        [Fact]
+        public void LaunchKeyStartsTheProgramRegisteredForItsButton()
+        {
+            Select();
+            string marker = Folder + "/launched";
+            string script = Folder + "/launch.sh";
+            System.IO.Directory.CreateDirectory(Folder);
+            System.IO.File.WriteAllText(script, "#!/bin/sh\ntouch " + marker + "\n");
+            System.Diagnostics.Process.Start("chmod", "+x " + script).WaitForExit();
+            Assert.True(API.writeLaunchAPRegister(1, 4, new[] { script, "launch" }));
+            int[] launch = null;
+            API.SetLaunchAPCallBack(d => launch = d);
+            string device = API.DeviceInfo[0].ToString() + API.DeviceInfo[4] + API.DeviceInfo[5];
+            int[][] report = { new int[0], new int[0], new int[0], new[] { 3, 0xA5, 0x21, 4 } };
+
+            API.LaunchAP_Run = true;
+            try { Assert.True(API.RawInput_Vendor_Data(report, device)); }
+            finally { API.LaunchAP_Run = false; }
+            Assert.Equal(new[] { 2, 1, 4 }, launch);
+            for (int i = 0; i < 50 && !System.IO.File.Exists(marker); i++)
+                Thread.Sleep(100);
+            Assert.True(System.IO.File.Exists(marker));
+        }
+
+        [Fact]
+        public void ProfileFileIsLoadedBackToTheMouse()
+        {
+            Select();
+            Run(() => API.ResetProfles(new byte[] { 2, 1 }), c => API.SetResetDevicePercentageCallBack(p => c(p)));
+            Run(() => API.ReadProfile(2), c => API.SetDevicePercentageCallBack(c));
+            var p = API.ProfileData;
+            p.Profilelevels = 0x20;
+            p.ProfileName = "FromFile";
+            p.B2 = new byte[] { 2, 0, 0x05, 0, 0 };
+            Assert.True(p.SaveProfileToFile());
+            API.ProfileTempData.FullData[0].CopyTo(p.FullData[0], 0);
+
+            Run(() => p.LoadProfileToMouse(API.ProfileFolder + "FromFile", true), c => API.SetWriteDevicePercentageCallBack(x => c(x)));
+            Assert.False(p.PropertyChangedWrite);
+            Run(() => API.ReadProfile(2), c => API.SetDevicePercentageCallBack(c));
+            p.Profilelevels = 0x20;
+            Assert.Equal("FromFile", p.ProfileName);
+            Assert.Equal("B", p.B2_Key_Name);
+        }
+
+        [Fact]
         public void DeviceIsFoundAndSelected()
         {
             Assert.True(API.Set_Device_ID(new[] { "0738" }, new[] { "0C11" }));
