@@ -13,7 +13,7 @@
 using System;
 using System.Windows.Input;
 
-namespace MouseHook
+namespace ConfigAp.handle
 {
     public partial class API
     {
@@ -965,7 +965,7 @@ namespace MouseHook
                     GetFeature(out nFeatureSet, 12);
                     if ((nFeatureSet[0] == ReportID) && (nFeatureSet[1] == 0xB0) && (nFeatureSet[2] == 0xC6) && (nFeatureSet[3] == 0x01))
                     {
-                        return true;
+                        if (index == 1) return true;
                     }
                 }
             }
