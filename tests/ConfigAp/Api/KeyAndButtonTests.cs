@@ -9,6 +9,8 @@ namespace Tests.ConfigAp.Api
         [Fact]
         public void ScanCodesTurnIntoDeviceCodesAndBack()
         {
+            Assert.Equal(new[] { "A", "Key down" }, Macro.GetKeyData(4));
+            Assert.Equal(new[] { "A", "Key up" }, Macro.GetKeyData(132));
             Assert.Equal(4, Macro.GetKeyScanCode("A", "Key down", 0x1E));
             Assert.Equal(132, Macro.GetKeyScanCode("A", "Key up", 0x1E));
             Assert.Equal(65, Macro.GetHIDKeyCode(0x1E, "A"));
