@@ -783,10 +783,17 @@ public partial class API
 
     /// <summary>
     /// The KeyFunction name of a button's five bytes: an exact match first, else the entry of the
-    /// same function code whose parameters are all zero (Macro, Launch AP, Sniper ...).
+    /// same function code whose parameters are all zero (Macro, Sniper ...). A Launch AP button
+    /// shows the name of the program registered for it.
     /// </summary>
     private static string Get_Key_Name(int Button, byte[] Data)
     {
+        if (Data[0] == 0x0F)
+        {
+            object App = openModelRegistry().GetValue("Profile" + ProfileData.ProfileNum.ToString() + "Button" + Button.ToString() + "AppName");
+            if (App != null)
+                return App.ToString();
+        }
         string Name = "";
         for (int i = 0; i < KeyFunction.GetLength(0); i++)
         {

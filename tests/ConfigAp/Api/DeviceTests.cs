@@ -198,6 +198,9 @@ namespace Tests.ConfigAp.Api
             System.IO.File.WriteAllText(script, "#!/bin/sh\ntouch " + marker + "\n");
             System.Diagnostics.Process.Start("chmod", "+x " + script).WaitForExit();
             Assert.True(API.writeLaunchAPRegister(1, 4, new[] { script, "launch" }));
+            API.ProfileData.Profilelevels = 0x21;
+            API.ProfileData.B4 = new byte[] { 0x0F, 0, 0, 0, 0 };
+            Assert.Equal("launch", API.ProfileData.B4_Key_Name);
             int[] launch = null;
             API.SetLaunchAPCallBack(d => launch = d);
             string device = API.DeviceInfo[0].ToString() + API.DeviceInfo[4] + API.DeviceInfo[5];
