@@ -863,7 +863,8 @@ public partial class API
         };
         for (int i = 0; i < 6; i++)
         {
-            byte[] Data = new byte[ProfileMemSize];
+            // A whole profile image: the settings and the 26 macro slots after them.
+            byte[] Data = new byte[ProfileMemSize + ProfileMemSize * 0x1A];
             Data[0x00] = 0x01;
             Data[DPI] = 0x41;
             Data[DPIONOFF] = 0x0F;
