@@ -783,10 +783,17 @@ public partial class API
 
     /// <summary>
     /// The KeyFunction name of a button's five bytes: an exact match first, else the entry of the
-    /// same function code whose parameters are all zero (Macro, Launch AP, Sniper ...).
+    /// same function code whose parameters are all zero (Macro, Sniper ...). A Launch AP button
+    /// shows the name of the program registered for it.
     /// </summary>
     private static string Get_Key_Name(int Button, byte[] Data)
     {
+        if (Data[0] == 0x0F)
+        {
+            object App = openModelRegistry().GetValue("Profile" + ProfileData.ProfileNum.ToString() + "Button" + Button.ToString() + "AppName");
+            if (App != null)
+                return App.ToString();
+        }
         string Name = "";
         for (int i = 0; i < KeyFunction.GetLength(0); i++)
         {
@@ -856,7 +863,8 @@ public partial class API
         };
         for (int i = 0; i < 6; i++)
         {
-            byte[] Data = new byte[ProfileMemSize];
+            // A whole profile image: the settings and the 26 macro slots after them.
+            byte[] Data = new byte[ProfileMemSize + ProfileMemSize * 0x1A];
             Data[0x00] = 0x01;
             Data[DPI] = 0x41;
             Data[DPIONOFF] = 0x0F;
