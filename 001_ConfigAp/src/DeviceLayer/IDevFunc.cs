@@ -7,7 +7,9 @@ using System.Collections.Generic;
 namespace DeviceLayer
 {
     /// <summary>
-    /// The device functions of one product; profile numbers are the device's slots.
+    /// The device functions of one product; profile numbers are the device's slots. Setting values
+    /// are hex byte strings ("01 02 00 00 00 00"); shortcuts are keyed by button name, DPI and
+    /// lighting by their offset in the profile (IButtonAction's DPIAddr and SpectAddr values).
     /// </summary>
     public interface IDevFunc
     {
