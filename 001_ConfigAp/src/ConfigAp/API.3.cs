@@ -13,7 +13,6 @@
 using Microsoft.Win32;
 using Newtonsoft.Json;
 using NLog;
-using OpenHardwareMonitor.Hardware;
 using Zalvazo;
 using System;
 using System.Collections;
@@ -30,8 +29,7 @@ using System.Timers;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Forms;
-using Mainstream;
-namespace ConfigAp
+namespace ConfigAp.handle
 {
     public partial class API
     {
@@ -157,9 +155,9 @@ namespace ConfigAp
             UseProfile = 0x01;
             ProfileData = new ProfileStData();
             ProfileDefaultData = new ProfileStData();
+            ProfileDefaultData.FullData = DefaultProfiles();
             ProfileTempData = new ProfileStData();
 
-            BooleanConverter = new InverseBooleanConverter();
 
 
             // Each row is a display label in column 0 followed by five two-digit hex strings, read

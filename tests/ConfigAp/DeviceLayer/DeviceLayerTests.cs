@@ -34,7 +34,7 @@ namespace Tests.ConfigAp.DeviceLayer
 
         public static IEnumerable<object[]> Interfaces()
         {
-            yield return new object[] { "SURF_RGB", "DWSInterface", (Func<RatProInterface>)(() => DWSInterface.Instance), "DeviceLayer.DWSProfiledDeviceHardwareService" };
+            yield return new object[] { "DWS", "DWSInterface", (Func<RatProInterface>)(() => DWSInterface.Instance), "DeviceLayer.DWSProfiledDeviceHardwareService" };
             yield return new object[] { "SURF_RGB", "SURF_RGBInterface", (Func<RatProInterface>)(() => SURF_RGBInterface.Instance), "DeviceLayer.SURF_RGBProfiledDeviceHardwareService" };
             yield return new object[] { "BAT6PLUS", "BAT6PLUSInterface", (Func<RatProInterface>)(() => BAT6PLUSInterface.Instance), "DeviceLayer.BAT6PLUSProfiledDeviceHardwareService" };
             yield return new object[] { "BAT6PLUS", "MouseBAT6_Plus", (Func<RatProInterface>)(() => MouseBAT6_Plus.Instance), "GalraZo.ProfiledDeviceHardwareServiceBAT6" };
@@ -48,7 +48,7 @@ namespace Tests.ConfigAp.DeviceLayer
             RatProInterface device = Started(mouse, iface());
             try
             {
-                Assert.Contains(mouse == "SURF_RGB" ? "pid_0f01" : "pid_0c11", device.ProfileDevice.LinkName);
+                Assert.Contains(new Dictionary<string, string> { { "SURF_RGB", "pid_0f01" }, { "DWS", "pid_0c09" }, { "BAT6PLUS", "pid_0c11" } }[mouse], device.ProfileDevice.LinkName);
                 var hardware = (ProfiledDeviceHardwareService)Activator.CreateInstance(typeof(DWSInterface).Assembly.GetType(service, true), true);
                 hardware.Initialize();
                 Assert.Equal(ProfiledDeviceHardwareService.State.Ready, hardware.CurrentState);
@@ -136,7 +136,7 @@ namespace Tests.ConfigAp.DeviceLayer
         public void ProfileBlocksAndSingleOffsetsAreWrittenAndReadBack()
         {
             byte[] block = Enumerable.Range(0, 542).Select(i => (byte)(i * 7)).ToArray();
-            DWSInterface writer = Started("_STRIKE6", new DWSInterface());
+            DWSInterface writer = Started("DWS", new DWSInterface());
             DWSInterface reader = new DWSInterface();
             reader.Start();
             try
