@@ -12,9 +12,7 @@ using System.Globalization;
 using System.Linq;
 using System.Text;
 using System.Threading;
-using System.Windows.Data;
 using System.Windows.Forms;
-using Microsoft.Win32;
 
 [assembly: System.Runtime.CompilerServices.InternalsVisibleTo("Tests")]
 

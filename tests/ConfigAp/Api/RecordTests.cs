@@ -10,8 +10,11 @@ namespace Tests.ConfigAp.Api
         static int[][] Key(int flags, int makeCode, int vKey) =>
             new[] { new[] { 0, 1, 0 }, new int[6], new[] { 0, flags, makeCode, 0, 0, vKey } };
 
+        static int[][] Mouse(int buttonFlags) =>
+            new[] { new[] { 0, 0, 0 }, new[] { 0, buttonFlags, 0, 0, 0, 0, 0, 0 }, new int[6] };
+
         [Fact]
-        public void KeyboardReportsAreRecordedAsMacroSteps()
+        public void KeyboardAndMouseReportsAreRecordedAsMacroSteps()
         {
             API.MacroUIData.Clear();
             API.Enable_Macro_Record = false;
@@ -24,13 +27,17 @@ namespace Tests.ConfigAp.Api
                 Assert.True(API.RawInput_Record_Mouse_Keyboard(Key(0, 0x1E, 0x41), true, false, "0", false));
                 System.Threading.Thread.Sleep(30);
                 Assert.True(API.RawInput_Record_Mouse_Keyboard(Key(1, 0x1E, 0x41), true, false, "0", false));
+                Assert.True(API.RawInput_Record_Mouse_Keyboard(Mouse(1), true, false, "0", false));
+                Assert.True(API.RawInput_Record_Mouse_Keyboard(Mouse(2), true, false, "0", false));
             }
             finally
             {
                 API.Enable_Macro_Record = false;
             }
-            Assert.Equal(new[] { "Key down", "Key up" }, API.MacroUIData.Select(d => d.DownOrUp));
-            Assert.All(API.MacroUIData, d => Assert.Equal("A", d.KeyOrDelay));
+            Assert.Equal(new[] { "Key down", "Key up", "Key down", "Key up" }, API.MacroUIData.Select(d => d.DownOrUp));
+            Assert.Equal(new[] { false, false, true, true }, API.MacroUIData.Select(d => d.IsMouse));
+            Assert.Equal("A", API.MacroUIData[1].KeyOrDelay);
+            Assert.Equal(API.MacroUIData[2].KeyOrDelay, API.MacroUIData[3].KeyOrDelay);
             Assert.True(int.Parse(API.MacroUIData[0].ms) >= 30);
         }
     }
