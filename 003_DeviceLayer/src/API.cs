@@ -134,6 +134,795 @@ public partial class API
         // 0 ~ 262 SRAM MEMORY No MACRO
         public byte[][] FullData;
 
+#if API_003_OUTLINE
+    // The 001 pieces implement these members over the profile image (FullData); this outline of them stays out of the build.
+        /// <summary>
+        /// 目前預設Profile
+        /// </summary>
+        public byte[] Data
+        {
+            get; set;
+        }
+
+        /// <summary>
+        /// 所有profile的DPI level
+        /// </summary>
+        public byte[] ProfileLevels
+        {
+            get; set;
+        }
+
+        /// <summary>
+        /// 目前Profile FW上傳的最大Profile數量
+        /// </summary>
+        public byte ProfileMax
+        {
+            get; set;
+        }
+
+        /// <summary>
+        /// 目前Profile無/有Profile數量
+        /// </summary>
+        public byte ProfileNum
+        {
+            get; set;
+        }
+
+        public byte ReportRate
+        {
+            get; set;
+        }
+
+        public bool ReportRate125
+        {
+            get; set;
+        }
+
+        public bool ReportRate250
+        {
+            get; set;
+        }
+
+        public bool ReportRate500
+        {
+            get; set;
+        }
+
+        public bool ReportRate1000
+        {
+            get; set;
+        }
+
+        public bool ReportRate2000
+        {
+            get; set;
+        }
+
+        public bool ReportRate3000
+        {
+            get; set;
+        }
+
+        public byte SensorOnOff
+        {
+            get; set;
+        }
+
+        public byte LEDSleepMode
+        {
+            get; set;
+        }
+
+        public int SleepModeTime
+        {
+            get; set;
+        }
+
+        public byte AngleSnap
+        {
+            get; set;
+        }
+
+        public bool AngleSnapOn
+        {
+            get; set;
+        }
+
+        public byte ButtondebounceTime
+        {
+            get; set;
+        }
+
+        public byte LiftDetection
+        {
+            get; set;
+        }
+
+        public byte LiftCutoffTuneTimeout
+        {
+            get; set;
+        }
+
+        public byte LiftCutoffTuneMinLength
+        {
+            get; set;
+        }
+
+        public byte PixelThresholdDefault
+        {
+            get; set;
+        }
+
+        public byte MinSQUALRunDefault
+        {
+            get; set;
+        }
+
+        public byte CurrentLiftcutoff
+        {
+            get; set;
+        }
+
+        public byte PixelThreshold1
+        {
+            get; set;
+        }
+
+        public byte MinSQUALRun1
+        {
+            get; set;
+        }
+
+        public byte PixelThreshold2
+        {
+            get; set;
+        }
+
+        public byte MinSQUALRun2
+        {
+            get; set;
+        }
+
+        public byte PixelThreshold3
+        {
+            get; set;
+        }
+
+        public byte MinSQUALRun3
+        {
+            get; set;
+        }
+
+        /// <summary>
+        /// DPI最大有幾階層
+        /// </summary>
+        public byte DPI_Max_Level
+        {
+            get; set;
+        }
+
+        /// <summary>
+        /// 目前DPI階層
+        /// </summary>
+        public byte DPI_Level
+        {
+            get; set;
+        }
+
+
+        /// <summary>
+        /// 目前使用的DPI
+        /// </summary>
+        public byte[] DPILevels
+        {
+            get; set;
+        }
+
+        /// <summary>
+        /// 依DPI_Level設定綁定是否啟動DPI  最後Lock Device用來啟動Snipr DPI
+        /// </summary>
+        public byte DPIOnOff
+        {
+            get; set;
+        }
+
+        public int MousePad_Number
+        {
+            get; set;
+        }
+
+        public int SniperDPIRawX
+        {
+            get; set;
+        }
+
+        public int SniperDPIRawY
+        {
+            get; set;
+        }
+
+        /// <summary>
+        /// 目前Sniper Mode的XY DPI
+        /// </summary>
+        public int SniperDPIXY
+        {
+            get; set;
+        }
+
+        /// <summary>
+        /// 目前Sniper Mode的X DPI
+        /// </summary>
+        public int SniperDPIX
+        {
+            get; set;
+        }
+
+        public int SniperDPIX_User
+        {
+            get; set;
+        }
+
+        /// <summary>
+        /// 目前Sniper Mode的Y DPI
+        /// </summary>
+        public int SniperDPIY
+        {
+            get; set;
+        }
+
+        public int SniperDPIY_User
+        {
+            get; set;
+        }
+
+        /// <summary>
+        /// 目前Ch1的XY DPI
+        /// </summary>
+        public int DPI1XY
+        {
+            get; set;
+        }
+
+        public int DPI1XY_User
+        {
+            get; set;
+        }
+
+        /// <summary>
+        /// 目前Ch1的X DPI
+        /// </summary>
+        public int DPI1X
+        {
+            get; set;
+        }
+
+        public int DPI1X_User
+        {
+            get; set;
+        }
+
+        /// <summary>
+        /// 目前Ch1的Y DPI
+        /// </summary>
+        public int DPI1Y
+        {
+            get; set;
+        }
+
+        public int DPI1Y_User
+        {
+            get; set;
+        }
+
+        /// <summary>
+        /// 目前Ch2的XY DPI
+        /// </summary>
+        public int DPI2XY
+        {
+            get; set;
+        }
+
+        public int DPI2XY_User
+        {
+            get; set;
+        }
+
+        /// <summary>
+        /// 目前Ch2的X DPI
+        /// </summary>
+        public int DPI2X
+        {
+            get; set;
+        }
+
+        public int DPI2X_User
+        {
+            get; set;
+        }
+
+        /// <summary>
+        /// 目前Ch2的Y DPI
+        /// </summary>
+        public int DPI2Y
+        {
+            get; set;
+        }
+
+        public int DPI2Y_User
+        {
+            get; set;
+        }
+
+        /// <summary>
+        /// 目前Ch3的XY DPI
+        /// </summary>
+        public int DPI3XY
+        {
+            get; set;
+        }
+
+        public int DPI3XY_User
+        {
+            get; set;
+        }
+
+        /// <summary>
+        /// 目前Ch3的X DPI
+        /// </summary>
+        public int DPI3X
+        {
+            get; set;
+        }
+
+        public int DPI3X_User
+        {
+            get; set;
+        }
+
+        /// <summary>
+        /// 目前Ch3的Y DPI
+        /// </summary>
+        public int DPI3Y
+        {
+            get; set;
+        }
+
+        public int DPI3Y_User
+        {
+            get; set;
+        }
+
+        /// <summary>
+        /// 目前Ch4的XY DPI
+        /// </summary>
+        public int DPI4XY
+        {
+            get; set;
+        }
+
+        public int DPI4XY_User
+        {
+            get; set;
+        }
+
+        /// <summary>
+        /// 目前Ch4的X DPI
+        /// </summary>
+        public int DPI4X
+        {
+            get; set;
+        }
+
+        public int DPI4X_User
+        {
+            get; set;
+        }
+
+        /// <summary>
+        /// 目前Ch4的Y DPI
+        /// </summary>
+        public int DPI4Y
+        {
+            get; set;
+        }
+
+        public int DPI4Y_User
+        {
+            get; set;
+        }
+
+        /// <summary>
+        /// 目前Ch5的XY DPI
+        /// </summary>
+        public int DPI5XY
+        {
+            get; set;
+        }
+
+        public int DPI5XY_User
+        {
+            get; set;
+        }
+
+        /// <summary>
+        /// 目前Ch5的X DPI
+        /// </summary>
+        public int DPI5X
+        {
+            get; set;
+        }
+
+        public int DPI5X_User
+        {
+            get; set;
+        }
+
+        /// <summary>
+        /// 目前Ch5的Y DPI
+        /// </summary>
+        public int DPI5Y
+        {
+            get; set;
+        }
+
+        public int DPI5Y_User
+        {
+            get; set;
+        }
+
+        /// <summary>
+        /// 目前Ch6的XY DPI
+        /// </summary>
+        public int DPI6XY
+        {
+            get; set;
+        }
+
+        public int DPI6XY_User
+        {
+            get; set;
+        }
+
+        /// <summary>
+        /// 目前Ch6的X DPI
+        /// </summary>
+        public int DPI6X
+        {
+            get; set;
+        }
+
+        public int DPI6X_User
+        {
+            get; set;
+        }
+
+        /// <summary>
+        /// 目前Ch6的Y DPI
+        /// </summary>
+        public int DPI6Y
+        {
+            get; set;
+        }
+
+        public int DPI6Y_User
+        {
+            get; set;
+        }
+
+        /// <summary>
+        /// 目前Ch7的XY DPI
+        /// </summary>
+        public int DPI7XY
+        {
+            get; set;
+        }
+
+        public int DPI7XY_User
+        {
+            get; set;
+        }
+
+        /// <summary>
+        /// 目前Ch7的X DPI
+        /// </summary>
+        public int DPI7X
+        {
+            get; set;
+        }
+
+        public int DPI7X_User
+        {
+            get; set;
+        }
+
+        /// <summary>
+        /// 目前Ch7的Y DPI
+        /// </summary>
+        public int DPI7Y
+        {
+            get; set;
+        }
+
+        public int DPI7Y_User
+        {
+            get; set;
+        }
+
+        /// <summary>
+        /// 目前Ch8的XY DPI
+        /// </summary>
+        public int DPI8XY
+        {
+            get; set;
+        }
+
+        public int DPI8XY_User
+        {
+            get; set;
+        }
+
+        /// <summary>
+        /// 目前Ch8的X DPI
+        /// </summary>
+        public int DPI8X
+        {
+            get; set;
+        }
+
+        public int DPI8X_User
+        {
+            get; set;
+        }
+
+        /// <summary>
+        /// 目前Ch8的Y DPI
+        /// </summary>
+        public int DPI8Y
+        {
+            get; set;
+        }
+
+        public int DPI8Y_User
+        {
+            get; set;
+        }
+
+        public byte[] B1 { get; set; }
+
+        public byte[] B2 { get; set; }
+
+        public byte[] B3 { get; set; }
+
+        public byte[] B4 { get; set; }
+
+        public byte[] B5 { get; set; }
+
+        public byte[] B6 { get; set; }
+
+        public byte[] B7 { get; set; }
+
+        public byte[] B8 { get; set; }
+
+        public byte[] B9 { get; set; }
+
+        public byte[] B10 { get; set; }
+
+        public byte[] B11 { get; set; }
+
+        public byte[] B12 { get; set; }
+
+        public byte[] B13 { get; set; }
+
+        public byte[] B14 { get; set; }
+
+        public byte[] B15 { get; set; }
+
+        public byte[] B16 { get; set; }
+
+        public byte[] B17 { get; set; }
+
+        public byte[] B18 { get; set; }
+
+        public byte[] B19 { get; set; }
+
+        public byte[] B20 { get; set; }
+
+        public byte[] B21 { get; set; }
+
+        public byte[] B22 { get; set; }
+
+        public byte[] B23 { get; set; }
+
+        public byte[] B24 { get; set; }
+
+        public byte[] WheelUp { get; set; }
+
+        public byte[] WheelDown { get; set; }
+
+        public byte LEDZONE1METHOD { get; set; }
+
+        public int LEDZONE1TimeforStep { get; set; }
+
+        public int LEDZONE1TimeforBreathonLEDHigh { get; set; }
+
+        public int LEDZONE1TimeforBreathonLEDLow { get; set; }
+
+        public byte LEDZONE1ShowLEDcount { get; set; }
+
+        public byte LEDZONE1Brightness { get; set; }
+
+        public byte LEDZONE2Brightness { get; set; }
+
+        public byte LEDZONE3Brightness { get; set; }
+
+        public byte LEDZONE4Brightness { get; set; }
+
+        public byte LEDZONE5Brightness { get; set; }
+
+        public byte LEDZONE6Brightness { get; set; }
+
+        public byte LEDZONE7Brightness { get; set; }
+
+        public byte LEDZONE8Brightness { get; set; }
+
+        public byte LEDZONE9Brightness { get; set; }
+
+        public byte LEDZONE10Brightness { get; set; }
+        public byte[][] LEDZONE1ColorGroup { get; }
+        public byte[][] LEDZONE2ColorGroup { get; }
+        public byte[][] LEDZONE3ColorGroup { get; }
+        public byte[][] LEDZONE4ColorGroup { get; }
+        public byte[][] LEDZONE5ColorGroup { get; }
+        public byte[][] LEDZONE6ColorGroup { get; }
+        public byte[][] LEDZONE7ColorGroup { get; }
+        public byte[][] LEDZONE8ColorGroup { get; }
+        public byte[][] LEDZONE9ColorGroup { get; }
+        public byte[][] LEDZONE10ColorGroup { get; }
+
+        public byte[] LEDZONE1ColorGroup1 { get; set; }
+
+        public byte LEDZONE1Color_1_Red { get; set; }
+
+        public byte LEDZONE1Color_1_Green { get; set; }
+
+        public byte LEDZONE1Color_1_Blue { get; set; }
+
+        public byte[] LEDZONE1ColorGroup2 { get; set; }
+
+        public byte LEDZONE1Color_2_Red { get; set; }
+
+        public byte LEDZONE1Color_2_Green { get; set; }
+
+        public byte LEDZONE1Color_2_Blue { get; set; }
+
+        public byte[] LEDZONE1ColorGroup3 { get; set; }
+
+        public byte LEDZONE1Color_3_Red { get; set; }
+
+        public byte LEDZONE1Color_3_Green { get; set; }
+
+        public byte LEDZONE1Color_3_Blue { get; set; }
+
+        public byte[] LEDZONE1ColorGroup4 { get; set; }
+
+        public byte LEDZONE1Color_4_Red { get; set; }
+
+        public byte LEDZONE1Color_4_Green { get; set; }
+
+        public byte LEDZONE1Color_4_Blue { get; set; }
+
+        public byte[] LEDZONE1ColorGroup5 { get; set; }
+
+        public byte LEDZONE1Color_5_Red { get; set; }
+
+        public byte LEDZONE1Color_5_Green { get; set; }
+
+        public byte LEDZONE1Color_5_Blue { get; set; }
+
+        public byte[] LEDZONE1ColorGroup6 { get; set; }
+
+        public byte LEDZONE1Color_6_Red { get; set; }
+
+        public byte LEDZONE1Color_6_Green { get; set; }
+
+        public byte LEDZONE1Color_6_Blue { get; set; }
+
+        public byte[] LEDZONE1ColorGroup7 { get; set; }
+
+        public byte LEDZONE1Color_7_Red { get; set; }
+
+        public byte LEDZONE1Color_7_Green { get; set; }
+
+        public byte LEDZONE1Color_7_Blue { get; set; }
+
+        public byte[] LEDZONE1ColorGroup8 { get; set; }
+
+        public byte LEDZONE1Color_8_Red { get; set; }
+
+        public byte LEDZONE1Color_8_Green { get; set; }
+
+        public byte LEDZONE1Color_8_Blue { get; set; }
+
+        public byte[] LEDZONE1ColorGroup9 { get; set; }
+
+        public byte LEDZONE1Color_9_Red { get; set; }
+
+        public byte LEDZONE1Color_9_Green { get; set; }
+
+        public byte LEDZONE1Color_9_Blue { get; set; }
+
+        public byte[] LEDZONE1ColorGroup10 { get; set; }
+
+        public byte LEDZONE1Color_10_Red { get; set; }
+
+        public byte LEDZONE1Color_10_Green { get; set; }
+
+        public byte LEDZONE1Color_10_Blue { get; set; }
+
+        public byte LEDZONE2METHOD { get; set; }
+
+        public int LEDZONE2TimeforStep { get; set; }
+
+        public int LEDZONE2TimeforBreathonLEDHigh { get; set; }
+
+        public int LEDZONE2TimeforBreathonLEDLow { get; set; }
+
+        public byte LEDZONE2ShowLEDcount { get; set; }
+
+        public byte[] LEDZONE2ColorGroup1 { get; set; }
+
+        public byte LEDZONE2Color_1_Red { get; set; }
+
+        public byte LEDZONE2Color_1_Green { get; set; }
+
+        public byte LEDZONE2Color_1_Blue { get; set; }
+
+        public byte[] LEDZONE2ColorGroup2 { get; set; }
+
+        public byte LEDZONE2Color_2_Red { get; set; }
+
+        public byte LEDZONE2Color_2_Green { get; set; }
+
+        public byte LEDZONE2Color_2_Blue { get; set; }
+
+        public byte[] LEDZONE2ColorGroup3 { get; set; }
+
+        public byte LEDZONE2Color_3_Red { get; set; }
+
+        public byte LEDZONE2Color_3_Green { get; set; }
+
+        public byte LEDZONE2Color_3_Blue { get; set; }
+
+        public byte[] LEDZONE2ColorGroup4 { get; set; }
+
+        public byte LEDZONE2Color_4_Red { get; set; }
+
+        public byte LEDZONE2Color_4_Green { get; set; }
+
+        public byte LEDZONE2Color_4_Blue { get; set; }
+
+        public byte[] LEDZONE2ColorGroup5 { get; set; }
+
+        public byte LEDZONE2Color_5_Red { get; set; }
+
+        public byte LEDZONE2Color_5_Green { get; set; }
+
+        public byte LEDZONE2Color_5_Blue { get; set; }
+
+        public byte[] LEDZONE2ColorGroup6 { get; set; }
+
+        public byte LEDZONE2Color_6_Red { get; set; }
+
+        public byte LEDZONE2Color_6_Green { get; set; }
+
+        public byte LEDZONE2Color_6_Blue { get; set; }
+
+        public byte[] LEDZONE2ColorGroup7 { get; set; }
+
+        public byte LEDZONE2Color_7_Red { get; set; }
+
+        public byte LEDZONE2Color_7_Green { get; set; }
+#endif
 
         public byte LEDZONE2Color_7_Blue { get; set; }
 
@@ -751,8 +1540,293 @@ public partial class API
 
         public byte LEDZONE9Color_5_Blue { get; set; }
 
+#if API_003_OUTLINE
+    // The 001 pieces implement these members over the profile image (FullData); this outline of them stays out of the build.
+        public byte[] LEDZONE9ColorGroup6 { get; set; }
+
+        public byte LEDZONE9Color_6_Red { get; set; }
+
+        public byte LEDZONE9Color_6_Green { get; set; }
+
+        public byte LEDZONE9Color_6_Blue { get; set; }
+
+        public byte[] LEDZONE9ColorGroup7 { get; set; }
+
+        public byte LEDZONE9Color_7_Red { get; set; }
+
+        public byte LEDZONE9Color_7_Green { get; set; }
+
+        public byte LEDZONE9Color_7_Blue { get; set; }
+
+        public byte[] LEDZONE9ColorGroup8 { get; set; }
+
+        public byte LEDZONE9Color_8_Red { get; set; }
+
+        public byte LEDZONE9Color_8_Green { get; set; }
+
+        public byte LEDZONE9Color_8_Blue { get; set; }
+
+        public byte[] LEDZONE9ColorGroup9 { get; set; }
+
+        public byte LEDZONE9Color_9_Red { get; set; }
+
+        public byte LEDZONE9Color_9_Green { get; set; }
+
+        public byte LEDZONE9Color_9_Blue { get; set; }
+
+        public byte[] LEDZONE9ColorGroup10 { get; set; }
+
+        public byte LEDZONE9Color_10_Red { get; set; }
+
+        public byte LEDZONE9Color_10_Green { get; set; }
+
+        public byte LEDZONE9Color_10_Blue { get; set; }
+
+        public byte LEDZONE10METHOD { get; set; }
+
+        public int LEDZONE10TimeforStep { get; set; }
+
+        public int LEDZONE10TimeforBreathonLEDHigh { get; set; }
+
+        public int LEDZONE10TimeforBreathonLEDLow { get; set; }
+
+        public byte LEDZONE10ShowLEDcount { get; set; }
+
+        public byte[] LEDZONE10ColorGroup1 { get; set; }
+
+        public byte LEDZONE10Color_1_Red { get; set; }
+
+        public byte LEDZONE10Color_1_Green { get; set; }
+
+        public byte LEDZONE10Color_1_Blue { get; set; }
+
+        public byte[] LEDZONE10ColorGroup2 { get; set; }
+
+        public byte LEDZONE10Color_2_Red { get; set; }
+
+        public byte LEDZONE10Color_2_Green { get; set; }
+
+        public byte LEDZONE10Color_2_Blue { get; set; }
+
+        public byte[] LEDZONE10ColorGroup3 { get; set; }
+
+        public byte LEDZONE10Color_3_Red { get; set; }
+
+        public byte LEDZONE10Color_3_Green { get; set; }
+
+        public byte LEDZONE10Color_3_Blue { get; set; }
+
+        public byte[] LEDZONE10ColorGroup4 { get; set; }
+
+        public byte LEDZONE10Color_4_Red { get; set; }
+
+        public byte LEDZONE10Color_4_Green { get; set; }
+
+        public byte LEDZONE10Color_4_Blue { get; set; }
+
+        public byte[] LEDZONE10ColorGroup5 { get; set; }
+
+        public byte LEDZONE10Color_5_Red { get; set; }
+
+        public byte LEDZONE10Color_5_Green { get; set; }
+
+        public byte LEDZONE10Color_5_Blue { get; set; }
+
+        public byte[] LEDZONE10ColorGroup6 { get; set; }
+
+        public byte LEDZONE10Color_6_Red { get; set; }
+
+        public byte LEDZONE10Color_6_Green { get; set; }
+
+        public byte LEDZONE10Color_6_Blue { get; set; }
+
+        public byte[] LEDZONE10ColorGroup7 { get; set; }
+
+        public byte LEDZONE10Color_7_Red { get; set; }
+
+        public byte LEDZONE10Color_7_Green { get; set; }
+
+        public byte LEDZONE10Color_7_Blue { get; set; }
+
+        public byte[] LEDZONE10ColorGroup8 { get; set; }
+
+        public byte LEDZONE10Color_8_Red { get; set; }
+
+        public byte LEDZONE10Color_8_Green { get; set; }
+
+        public byte LEDZONE10Color_8_Blue { get; set; }
+
+        public byte[] LEDZONE10ColorGroup9 { get; set; }
+
+        public byte LEDZONE10Color_9_Red { get; set; }
+
+        public byte LEDZONE10Color_9_Green { get; set; }
+
+        public byte LEDZONE10Color_9_Blue { get; set; }
+
+        public byte[] LEDZONE10ColorGroup10 { get; set; }
+
+        public byte LEDZONE10Color_10_Red { get; set; }
+
+        public byte LEDZONE10Color_10_Green { get; set; }
+
+        public byte LEDZONE10Color_10_Blue { get; set; }
+
+        /// <summary>
+        /// 目前Profile名字
+        /// </summary>
+        public string ProfileName
+        {
+            get; set;
+        }
+
+        public string Macro1Name { get; set; }
+
+        public byte[] Macro1Data { get; set; }
+
+        public string Macro2Name { get; set; }
+
+        public byte[] Macro2Data { get; set; }
+
+        public string Macro3Name { get; set; }
+
+        public byte[] Macro3Data { get; set; }
+
+        public string Macro4Name { get; set; }
+
+        public byte[] Macro4Data { get; set; }
+
+        public string Macro5Name { get; set; }
+
+        public byte[] Macro5Data { get; set; }
+
+        public string Macro6Name { get; set; }
+
+        public byte[] Macro6Data { get; set; }
+
+        public string Macro7Name { get; set; }
+
+        public byte[] Macro7Data { get; set; }
+
+        public string Macro8Name { get; set; }
+
+        public byte[] Macro8Data { get; set; }
+
+        public string Macro9Name { get; set; }
+
+        public byte[] Macro9Data { get; set; }
+
+        public string Macro10Name { get; set; }
+
+        public byte[] Macro10Data { get; set; }
+
+        public string Macro11Name { get; set; }
+
+        public byte[] Macro11Data { get; set; }
+
+        public string Macro12Name { get; set; }
+
+        public byte[] Macro12Data { get; set; }
+
+        public string Macro13Name { get; set; }
+
+        public byte[] Macro13Data { get; set; }
+
+        public string Macro14Name { get; set; }
+
+        public byte[] Macro14Data { get; set; }
+
+        public string Macro15Name { get; set; }
+
+        public byte[] Macro15Data { get; set; }
+
+        public string Macro16Name { get; set; }
+
+        public byte[] Macro16Data { get; set; }
+
+        public string Macro17Name { get; set; }
+
+        public byte[] Macro17Data { get; set; }
+
+        public string Macro18Name { get; set; }
+
+        public byte[] Macro18Data { get; set; }
+
+        public string Macro19Name { get; set; }
+
+        public byte[] Macro19Data { get; set; }
+
+        public string Macro20Name { get; set; }
+
+        public byte[] Macro20Data { get; set; }
+
+        public string Macro21Name { get; set; }
+
+        public byte[] Macro21Data { get; set; }
+
+        public string Macro22Name { get; set; }
+
+        public byte[] Macro22Data { get; set; }
+
+        public string Macro23Name { get; set; }
+
+        public byte[] Macro23Data { get; set; }
+
+        public string Macro24Name { get; set; }
+
+        public byte[] Macro24Data { get; set; }
+
+        public string Macro25Name { get; set; }
+
+        public byte[] Macro25Data { get; set; }
+
+        public string Macro26Name { get; set; }
+
+        public byte[] Macro26Data { get; set; }
+
+#endif
         public event PropertyChangedEventHandler PropertyChanged;
     }
+
+#if API_003_OUTLINE
+    // Data, Macro_Method and Macro_DelayMode stand in ConfigAp/API.3.cs.
+    /// <summary>
+    /// Macro Type
+    /// </summary>
+    public class Data
+    {
+        public string Action { get; set; }
+
+        /// <summary>
+        /// 延遲時間
+        /// </summary>
+        public string KeyOrDelay { get; set; }
+
+        public string ms { get; set; }
+
+        public string DownOrUp { get; set; }
+
+        public string No { get; set; }
+
+        /// <summary>
+        /// 掃描碼
+        /// </summary>
+        public string ScanCode { get; set; }
+
+        /// <summary>
+        /// 假如是滑鼠為True
+        /// </summary>
+        public bool IsMouse { get; set; }
+    }
+
+    public static class Macro_Method
+    {
+    }
+
+    public static class Macro_DelayMode
+    {
+    }
+#endif
 
     [StructLayout(LayoutKind.Sequential)]
     public struct OVERLAPPED
