@@ -115,3 +115,13 @@ SI_EXPORT int HidD_GetFeature(void *h, uint8_t *buf, uint32_t len)
     }
     return si_get_feature(d, buf, len);
 }
+
+/* An output report goes the way WriteFile sends it (kernel32 stand-in). */
+SI_EXPORT int HidD_SetOutputReport(void *h, const uint8_t *buf, uint32_t len)
+{
+    if (!buf || !len) {
+        si_set_error(SI_ERROR_INVALID_PARAMETER);
+        return 0;
+    }
+    return si_write(h, buf, len);
+}

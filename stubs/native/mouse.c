@@ -1,6 +1,7 @@
 /*
  * Stand-in for the mice themselves (a device, not rebuilt): one plain simulated mouse per product
- * of DeviceLayer.ProdClass (SURF_RGB, DWS, _STRIKE6, STRIKE6, MAD4) plus BAT6PLUS (0738:0C11).
+ * of DeviceLayer.ProdClass (SURF_RGB, DWS, _STRIKE6, STRIKE6, MAD4) plus BAT6PLUS (0738:0C11) and
+ * M2054 (0738:0C13), a plain mouse with 2054-byte feature reports for the API's whole-block paths.
  * Each enumerates as its product's HID interface (VID, PID, MI, COL) and holds a memory image:
  * a 32 KB byte memory, profile blocks, profile names, macro slots and sensor registers, all erased
  * (0xFF) when it is plugged in. Feature and output reports write into that memory; read commands
@@ -10,15 +11,19 @@
  *
  * Report 0x0C (the command report; with report ID 0 the same commands are taken):
  *   C4 00 reload/enable setting, C4 01 restart, C4 05 x boot loader, C4 06 x firmware AP mode,
- *   C4 03 LED test (accepted)
+ *   C4 03 02 03 z r g b LED test colour of zone z (kept; StandIn_Led tells it)
  *   C4 08 02 -> B0 AA 55 fw          C4 08 00 -> B0 55 AA dongle fw
  *   C4 0A s  reset profile s to defaults      C4 17 s -> B0 s (profile s cleared)
  *   C4 0B m  select macro m (report 4, DC/DD addresses with bit 15 set)
  *   C4 0C s  select profile s (reports 5 and 6)      C4 11 -> B0 battery%
  *   C5 01 a  -> B0 C5 01 a 00 v (sensor register a)  C5 00 a v -> B0 C5 00 a 00 v
  *   C6 01 m b data -> B0 C6 01 m b (macro m, block b)     C6 00 m b -> B0 C6 m b data
- *   C7 01 p c data -> B0 C7 01 p c (profile p, 128-byte chunk c at 512+p*2048+c*128)
- *   C7 00 p c -> B0 C7 00 p data[128]      C8 01 n 00 data -> B0 C8 01 n (128-byte block n)
+ *   C7 01 p c data -> B0 C7 01 p c (profile p, chunk c of feat-6 bytes: 128, or 2048 on M2054,
+ *   at 512+p*2048+c*128)   C7 00 p c -> B0 C7 00 p data[feat-6]
+ *   C8 01 n 00 data -> B0 C8 01 n (128-byte block n at n*128)
+ * M2054 only: C6 01 m cs data[2048] -> B0 C6 01 m (one report whose byte sum with cs is 0; a wrong
+ *   cs is refused: B0 alone);  C4 13 p x selects profile p for report 0x0E, which writes
+ *   "0E 00 p cs data[2048]" (same checksum) to 512+p*2048 and reads "0E B0 p cs data".
  *   DC lo hi d0..d5 -> B0 C1 lo hi (6 bytes at lo|hi<<8; with bit 15: 4 bytes [5..8] to the macro)
  *   DD lo hi -> B0 C0 lo hi d0..d5          DF lo hi [hh] -> B0 C0 lo hi d (one byte)
  *   DE lo hi [hh] d -> B0 DE lo hi hh d (hh only on 3-byte-address mice; else hh = 0)
@@ -59,11 +64,13 @@ static const Product products[] = {
     { "STRIKE6", "STRIKE6 Gaming Mouse", 0x0738, 0x0A08, 0x4012, 0, -1, 549, 9, 9, 0, 0, 0x12, 0x11, 0x42 },
     { "MAD4", "MAD4 Gaming Mouse", 0x0C76, 0x161F, 0x4012, 3, -1, 549, 9, 9, 0, 0, 0x12, 0x11, 0x47 },
     { "BAT6PLUS", "GalraZo BAT6 Plus Mouse", 0x0738, 0x0C11, 0x0105, 3, 1, 134, 65, 65, 1, 1, 0x05, 0x04, 0x4C },
+    { "M2054", "GalraZo M2054 Mouse", 0x0738, 0x0C13, 0x0105, 3, 1, 2054, 65, 65, 1, 1, 0x05, 0x04, 0x4C },
 };
 #define NPROD ((int)(sizeof products / sizeof products[0]))
 #define MEMSIZE 0x8000
 #define MACROS 128
-#define MACROSIZE 512
+#define MACROSIZE 2048
+#define BLOCK(p) ((p)->feat == 2054)
 #define SLOTS 8
 #define PROFSIZE 542
 #define NAMESIZE 47
@@ -75,6 +82,7 @@ typedef struct {
     uint8_t mem[MEMSIZE], macro[MACROS][MACROSIZE], prof[SLOTS][PROFSIZE], name[SLOTS][NAMESIZE];
     uint8_t sensor[256], rep[16][MAXREP], reply[MAXREP];
     int replylen, selmacro, selslot, battery, level;
+    uint8_t led[16][3];
     uint8_t in[QLEN][MAXREP];
     int inlen[QLEN], qhead, qcount;
 } Mouse;
@@ -184,6 +192,20 @@ SI_EXPORT int StandIn_Input(const char *key, const uint8_t *report, int len)
     return ok;
 }
 
+/* Test control: the colour the LED test command last gave zone z of the mouse. */
+SI_EXPORT int StandIn_Led(const char *key, int zone, uint8_t *rgb)
+{
+    int d, ok = 0;
+    pthread_mutex_lock(&lock);
+    for (d = 0; d < NPROD; d++)
+        if (mice[d].plugged && strcasecmp(key, products[d].key) == 0) {
+            memcpy(rgb, mice[d].led[zone % 16], 3);
+            ok = 1;
+        }
+    pthread_mutex_unlock(&lock);
+    return ok;
+}
+
 /* ---- the command dispatcher ---------------------------------------------------------------- */
 
 static uint8_t checksum(const uint8_t *p, size_t n)
@@ -242,6 +264,14 @@ static void command(int d, const uint8_t *b, size_t len)
             r[0] = (uint8_t)m->battery;
             reply(d, r, 1);
             break;
+        case 0x13:
+            m->selslot = x % SLOTS;
+            break;
+        case 0x03:
+            if (x == 0x02 && y == 0x03)
+                for (i = 0; i < 3; i++)
+                    m->led[at(b, len, 5) % 16][i] = at(b, len, 6 + i);
+            break;
         case 0x17:
             reset_profile(m, x % SLOTS);
             r[0] = x;
@@ -258,7 +288,15 @@ static void command(int d, const uint8_t *b, size_t len)
     case 0xC6:
         n = p->feat - 5u;
         off = (size_t)y * n;
-        if (sub == 0x01) {
+        if (sub == 0x01 && BLOCK(p)) {
+            r[0] = 0xC6; r[1] = 0x01; r[2] = x;
+            if (len < 5 + MACROSIZE || checksum(b + 5, MACROSIZE) != y) {
+                reply(d, r, 0);
+                break;
+            }
+            memcpy(m->macro[x % MACROS], b + 5, MACROSIZE);
+            reply(d, r, 3);
+        } else if (sub == 0x01) {
             for (i = 0; i < n && off + i < MACROSIZE; i++)
                 m->macro[x % MACROS][off + i] = at(b, len, 5 + i);
             r[0] = 0xC6; r[1] = 0x01; r[2] = x; r[3] = y;
@@ -274,15 +312,16 @@ static void command(int d, const uint8_t *b, size_t len)
         off = 512 + (size_t)x * 2048 + (size_t)y * 128;
         if (sub == 0x01) {
             n = len > 5 ? len - 5 : 0;
+            n = n < p->feat - 6u ? n : p->feat - 6u;
             for (i = 0; i < n && off + i < MEMSIZE; i++)
                 m->mem[off + i] = b[5 + i];
             r[0] = 0xC7; r[1] = 0x01; r[2] = x; r[3] = y;
             reply(d, r, 4);
         } else {
             r[0] = 0xC7; r[1] = 0x00; r[2] = x;
-            for (i = 0; i < 128; i++)
+            for (i = 0; i < p->feat - 6u; i++)
                 r[3 + i] = off + i < MEMSIZE ? m->mem[off + i] : 0xFF;
-            reply(d, r, 131);
+            reply(d, r, 3 + i);
         }
         break;
     case 0xC8:
@@ -350,6 +389,13 @@ static int set_feature(int d, const uint8_t *b, size_t len)
         return 0;
     if (b[0] == 0x0C || b[0] == 0x00) {
         command(d, b, len);
+    } else if (b[0] == 0x0E && BLOCK(&products[d]) && len >= 4 + 2048) {
+        r[0] = 0x0E; r[1] = b[2]; r[2] = b[3]; r[3] = b[3];
+        if (checksum(b + 4, 2048) == b[3])
+            memcpy(m->mem + 512 + (size_t)(b[2] % SLOTS) * 2048, b + 4, 2048);
+        else
+            r[0] = 0;
+        reply(d, r, 4);
     } else if (b[0] >= 4 && b[0] <= 6 && len > 4) {
         /* id 00 n cs data */
         uint8_t *dst = b[0] == 4 ? m->macro[b[2] % MACROS] : b[0] == 5 ? m->prof[b[2] % SLOTS] : m->name[b[2] % SLOTS];
@@ -384,6 +430,12 @@ int si_get_feature(int d, uint8_t *b, size_t len)
     memset(b, 0, len);
     if (id == 0x0C || id == 0x00) {
         memcpy(b, m->reply, len < MAXREP ? len : MAXREP);
+    } else if (id == 0x0E && BLOCK(&products[d])) {
+        const uint8_t *src = m->mem + 512 + (size_t)m->selslot * 2048;
+        b[0] = id;
+        if (len > 3) { b[1] = 0xB0; b[2] = (uint8_t)m->selslot; b[3] = checksum(src, 2048); }
+        if (len > 4)
+            memcpy(b + 4, src, len - 4 < 2048 ? len - 4 : 2048);
     } else if (id >= 4 && id <= 6) {
         int n = id == 4 ? m->selmacro : m->selslot;
         const uint8_t *src = id == 4 ? m->macro[n] : id == 5 ? m->prof[n] : m->name[n];

@@ -119,7 +119,7 @@ namespace ConfigAp.handle
                         }
                         else
                         {
-                            WriteProfileBlock_Thread.ReportProgress(-1);
+                            ResetLowEndAllProfiles_Thread.ReportProgress(-1);
                             e.Result = false;
                             return;
                         }
@@ -261,7 +261,7 @@ namespace ConfigAp.handle
                     }
                     else
                     {
-                        WriteProfileBlock_Thread.ReportProgress(-1);
+                        ResetAllProfiles_Thread.ReportProgress(-1);
                         e.Result = false;
                         return;
                     }
@@ -405,22 +405,19 @@ namespace ConfigAp.handle
                     // Min_SQUAL_Run_1 report; the profile data starts at reply byte 4.
                     SetFeature(new byte[] { Current_Lift_cut_off, LEDZONE1_Color_2_R, DPI, i, 0x00 }, 500);
                     GetFeature(out ConfigData, Min_SQUAL_Run_1);
-                    // j runs from i*ProfileMemSize to (i+1)*ProfileMemSize-1 and is shifted back
-                    // by i*ProfileMemSize into the reply. For i = 1, reply bytes 4 to
-                    // ProfileMemSize+3 are compared with
-                    // FullData[1][ProfileMemSize..2*ProfileMemSize-1].
-                    for (int j = (i * ProfileMemSize); j < ProfileMemSize + (i * ProfileMemSize); j++)
+                    // Reply bytes 4 to ProfileMemSize+3 are compared with FullData[i][0..ProfileMemSize-1].
+                    for (int j = 0; j < ProfileMemSize; j++)
                     {
-                        if (ProfileData.FullData[i][j] != ConfigData[j + 4 - (i * ProfileMemSize)])
+                        if (ProfileData.FullData[i][j] != ConfigData[j + 4])
                         {
                             // On the first differing byte a full write packet is built. The
-                            // payload at indexes 4 to 2051 comes from FullData[i] with the same
-                            // i*ProfileMemSize shift. The header is [0] Min_SQUAL_Run_1, [1] 0,
+                            // payload at indexes 4 to 2051 comes from FullData[i][0..2047].
+                            // The header is [0] Min_SQUAL_Run_1, [1] 0,
                             // [2] profile index, [3] checksum.
                             byte[] PacketData = new byte[QuasatiaCommandSize];
                             for (int k = 4; k < 2052; k++)
                             {
-                                PacketData[k] = ProfileData.FullData[i][k + (i * ProfileMemSize) - 4];
+                                PacketData[k] = ProfileData.FullData[i][k - 4];
                             }
 
                             PacketData[0] = Min_SQUAL_Run_1;
@@ -961,7 +958,7 @@ namespace ConfigAp.handle
 
             // First computed from the current UseMacro and MacroSize. In the 134 branch it is
             // recomputed with UseMacro 26 but still with the previous MacroSize, because MacroSize
-            // is assigned afterwards. In the 2054 branch ProfileSize keeps this first value.
+            // is assigned afterwards. In the 2054 branch it is recomputed with MacroSize 2048.
             ProfileSize = ProfileMemSize + (MacroSize * UseMacro);
             if (Convert.ToInt32(DeviceInfo[1]) == 134)
             {
@@ -973,6 +970,7 @@ namespace ConfigAp.handle
             {
                 UseMacro = 26;
                 MacroSize = ProfileMemSize;
+                ProfileSize = ProfileMemSize + (MacroSize * UseMacro);
             }
         }
 

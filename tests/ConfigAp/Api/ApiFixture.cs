@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Threading;
 using ConfigAp.handle;
 using Xunit;
 
@@ -39,6 +40,25 @@ namespace Tests.ConfigAp.Api
                 Array.Copy(API.ProfileDefaultData.FullData[i], rows[i], API.ProfileMemSize);
             }
             return rows;
+        }
+
+        /// <summary>Selects the listed mouse of vendor 0738 with this product id.</summary>
+        protected static void Select(string pid)
+        {
+            API.Set_Device_ID(new[] { "0738" }, new[] { pid });
+            int count = 0;
+            API.ListDevice(ref count);
+            API.SetUseDevice(0);
+        }
+
+        /// <summary>Runs a worker launcher and waits for its 100 % report.</summary>
+        protected static void Run(Func<bool> launch, Action<API.ReadDevicePercentageCallBack> register)
+        {
+            var done = new ManualResetEventSlim();
+            register(p => { if (p == 100) done.Set(); });
+            Assert.True(launch());
+            Assert.True(done.Wait(30000));
+            Thread.Sleep(200);
         }
 
         public virtual void Dispose()

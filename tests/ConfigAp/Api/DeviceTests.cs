@@ -12,6 +12,8 @@ namespace Tests.ConfigAp.Api
     {
         [DllImport("hid.dll")]
         static extern int StandIn_Plug(string keys);
+        [DllImport("hid.dll")]
+        static extern int StandIn_Led(string key, int zone, byte[] rgb);
 
         readonly ITestOutputHelper output;
 
@@ -28,23 +30,7 @@ namespace Tests.ConfigAp.Api
             base.Dispose();
         }
 
-        void Select()
-        {
-            API.Set_Device_ID(new[] { "0738" }, new[] { "0C11" });
-            int count = 0;
-            API.ListDevice(ref count);
-            API.SetUseDevice(0);
-        }
-
-        /// <summary>Runs a worker launcher and waits for its 100 % report.</summary>
-        static void Run(System.Func<bool> launch, System.Action<API.ReadDevicePercentageCallBack> register)
-        {
-            var done = new ManualResetEventSlim();
-            register(p => { if (p == 100) done.Set(); });
-            Assert.True(launch());
-            Assert.True(done.Wait(30000));
-            Thread.Sleep(200);
-        }
+        static void Select() => Select("0C11");
 
         [Fact]
         public void MemoryIsWrittenAndReadBack()
@@ -131,6 +117,9 @@ namespace Tests.ConfigAp.Api
             Assert.True(API.ReadSenMemData(0, ref id));
             Assert.Equal(0x4C, id);
             Assert.True(API.SetLEDTestMode(1, new byte[] { 255, 0, 0 }));
+            var rgb = new byte[3];
+            Assert.Equal(1, StandIn_Led("BAT6PLUS", 1, rgb));
+            Assert.Equal(new byte[] { 255, 0, 0 }, rgb);
             Assert.True(API.EnterBootLoader());
             var boot = HIDFunction.ListForBootDevice(0x0738, 0x0C11);
             Assert.Equal("SN32F26x", boot[7][0]);
