@@ -21,21 +21,22 @@
  *   C7 01 p c data -> B0 C7 01 p c (profile p, chunk c of feat-6 bytes: 128, or 2048 on M2054,
  *   at 512+p*2048+c*128)   C7 00 p c -> B0 C7 00 p data[feat-6]
  *   C8 01 n 00 data -> B0 C8 01 n (128-byte block n at n*128)
- * M2054 only: C6 01 m cs data[2048] -> B0 C6 01 m (one report whose byte sum with cs is 0; a wrong
- *   cs is refused: B0 alone);  C4 13 p x selects profile p for report 0x0E, which writes
- *   "0E 00 p cs data[2048]" (same checksum) to 512+p*2048 and reads "0E B0 p cs data".
  *   DC lo hi d0..d5 -> B0 C1 lo hi (6 bytes at lo|hi<<8; with bit 15: 4 bytes [5..8] to the macro)
  *   DD lo hi -> B0 C0 lo hi d0..d5          DF lo hi [hh] -> B0 C0 lo hi d (one byte)
  *   DE lo hi [hh] d -> B0 DE lo hi hh d (hh only on 3-byte-address mice; else hh = 0)
  *   report 0: 00 00 00 00 03 00 81 00 -> [8],[9] = version;  00 00 00 00 02 00 83 00 -> [8] = battery%
+ * M2054 only: C6 01 m cs data[2048] -> B0 C6 01 m (one report whose byte sum with cs is 0; a wrong
+ *   cs is refused: B0 alone);  C4 13 p x selects profile p for report 0x0E, which writes
+ *   "0E 00 p cs data[2048]" (same checksum) to 512+p*2048 and reads "0E B0 p cs data".
  * Replies are fetched with GetFeature(0x0C); a mouse with "prefix" puts the report ID 0x0C before
  * them (BAT6PLUS: 0C B0 ...), the others answer B0 ... in byte 0.
  * Reports 4/5/6 (macro 256 bytes, profile 542 bytes, name 47 bytes): "id 00 n cs data" writes and
  * is acknowledged B0 id n cs cs; GetFeature(id) answers "id B0 n cs data" for the selected slot.
  * Any other report ID is kept as written and read back as it is (e.g. SURF_RGB colour report 9).
- * Output report "00 FA 30 01" answers the input report "00 FA 30 01 00 00 mV-lo mV-hi" (battery
- * voltage); "00 FA 30 02 00 n" stores level n; "00 FA 06" resets the profiles; any other output
- * report runs as a command report whose reply is also sent as an input report.
+ * Output report (WriteFile or HidD_SetOutputReport) "00 FA 30 01" answers the input report
+ * "00 FA 30 01 00 00 mV-lo mV-hi" (battery voltage); "00 FA 30 02 00 n" stores level n; "00 FA 06"
+ * resets the profiles; any other output report runs as a command report whose reply is also sent
+ * as an input report.
  * Memory: 0x10 current slot (DWS, low nibble, 0x40 flag), 0x93 EEPROM id, 0x94 profile level
  * (count<<4 | current), 512 + p*2048 profile p. Sensor register 0 holds the sensor id.
  */

@@ -1,9 +1,10 @@
 /*
  * Stand-in for the mice themselves (a device, not rebuilt): shared declarations of the plain
  * simulated mice behind the stand-ins for hid.dll, setupapi.dll and kernel32.dll. One simulated
- * mouse per product of DeviceLayer.ProdClass plus BAT6PLUS; which of them are plugged in is chosen
- * by the test (MOUSE_STANDIN environment variable or the exported StandIn_Plug). Each keeps in its
- * memory what reports write and answers reads from that memory (mouse.c).
+ * mouse per product of DeviceLayer.ProdClass plus BAT6PLUS and the 2054-byte M2054; which of them
+ * are plugged in is chosen by the test (MOUSE_STANDIN environment variable or the exported
+ * StandIn_Plug). Each keeps in its memory what reports write and answers reads from that memory
+ * (mouse.c).
  */
 #ifndef MOUSE_STANDIN_H
 #define MOUSE_STANDIN_H
