@@ -5,11 +5,9 @@ using System.Text;
 using System.Windows.Forms;
 using System.IO;
 
-using Zalvazo.Extensions;
 using Zalvazo.MessageBox;
 
 using Zalvazo.File;
-using Zalvazo.CustomArgs;
 using Zalvazo.CustomEvents;
 using Zalvazo.CustomEvents.EventClasses;
 using Zalvazo.DeviceSeeds;
@@ -472,7 +470,7 @@ namespace Zalvazo.ProfileEditorControl
             if( !notitle )
             {
                 string ext = Path.GetExtension( m_doc.Path );
-                if( ext != sfd.DefaultExt )
+                if( ext != "." + sfd.DefaultExt ) // DefaultExt is kept without its dot
                 {
                     sfd.FilterIndex = 2;
                 }
