@@ -134,7 +134,7 @@ namespace Tests.ProfileEditor
                 "<ControlHat Hid=\"65593\" RoleType=\"Bands\"><Bands><Band Value=\"3\" Command=\"" + command + "\" /></Bands></ControlHat>" +
                 "<ControlButton Hid=\"589825\" RoleType=\"BandTable\" />" +
                 "</AssignmentList></Shift></ShiftList></Controller></ControllerList></Profile>");
-            Start(path);
+            Start(new Uri(Environment.CurrentDirectory + "/").MakeRelativeUri(new Uri(path)).ToString()); // the file name argument
 
             ControlList controls = (ControlList)Doc.CurrentController.FindChild(ControlList.StaticTag);
             Assert.Equal(9, controls.NChildren);

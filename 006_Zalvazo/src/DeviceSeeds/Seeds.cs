@@ -53,7 +53,7 @@ namespace Zalvazo.DeviceSeeds
         /// <summary>
         /// The seed of the device being edited.
         /// </summary>
-        public Seed CurSeed { get { return m_curSeed; } set { m_curSeed = value; } }
+        public Seed CurSeed { get { return m_curSeed; } }
 
         /// <summary>
         /// Mark the profile's controllers ( and their members ) to be written with it.

@@ -35,7 +35,7 @@ namespace SaiDoc
         //
         public void New()
         {
-            m_file.Root = null;
+            m_file.New();
             m_path = String.Empty;
             m_dirty = false;
         }
@@ -43,11 +43,7 @@ namespace SaiDoc
         public bool Open( string path )
         {
             New();
-            if( !m_file.Open( path ) )
-            {
-                m_file.Root = null;
-                return false;
-            }
+            if( !m_file.Open( path ) ) return false;
             m_path = path;
             return true;
         }
