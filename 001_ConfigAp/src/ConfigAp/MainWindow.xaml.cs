@@ -11,14 +11,12 @@ using System.Windows;
 using System.Net.NetworkInformation;
 using System.ComponentModel;
 
-using CoreAudio;
 
 using System.Windows.Media.Animation;
 
 using Newtonsoft.Json;
 using Microsoft.Win32;
 using OpenHardwareMonitor.Hardware;
-using WK.Libraries.BetterFolderBrowserNS;
 
 namespace ConfigAp {
     /// <summary>

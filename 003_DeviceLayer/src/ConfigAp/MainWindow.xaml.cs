@@ -889,12 +889,14 @@ namespace ConfigAp
         {
             dp("=========Device Arrived===========");
             Arrive_Devices();
+            ShowDevice(true);
         }
 
         private void hardwareService_DeviceRemoved(object sender, DeviceArrivalEventArgs e)
         {
             dp("=========Device Removed===========");
             Arrive_Devices();
+            ShowDevice(false);
         }
         private void hardwareService_DataSynchronized(object sender, DataEventArgs e)
         {
@@ -1386,7 +1388,7 @@ namespace ConfigAp
 
         private void PoF_light_color_normalblue_Click(object sender, RoutedEventArgs e)
         {
-            if (m_hardwareService.CurrentState == ProfiledDeviceHardwareService.State.Ready)
+            if (m_hardwareService.CurrentState != ProfiledDeviceHardwareService.State.Ready)
             {
                 GalrazoMsgBox MessageBox = new GalrazoMsgBox(Translate("Message_DevConnect"), 0);
                 return;
@@ -1402,7 +1404,7 @@ namespace ConfigAp
 
         private void PoF_light_color_breathing_Click(object sender, RoutedEventArgs e)
         {
-            if (m_hardwareService.CurrentState == ProfiledDeviceHardwareService.State.Ready)
+            if (m_hardwareService.CurrentState != ProfiledDeviceHardwareService.State.Ready)
             {
                 GalrazoMsgBox MessageBox = new GalrazoMsgBox(Translate("Message_DevConnect"), 0);
                 return;
