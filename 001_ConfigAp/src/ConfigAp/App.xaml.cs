@@ -24,6 +24,7 @@ using DeviceLayer;
 using Microsoft.Win32;
 using Microsoft.Win32.SafeHandles;
 using Zalvazo.Branding.Mainstream.Services.Hardware;
+using Zalvazo.Diagnostics;
 using System.Threading;
 using System.Runtime.InteropServices;
 
@@ -242,6 +243,12 @@ namespace ConfigAp
                 // handled only through m_hardwareService above.
                 if (prod == "BAT6PLUS") Stop[prod].Invoke();
             }
+            //0.0.2*.1 ---
+            if (RegistryService.Instance.ReadFromRegistry("RatUtilityResetCount") == "0")
+                RegistryService.Instance.WriteToRegistry("RatUtilityResetCount", "1");
+            if (RegistryService.Instance.ReadFromRegistry("RatUtilityUacEnCount") == "0")
+                RegistryService.Instance.WriteToRegistry("RatUtilityUacEnCount", "1");
+            VerbosityTrace.TraceMsg(Reporter.Verbosity.Level1, Reporter.Component.ConfigApp, "Brivetia Util Exiting");
         }
 
         /// <summary>
