@@ -251,9 +251,11 @@ namespace ConfigAp
             return DevFuncFactory.CreateProduct(NowDevProduct);
         }
 
+        // a product whose memory map has no tables yet takes no settings
         private IButtonAction MemoryMap()
         {
-            return MemoryMapFactory.CreateProduct(NowDevProduct);
+            IButtonAction map = MemoryMapFactory.CreateProduct(NowDevProduct);
+            return map != null && map.Button != null ? map : null;
         }
 
         private static string HexWord(int value)
