@@ -160,7 +160,7 @@ namespace ConfigAp
             {
                 // Every link name is tested against every product, so one device can add its key
                 // once for each matching interface.
-                PartialParseLinkName(info, out transportGuid, out vid, out pid, out col, out mi, out rev);
+                LinkName.PartialParseLinkName(info, out transportGuid, out vid, out pid, out col, out mi, out rev);
                 foreach (var prod in ProdClass.Product)
                 {
                     lg.Debug("Product: " + prod.ToString());
@@ -501,12 +501,22 @@ namespace ConfigAp
             }
             return lstDev;
         }
-        private void PartialParseLinkName(string linkName, out Guid transportGuid, out ushort vid, out ushort pid, out ushort col, out ushort mi, out ushort rev)
+        #endregion
+    }
+
+    /// <summary>
+    /// Reads the transport GUID, VID, PID, collection, interface and revision out of a HID link
+    /// name (moved out of App, which only calls it).
+    /// </summary>
+    public static class LinkName
+    {
+        #region Parse
+        public static void PartialParseLinkName(string linkName, out Guid transportGuid, out ushort vid, out ushort pid, out ushort col, out ushort mi, out ushort rev)
         {
             ParseLinkName(linkName, out transportGuid, out vid, out pid, out col, out mi, out rev);
         }
 
-        private void ParseLinkName(string linkName, out Guid transportGuid, out ushort vid, out ushort pid, out ushort col, out ushort mi, out ushort rev)
+        private static void ParseLinkName(string linkName, out Guid transportGuid, out ushort vid, out ushort pid, out ushort col, out ushort mi, out ushort rev)
         {
             transportGuid = GetTransportGuid(linkName);
 
@@ -524,7 +534,7 @@ namespace ConfigAp
             ParseLinkNameType2(linkName, ref vid, ref pid, ref col, ref mi, ref rev);
         }
 
-        private void ParseLinkNameType2(string linkName, ref ushort vid, ref ushort pid, ref ushort col, ref ushort mi, ref ushort rev)
+        private static void ParseLinkNameType2(string linkName, ref ushort vid, ref ushort pid, ref ushort col, ref ushort mi, ref ushort rev)
         {
             // Splits the second '#' segment on '_' and then on '&'. With
             // VID_1234&PID_ABCD&MI_01&COL02 the pieces are VID, 1234&PID, ABCD&MI and 01&COL02,
@@ -577,7 +587,7 @@ namespace ConfigAp
             }
         }
 
-        private void ParseLinkNameType1(string linkName, ref ushort vid, ref ushort pid, ref ushort col, ref ushort mi, ref ushort rev)
+        private static void ParseLinkNameType1(string linkName, ref ushort vid, ref ushort pid, ref ushort col, ref ushort mi, ref ushort rev)
         {
             string[] segments = linkName.Split('#');
             if (segments.Length > 2)
@@ -624,7 +634,7 @@ namespace ConfigAp
         /// least as long as a formatted GUID and parses as one. For HID#VID_1234... the first token
         /// is "VID", so the result is Guid.Empty.
         /// </summary>
-        private Guid GetTransportGuid(string linkName)
+        private static Guid GetTransportGuid(string linkName)
         {
             Guid transportGuid = Guid.Empty;
             string[] segments = linkName.Split('#');
