@@ -7,6 +7,7 @@ using Newtonsoft.Json;
 using System.Text.Encodings.Web;
 using Microsoft.VisualBasic.Logging;
 using NLog.Targets;
+using OpenHardwareMonitor.Hardware;
 using System.Windows.Controls;
 using Forms = System.Windows.Forms;
 using System.Runtime.CompilerServices;

@@ -135,7 +135,7 @@ public partial class API
         public byte[][] FullData;
 
 #if API_003_OUTLINE
-    // The 001 pieces implement these members over the profile image (FullData); this outline of them stays out of the build.
+        // The 001 pieces implement these members over the profile image (FullData); this outline of them stays out of the build.
         /// <summary>
         /// 目前預設Profile
         /// </summary>
@@ -1541,7 +1541,7 @@ public partial class API
         public byte LEDZONE9Color_5_Blue { get; set; }
 
 #if API_003_OUTLINE
-    // The 001 pieces implement these members over the profile image (FullData); this outline of them stays out of the build.
+        // The 001 pieces implement these members over the profile image (FullData); this outline of them stays out of the build.
         public byte[] LEDZONE9ColorGroup6 { get; set; }
 
         public byte LEDZONE9Color_6_Red { get; set; }

@@ -1,9 +1,8 @@
-extern alias ZalvazoLib;
 namespace Zalvazo.ProfileControl.StoredProfiles
 {
     #region Using Statements
     using System;
-    using ZalvazoLib::Zalvazo.Helpers;
+    using Zalvazo.Helpers;
     #endregion
 
     /// <summary>

@@ -1,13 +1,9 @@
-extern alias ZalvazoLib;
-
-namespace Zalvazo.Devices
+namespace Zalvazo.ProfileControl.StoredProfiles
 {
     #region Using Statements
     using System;
     using System.Globalization;
-    using Zalvazo.ProfileControl.StoredProfiles;
-    using ZalvazoLib::Zalvazo.Helpers;
-    using Action = Zalvazo.ProfileControl.StoredProfiles.Action;
+    using Zalvazo.Helpers;
     #endregion
 
     /// <summary>

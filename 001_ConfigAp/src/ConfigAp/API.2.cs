@@ -12,6 +12,7 @@ using System.Linq;
 using System.Threading;
 
 using Newtonsoft.Json;
+using OpenHardwareMonitor.Hardware;
 
 
 using Zalvazo;

@@ -13,6 +13,7 @@
 using Microsoft.Win32;
 using Newtonsoft.Json;
 using NLog;
+using OpenHardwareMonitor.Hardware;
 using Zalvazo;
 using System;
 using System.Collections;

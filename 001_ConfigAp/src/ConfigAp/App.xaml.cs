@@ -252,8 +252,7 @@ namespace ConfigAp
         }
 
         /// <summary>
-        /// Only logs; IsActived is changed only in _App_Activated, so this handler leaves the
-        /// application state untouched.
+        /// Logs, then runs _App_Activated, which changes IsActived and does the activation work.
         /// </summary>
         private void App_Activated(object sender, EventArgs e)
         {
