@@ -17,6 +17,12 @@ using Zalvazo.ProfileEditorControl;
 
 namespace Tests.ProfileEditor
 {
+    /// <summary>The editor's forms and modal dialogs are process-wide: its tests run alone.</summary>
+    [CollectionDefinition("ProfileEditor", DisableParallelization = true)]
+    public class ProfileEditorCollection
+    {
+    }
+
     /// <summary>
     /// The profile editor run from its start: the main form, its menu and the real ProfileDoc singleton.
     /// </summary>
