@@ -399,7 +399,7 @@ public partial class API
                 }
                 // Slot offset 6 goes with button 7, following the one-less-than-the-number
                 // pattern.
-                SetMacroData((byte)(ProfileNum * UseMacro + 6), value);
+                SetMacroData((byte)(ProfileNum * UseMacro + 6), cdata);
                 WriteButtonFunction(7, "Macro", ProfileNum * UseMacro + 6);
             }
         }

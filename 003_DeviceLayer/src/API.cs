@@ -924,621 +924,621 @@ public partial class API
         public byte LEDZONE2Color_7_Green { get; set; }
 #endif
 
-        public byte LEDZONE2Color_7_Blue { get; set; }
+        public byte LEDZONE2Color_7_Blue { get => FullData[ProfileNum][LEDZONE2_Color_7_B]; set { FullData[ProfileNum][LEDZONE2_Color_7_B] = value; OnPropertyChanged(nameof(LEDZONE2Color_7_Blue)); } }
 
-        public byte[] LEDZONE2ColorGroup8 { get; set; }
+        public byte[] LEDZONE2ColorGroup8 { get => new byte[] { FullData[ProfileNum][LEDZONE2_Color_8_R], FullData[ProfileNum][LEDZONE2_Color_8_G], FullData[ProfileNum][LEDZONE2_Color_8_B] }; set { FullData[ProfileNum][LEDZONE2_Color_8_R] = value[0]; FullData[ProfileNum][LEDZONE2_Color_8_G] = value[1]; FullData[ProfileNum][LEDZONE2_Color_8_B] = value[2]; OnPropertyChanged(nameof(LEDZONE2ColorGroup8)); } }
 
-        public byte LEDZONE2Color_8_Red { get; set; }
+        public byte LEDZONE2Color_8_Red { get => FullData[ProfileNum][LEDZONE2_Color_8_R]; set { FullData[ProfileNum][LEDZONE2_Color_8_R] = value; OnPropertyChanged(nameof(LEDZONE2Color_8_Red)); } }
 
-        public byte LEDZONE2Color_8_Green { get; set; }
+        public byte LEDZONE2Color_8_Green { get => FullData[ProfileNum][LEDZONE2_Color_8_G]; set { FullData[ProfileNum][LEDZONE2_Color_8_G] = value; OnPropertyChanged(nameof(LEDZONE2Color_8_Green)); } }
 
-        public byte LEDZONE2Color_8_Blue { get; set; }
+        public byte LEDZONE2Color_8_Blue { get => FullData[ProfileNum][LEDZONE2_Color_8_B]; set { FullData[ProfileNum][LEDZONE2_Color_8_B] = value; OnPropertyChanged(nameof(LEDZONE2Color_8_Blue)); } }
 
-        public byte[] LEDZONE2ColorGroup9 { get; set; }
+        public byte[] LEDZONE2ColorGroup9 { get => new byte[] { FullData[ProfileNum][LEDZONE2_Color_9_R], FullData[ProfileNum][LEDZONE2_Color_9_G], FullData[ProfileNum][LEDZONE2_Color_9_B] }; set { FullData[ProfileNum][LEDZONE2_Color_9_R] = value[0]; FullData[ProfileNum][LEDZONE2_Color_9_G] = value[1]; FullData[ProfileNum][LEDZONE2_Color_9_B] = value[2]; OnPropertyChanged(nameof(LEDZONE2ColorGroup9)); } }
 
-        public byte LEDZONE2Color_9_Red { get; set; }
+        public byte LEDZONE2Color_9_Red { get => FullData[ProfileNum][LEDZONE2_Color_9_R]; set { FullData[ProfileNum][LEDZONE2_Color_9_R] = value; OnPropertyChanged(nameof(LEDZONE2Color_9_Red)); } }
 
-        public byte LEDZONE2Color_9_Green { get; set; }
+        public byte LEDZONE2Color_9_Green { get => FullData[ProfileNum][LEDZONE2_Color_9_G]; set { FullData[ProfileNum][LEDZONE2_Color_9_G] = value; OnPropertyChanged(nameof(LEDZONE2Color_9_Green)); } }
 
-        public byte LEDZONE2Color_9_Blue { get; set; }
+        public byte LEDZONE2Color_9_Blue { get => FullData[ProfileNum][LEDZONE2_Color_9_B]; set { FullData[ProfileNum][LEDZONE2_Color_9_B] = value; OnPropertyChanged(nameof(LEDZONE2Color_9_Blue)); } }
 
-        public byte[] LEDZONE2ColorGroup10 { get; set; }
+        public byte[] LEDZONE2ColorGroup10 { get => new byte[] { FullData[ProfileNum][LEDZONE2_Color_10_R], FullData[ProfileNum][LEDZONE2_Color_10_G], FullData[ProfileNum][LEDZONE2_Color_10_B] }; set { FullData[ProfileNum][LEDZONE2_Color_10_R] = value[0]; FullData[ProfileNum][LEDZONE2_Color_10_G] = value[1]; FullData[ProfileNum][LEDZONE2_Color_10_B] = value[2]; OnPropertyChanged(nameof(LEDZONE2ColorGroup10)); } }
 
-        public byte LEDZONE2Color_10_Red { get; set; }
+        public byte LEDZONE2Color_10_Red { get => FullData[ProfileNum][LEDZONE2_Color_10_R]; set { FullData[ProfileNum][LEDZONE2_Color_10_R] = value; OnPropertyChanged(nameof(LEDZONE2Color_10_Red)); } }
 
-        public byte LEDZONE2Color_10_Green { get; set; }
+        public byte LEDZONE2Color_10_Green { get => FullData[ProfileNum][LEDZONE2_Color_10_G]; set { FullData[ProfileNum][LEDZONE2_Color_10_G] = value; OnPropertyChanged(nameof(LEDZONE2Color_10_Green)); } }
 
-        public byte LEDZONE2Color_10_Blue { get; set; }
+        public byte LEDZONE2Color_10_Blue { get => FullData[ProfileNum][LEDZONE2_Color_10_B]; set { FullData[ProfileNum][LEDZONE2_Color_10_B] = value; OnPropertyChanged(nameof(LEDZONE2Color_10_Blue)); } }
 
-        public byte LEDZONE3METHOD { get; set; }
+        public byte LEDZONE3METHOD { get => FullData[ProfileNum][LEDZONE3Method]; set { FullData[ProfileNum][LEDZONE3Method] = value; OnPropertyChanged(nameof(LEDZONE3METHOD)); } }
 
-        public int LEDZONE3TimeforStep { get; set; }
+        public int LEDZONE3TimeforStep { get => FullData[ProfileNum][LEDZONE3_Time_Step_Low] + (FullData[ProfileNum][LEDZONE3_Time_Step_High] * LEDZONE2_Color_5_Brightness); set { FullData[ProfileNum][LEDZONE3_Time_Step_Low] = (byte)(value % LEDZONE2_Color_5_Brightness); FullData[ProfileNum][LEDZONE3_Time_Step_High] = (byte)(value / LEDZONE2_Color_5_Brightness); OnPropertyChanged(nameof(LEDZONE3TimeforStep)); } }
 
-        public int LEDZONE3TimeforBreathonLEDHigh { get; set; }
+        public int LEDZONE3TimeforBreathonLEDHigh { get => FullData[ProfileNum][LEDZONE3_Time_Breath_High_Low] + (FullData[ProfileNum][LEDZONE3_Time_Breath_High_High] * LEDZONE2_Color_5_Brightness); set { FullData[ProfileNum][LEDZONE3_Time_Breath_High_Low] = (byte)(value % LEDZONE2_Color_5_Brightness); FullData[ProfileNum][LEDZONE3_Time_Breath_High_High] = (byte)(value / LEDZONE2_Color_5_Brightness); OnPropertyChanged(nameof(LEDZONE3TimeforBreathonLEDHigh)); } }
 
-        public int LEDZONE3TimeforBreathonLEDLow { get; set; }
+        public int LEDZONE3TimeforBreathonLEDLow { get => FullData[ProfileNum][LEDZONE3_Time_Breath_Low_Low] + (FullData[ProfileNum][LEDZONE3_Time_Breath_Low_High] * LEDZONE2_Color_5_Brightness); set { FullData[ProfileNum][LEDZONE3_Time_Breath_Low_Low] = (byte)(value % LEDZONE2_Color_5_Brightness); FullData[ProfileNum][LEDZONE3_Time_Breath_Low_High] = (byte)(value / LEDZONE2_Color_5_Brightness); OnPropertyChanged(nameof(LEDZONE3TimeforBreathonLEDLow)); } }
 
-        public byte LEDZONE3ShowLEDcount { get; set; }
+        public byte LEDZONE3ShowLEDcount { get => FullData[ProfileNum][LEDZONE3_Show_LED_count]; set { FullData[ProfileNum][LEDZONE3_Show_LED_count] = value; OnPropertyChanged(nameof(LEDZONE3ShowLEDcount)); } }
 
-        public byte[] LEDZONE3ColorGroup1 { get; set; }
+        public byte[] LEDZONE3ColorGroup1 { get => new byte[] { FullData[ProfileNum][LEDZONE3_Color_1_R], FullData[ProfileNum][LEDZONE3_Color_1_G], FullData[ProfileNum][LEDZONE3_Color_1_B] }; set { FullData[ProfileNum][LEDZONE3_Color_1_R] = value[0]; FullData[ProfileNum][LEDZONE3_Color_1_G] = value[1]; FullData[ProfileNum][LEDZONE3_Color_1_B] = value[2]; OnPropertyChanged(nameof(LEDZONE3ColorGroup1)); } }
 
-        public byte LEDZONE3Color_1_Red { get; set; }
+        public byte LEDZONE3Color_1_Red { get => FullData[ProfileNum][LEDZONE3_Color_1_R]; set { FullData[ProfileNum][LEDZONE3_Color_1_R] = value; OnPropertyChanged(nameof(LEDZONE3Color_1_Red)); } }
 
-        public byte LEDZONE3Color_1_Green { get; set; }
+        public byte LEDZONE3Color_1_Green { get => FullData[ProfileNum][LEDZONE3_Color_1_G]; set { FullData[ProfileNum][LEDZONE3_Color_1_G] = value; OnPropertyChanged(nameof(LEDZONE3Color_1_Green)); } }
 
-        public byte LEDZONE3Color_1_Blue { get; set; }
+        public byte LEDZONE3Color_1_Blue { get => FullData[ProfileNum][LEDZONE3_Color_1_B]; set { FullData[ProfileNum][LEDZONE3_Color_1_B] = value; OnPropertyChanged(nameof(LEDZONE3Color_1_Blue)); } }
 
-        public byte[] LEDZONE3ColorGroup2 { get; set; }
+        public byte[] LEDZONE3ColorGroup2 { get => new byte[] { FullData[ProfileNum][LEDZONE3_Color_2_R], FullData[ProfileNum][LEDZONE3_Color_2_G], FullData[ProfileNum][LEDZONE3_Color_2_B] }; set { FullData[ProfileNum][LEDZONE3_Color_2_R] = value[0]; FullData[ProfileNum][LEDZONE3_Color_2_G] = value[1]; FullData[ProfileNum][LEDZONE3_Color_2_B] = value[2]; OnPropertyChanged(nameof(LEDZONE3ColorGroup2)); } }
 
-        public byte LEDZONE3Color_2_Red { get; set; }
+        public byte LEDZONE3Color_2_Red { get => FullData[ProfileNum][LEDZONE3_Color_2_R]; set { FullData[ProfileNum][LEDZONE3_Color_2_R] = value; OnPropertyChanged(nameof(LEDZONE3Color_2_Red)); } }
 
-        public byte LEDZONE3Color_2_Green { get; set; }
+        public byte LEDZONE3Color_2_Green { get => FullData[ProfileNum][LEDZONE3_Color_2_G]; set { FullData[ProfileNum][LEDZONE3_Color_2_G] = value; OnPropertyChanged(nameof(LEDZONE3Color_2_Green)); } }
 
-        public byte LEDZONE3Color_2_Blue { get; set; }
+        public byte LEDZONE3Color_2_Blue { get => FullData[ProfileNum][LEDZONE3_Color_2_B]; set { FullData[ProfileNum][LEDZONE3_Color_2_B] = value; OnPropertyChanged(nameof(LEDZONE3Color_2_Blue)); } }
 
-        public byte[] LEDZONE3ColorGroup3 { get; set; }
+        public byte[] LEDZONE3ColorGroup3 { get => new byte[] { FullData[ProfileNum][LEDZONE3_Color_3_R], FullData[ProfileNum][LEDZONE3_Color_3_G], FullData[ProfileNum][LEDZONE3_Color_3_B] }; set { FullData[ProfileNum][LEDZONE3_Color_3_R] = value[0]; FullData[ProfileNum][LEDZONE3_Color_3_G] = value[1]; FullData[ProfileNum][LEDZONE3_Color_3_B] = value[2]; OnPropertyChanged(nameof(LEDZONE3ColorGroup3)); } }
 
-        public byte LEDZONE3Color_3_Red { get; set; }
+        public byte LEDZONE3Color_3_Red { get => FullData[ProfileNum][LEDZONE3_Color_3_R]; set { FullData[ProfileNum][LEDZONE3_Color_3_R] = value; OnPropertyChanged(nameof(LEDZONE3Color_3_Red)); } }
 
-        public byte LEDZONE3Color_3_Green { get; set; }
+        public byte LEDZONE3Color_3_Green { get => FullData[ProfileNum][LEDZONE3_Color_3_G]; set { FullData[ProfileNum][LEDZONE3_Color_3_G] = value; OnPropertyChanged(nameof(LEDZONE3Color_3_Green)); } }
 
-        public byte LEDZONE3Color_3_Blue { get; set; }
+        public byte LEDZONE3Color_3_Blue { get => FullData[ProfileNum][LEDZONE3_Color_3_B]; set { FullData[ProfileNum][LEDZONE3_Color_3_B] = value; OnPropertyChanged(nameof(LEDZONE3Color_3_Blue)); } }
 
-        public byte[] LEDZONE3ColorGroup4 { get; set; }
+        public byte[] LEDZONE3ColorGroup4 { get => new byte[] { FullData[ProfileNum][LEDZONE3_Color_4_R], FullData[ProfileNum][LEDZONE3_Color_4_G], FullData[ProfileNum][LEDZONE3_Color_4_B] }; set { FullData[ProfileNum][LEDZONE3_Color_4_R] = value[0]; FullData[ProfileNum][LEDZONE3_Color_4_G] = value[1]; FullData[ProfileNum][LEDZONE3_Color_4_B] = value[2]; OnPropertyChanged(nameof(LEDZONE3ColorGroup4)); } }
 
-        public byte LEDZONE3Color_4_Red { get; set; }
+        public byte LEDZONE3Color_4_Red { get => FullData[ProfileNum][LEDZONE3_Color_4_R]; set { FullData[ProfileNum][LEDZONE3_Color_4_R] = value; OnPropertyChanged(nameof(LEDZONE3Color_4_Red)); } }
 
-        public byte LEDZONE3Color_4_Green { get; set; }
+        public byte LEDZONE3Color_4_Green { get => FullData[ProfileNum][LEDZONE3_Color_4_G]; set { FullData[ProfileNum][LEDZONE3_Color_4_G] = value; OnPropertyChanged(nameof(LEDZONE3Color_4_Green)); } }
 
-        public byte LEDZONE3Color_4_Blue { get; set; }
+        public byte LEDZONE3Color_4_Blue { get => FullData[ProfileNum][LEDZONE3_Color_4_B]; set { FullData[ProfileNum][LEDZONE3_Color_4_B] = value; OnPropertyChanged(nameof(LEDZONE3Color_4_Blue)); } }
 
-        public byte[] LEDZONE3ColorGroup5 { get; set; }
+        public byte[] LEDZONE3ColorGroup5 { get => new byte[] { FullData[ProfileNum][LEDZONE3_Color_5_R], FullData[ProfileNum][LEDZONE3_Color_5_G], FullData[ProfileNum][LEDZONE3_Color_5_B] }; set { FullData[ProfileNum][LEDZONE3_Color_5_R] = value[0]; FullData[ProfileNum][LEDZONE3_Color_5_G] = value[1]; FullData[ProfileNum][LEDZONE3_Color_5_B] = value[2]; OnPropertyChanged(nameof(LEDZONE3ColorGroup5)); } }
 
-        public byte LEDZONE3Color_5_Red { get; set; }
+        public byte LEDZONE3Color_5_Red { get => FullData[ProfileNum][LEDZONE3_Color_5_R]; set { FullData[ProfileNum][LEDZONE3_Color_5_R] = value; OnPropertyChanged(nameof(LEDZONE3Color_5_Red)); } }
 
-        public byte LEDZONE3Color_5_Green { get; set; }
+        public byte LEDZONE3Color_5_Green { get => FullData[ProfileNum][LEDZONE3_Color_5_G]; set { FullData[ProfileNum][LEDZONE3_Color_5_G] = value; OnPropertyChanged(nameof(LEDZONE3Color_5_Green)); } }
 
-        public byte LEDZONE3Color_5_Blue { get; set; }
+        public byte LEDZONE3Color_5_Blue { get => FullData[ProfileNum][LEDZONE3_Color_5_B]; set { FullData[ProfileNum][LEDZONE3_Color_5_B] = value; OnPropertyChanged(nameof(LEDZONE3Color_5_Blue)); } }
 
-        public byte[] LEDZONE3ColorGroup6 { get; set; }
+        public byte[] LEDZONE3ColorGroup6 { get => new byte[] { FullData[ProfileNum][LEDZONE3_Color_6_R], FullData[ProfileNum][LEDZONE3_Color_6_G], FullData[ProfileNum][LEDZONE3_Color_6_B] }; set { FullData[ProfileNum][LEDZONE3_Color_6_R] = value[0]; FullData[ProfileNum][LEDZONE3_Color_6_G] = value[1]; FullData[ProfileNum][LEDZONE3_Color_6_B] = value[2]; OnPropertyChanged(nameof(LEDZONE3ColorGroup6)); } }
 
-        public byte LEDZONE3Color_6_Red { get; set; }
+        public byte LEDZONE3Color_6_Red { get => FullData[ProfileNum][LEDZONE3_Color_6_R]; set { FullData[ProfileNum][LEDZONE3_Color_6_R] = value; OnPropertyChanged(nameof(LEDZONE3Color_6_Red)); } }
 
-        public byte LEDZONE3Color_6_Green { get; set; }
+        public byte LEDZONE3Color_6_Green { get => FullData[ProfileNum][LEDZONE3_Color_6_G]; set { FullData[ProfileNum][LEDZONE3_Color_6_G] = value; OnPropertyChanged(nameof(LEDZONE3Color_6_Green)); } }
 
-        public byte LEDZONE3Color_6_Blue { get; set; }
+        public byte LEDZONE3Color_6_Blue { get => FullData[ProfileNum][LEDZONE3_Color_6_B]; set { FullData[ProfileNum][LEDZONE3_Color_6_B] = value; OnPropertyChanged(nameof(LEDZONE3Color_6_Blue)); } }
 
-        public byte[] LEDZONE3ColorGroup7 { get; set; }
+        public byte[] LEDZONE3ColorGroup7 { get => new byte[] { FullData[ProfileNum][LEDZONE3_Color_7_R], FullData[ProfileNum][LEDZONE3_Color_7_G], FullData[ProfileNum][LEDZONE3_Color_7_B] }; set { FullData[ProfileNum][LEDZONE3_Color_7_R] = value[0]; FullData[ProfileNum][LEDZONE3_Color_7_G] = value[1]; FullData[ProfileNum][LEDZONE3_Color_7_B] = value[2]; OnPropertyChanged(nameof(LEDZONE3ColorGroup7)); } }
 
-        public byte LEDZONE3Color_7_Red { get; set; }
+        public byte LEDZONE3Color_7_Red { get => FullData[ProfileNum][LEDZONE3_Color_7_R]; set { FullData[ProfileNum][LEDZONE3_Color_7_R] = value; OnPropertyChanged(nameof(LEDZONE3Color_7_Red)); } }
 
-        public byte LEDZONE3Color_7_Green { get; set; }
+        public byte LEDZONE3Color_7_Green { get => FullData[ProfileNum][LEDZONE3_Color_7_G]; set { FullData[ProfileNum][LEDZONE3_Color_7_G] = value; OnPropertyChanged(nameof(LEDZONE3Color_7_Green)); } }
 
-        public byte LEDZONE3Color_7_Blue { get; set; }
+        public byte LEDZONE3Color_7_Blue { get => FullData[ProfileNum][LEDZONE3_Color_7_B]; set { FullData[ProfileNum][LEDZONE3_Color_7_B] = value; OnPropertyChanged(nameof(LEDZONE3Color_7_Blue)); } }
 
-        public byte[] LEDZONE3ColorGroup8 { get; set; }
+        public byte[] LEDZONE3ColorGroup8 { get => new byte[] { FullData[ProfileNum][LEDZONE3_Color_8_R], FullData[ProfileNum][LEDZONE3_Color_8_G], FullData[ProfileNum][LEDZONE3_Color_8_B] }; set { FullData[ProfileNum][LEDZONE3_Color_8_R] = value[0]; FullData[ProfileNum][LEDZONE3_Color_8_G] = value[1]; FullData[ProfileNum][LEDZONE3_Color_8_B] = value[2]; OnPropertyChanged(nameof(LEDZONE3ColorGroup8)); } }
 
-        public byte LEDZONE3Color_8_Red { get; set; }
+        public byte LEDZONE3Color_8_Red { get => FullData[ProfileNum][LEDZONE3_Color_8_R]; set { FullData[ProfileNum][LEDZONE3_Color_8_R] = value; OnPropertyChanged(nameof(LEDZONE3Color_8_Red)); } }
 
-        public byte LEDZONE3Color_8_Green { get; set; }
+        public byte LEDZONE3Color_8_Green { get => FullData[ProfileNum][LEDZONE3_Color_8_G]; set { FullData[ProfileNum][LEDZONE3_Color_8_G] = value; OnPropertyChanged(nameof(LEDZONE3Color_8_Green)); } }
 
-        public byte LEDZONE3Color_8_Blue { get; set; }
+        public byte LEDZONE3Color_8_Blue { get => FullData[ProfileNum][LEDZONE3_Color_8_B]; set { FullData[ProfileNum][LEDZONE3_Color_8_B] = value; OnPropertyChanged(nameof(LEDZONE3Color_8_Blue)); } }
 
-        public byte[] LEDZONE3ColorGroup9 { get; set; }
+        public byte[] LEDZONE3ColorGroup9 { get => new byte[] { FullData[ProfileNum][LEDZONE3_Color_9_R], FullData[ProfileNum][LEDZONE3_Color_9_G], FullData[ProfileNum][LEDZONE3_Color_9_B] }; set { FullData[ProfileNum][LEDZONE3_Color_9_R] = value[0]; FullData[ProfileNum][LEDZONE3_Color_9_G] = value[1]; FullData[ProfileNum][LEDZONE3_Color_9_B] = value[2]; OnPropertyChanged(nameof(LEDZONE3ColorGroup9)); } }
 
-        public byte LEDZONE3Color_9_Red { get; set; }
+        public byte LEDZONE3Color_9_Red { get => FullData[ProfileNum][LEDZONE3_Color_9_R]; set { FullData[ProfileNum][LEDZONE3_Color_9_R] = value; OnPropertyChanged(nameof(LEDZONE3Color_9_Red)); } }
 
-        public byte LEDZONE3Color_9_Green { get; set; }
+        public byte LEDZONE3Color_9_Green { get => FullData[ProfileNum][LEDZONE3_Color_9_G]; set { FullData[ProfileNum][LEDZONE3_Color_9_G] = value; OnPropertyChanged(nameof(LEDZONE3Color_9_Green)); } }
 
-        public byte LEDZONE3Color_9_Blue { get; set; }
+        public byte LEDZONE3Color_9_Blue { get => FullData[ProfileNum][LEDZONE3_Color_9_B]; set { FullData[ProfileNum][LEDZONE3_Color_9_B] = value; OnPropertyChanged(nameof(LEDZONE3Color_9_Blue)); } }
 
-        public byte[] LEDZONE3ColorGroup10 { get; set; }
+        public byte[] LEDZONE3ColorGroup10 { get => new byte[] { FullData[ProfileNum][LEDZONE3_Color_10_R], FullData[ProfileNum][LEDZONE3_Color_10_G], FullData[ProfileNum][LEDZONE3_Color_10_B] }; set { FullData[ProfileNum][LEDZONE3_Color_10_R] = value[0]; FullData[ProfileNum][LEDZONE3_Color_10_G] = value[1]; FullData[ProfileNum][LEDZONE3_Color_10_B] = value[2]; OnPropertyChanged(nameof(LEDZONE3ColorGroup10)); } }
 
-        public byte LEDZONE3Color_10_Red { get; set; }
+        public byte LEDZONE3Color_10_Red { get => FullData[ProfileNum][LEDZONE3_Color_10_R]; set { FullData[ProfileNum][LEDZONE3_Color_10_R] = value; OnPropertyChanged(nameof(LEDZONE3Color_10_Red)); } }
 
-        public byte LEDZONE3Color_10_Green { get; set; }
+        public byte LEDZONE3Color_10_Green { get => FullData[ProfileNum][LEDZONE3_Color_10_G]; set { FullData[ProfileNum][LEDZONE3_Color_10_G] = value; OnPropertyChanged(nameof(LEDZONE3Color_10_Green)); } }
 
-        public byte LEDZONE3Color_10_Blue { get; set; }
+        public byte LEDZONE3Color_10_Blue { get => FullData[ProfileNum][LEDZONE3_Color_10_B]; set { FullData[ProfileNum][LEDZONE3_Color_10_B] = value; OnPropertyChanged(nameof(LEDZONE3Color_10_Blue)); } }
 
-        public byte LEDZONE4METHOD { get; set; }
+        public byte LEDZONE4METHOD { get => FullData[ProfileNum][LEDZONE4Method]; set { FullData[ProfileNum][LEDZONE4Method] = value; OnPropertyChanged(nameof(LEDZONE4METHOD)); } }
 
-        public int LEDZONE4TimeforStep { get; set; }
+        public int LEDZONE4TimeforStep { get => FullData[ProfileNum][LEDZONE4_Time_Step_Low] + (FullData[ProfileNum][LEDZONE4_Time_Step_High] * LEDZONE2_Color_5_Brightness); set { FullData[ProfileNum][LEDZONE4_Time_Step_Low] = (byte)(value % LEDZONE2_Color_5_Brightness); FullData[ProfileNum][LEDZONE4_Time_Step_High] = (byte)(value / LEDZONE2_Color_5_Brightness); OnPropertyChanged(nameof(LEDZONE4TimeforStep)); } }
 
-        public int LEDZONE4TimeforBreathonLEDHigh { get; set; }
+        public int LEDZONE4TimeforBreathonLEDHigh { get => FullData[ProfileNum][LEDZONE4_Time_Breath_High_Low] + (FullData[ProfileNum][LEDZONE4_Time_Breath_High_High] * LEDZONE2_Color_5_Brightness); set { FullData[ProfileNum][LEDZONE4_Time_Breath_High_Low] = (byte)(value % LEDZONE2_Color_5_Brightness); FullData[ProfileNum][LEDZONE4_Time_Breath_High_High] = (byte)(value / LEDZONE2_Color_5_Brightness); OnPropertyChanged(nameof(LEDZONE4TimeforBreathonLEDHigh)); } }
 
-        public int LEDZONE4TimeforBreathonLEDLow { get; set; }
+        public int LEDZONE4TimeforBreathonLEDLow { get => FullData[ProfileNum][LEDZONE4_Time_Breath_Low_Low] + (FullData[ProfileNum][LEDZONE4_Time_Breath_Low_High] * LEDZONE2_Color_5_Brightness); set { FullData[ProfileNum][LEDZONE4_Time_Breath_Low_Low] = (byte)(value % LEDZONE2_Color_5_Brightness); FullData[ProfileNum][LEDZONE4_Time_Breath_Low_High] = (byte)(value / LEDZONE2_Color_5_Brightness); OnPropertyChanged(nameof(LEDZONE4TimeforBreathonLEDLow)); } }
 
-        public byte LEDZONE4ShowLEDcount { get; set; }
+        public byte LEDZONE4ShowLEDcount { get => FullData[ProfileNum][LEDZONE4_Show_LED_count]; set { FullData[ProfileNum][LEDZONE4_Show_LED_count] = value; OnPropertyChanged(nameof(LEDZONE4ShowLEDcount)); } }
 
-        public byte[] LEDZONE4ColorGroup1 { get; set; }
+        public byte[] LEDZONE4ColorGroup1 { get => new byte[] { FullData[ProfileNum][LEDZONE4_Color_1_R], FullData[ProfileNum][LEDZONE4_Color_1_G], FullData[ProfileNum][LEDZONE4_Color_1_B] }; set { FullData[ProfileNum][LEDZONE4_Color_1_R] = value[0]; FullData[ProfileNum][LEDZONE4_Color_1_G] = value[1]; FullData[ProfileNum][LEDZONE4_Color_1_B] = value[2]; OnPropertyChanged(nameof(LEDZONE4ColorGroup1)); } }
 
-        public byte LEDZONE4Color_1_Red { get; set; }
+        public byte LEDZONE4Color_1_Red { get => FullData[ProfileNum][LEDZONE4_Color_1_R]; set { FullData[ProfileNum][LEDZONE4_Color_1_R] = value; OnPropertyChanged(nameof(LEDZONE4Color_1_Red)); } }
 
-        public byte LEDZONE4Color_1_Green { get; set; }
+        public byte LEDZONE4Color_1_Green { get => FullData[ProfileNum][LEDZONE4_Color_1_G]; set { FullData[ProfileNum][LEDZONE4_Color_1_G] = value; OnPropertyChanged(nameof(LEDZONE4Color_1_Green)); } }
 
-        public byte LEDZONE4Color_1_Blue { get; set; }
+        public byte LEDZONE4Color_1_Blue { get => FullData[ProfileNum][LEDZONE4_Color_1_B]; set { FullData[ProfileNum][LEDZONE4_Color_1_B] = value; OnPropertyChanged(nameof(LEDZONE4Color_1_Blue)); } }
 
-        public byte[] LEDZONE4ColorGroup2 { get; set; }
+        public byte[] LEDZONE4ColorGroup2 { get => new byte[] { FullData[ProfileNum][LEDZONE4_Color_2_R], FullData[ProfileNum][LEDZONE4_Color_2_G], FullData[ProfileNum][LEDZONE4_Color_2_B] }; set { FullData[ProfileNum][LEDZONE4_Color_2_R] = value[0]; FullData[ProfileNum][LEDZONE4_Color_2_G] = value[1]; FullData[ProfileNum][LEDZONE4_Color_2_B] = value[2]; OnPropertyChanged(nameof(LEDZONE4ColorGroup2)); } }
 
-        public byte LEDZONE4Color_2_Red { get; set; }
+        public byte LEDZONE4Color_2_Red { get => FullData[ProfileNum][LEDZONE4_Color_2_R]; set { FullData[ProfileNum][LEDZONE4_Color_2_R] = value; OnPropertyChanged(nameof(LEDZONE4Color_2_Red)); } }
 
-        public byte LEDZONE4Color_2_Green { get; set; }
+        public byte LEDZONE4Color_2_Green { get => FullData[ProfileNum][LEDZONE4_Color_2_G]; set { FullData[ProfileNum][LEDZONE4_Color_2_G] = value; OnPropertyChanged(nameof(LEDZONE4Color_2_Green)); } }
 
-        public byte LEDZONE4Color_2_Blue { get; set; }
+        public byte LEDZONE4Color_2_Blue { get => FullData[ProfileNum][LEDZONE4_Color_2_B]; set { FullData[ProfileNum][LEDZONE4_Color_2_B] = value; OnPropertyChanged(nameof(LEDZONE4Color_2_Blue)); } }
 
-        public byte[] LEDZONE4ColorGroup3 { get; set; }
+        public byte[] LEDZONE4ColorGroup3 { get => new byte[] { FullData[ProfileNum][LEDZONE4_Color_3_R], FullData[ProfileNum][LEDZONE4_Color_3_G], FullData[ProfileNum][LEDZONE4_Color_3_B] }; set { FullData[ProfileNum][LEDZONE4_Color_3_R] = value[0]; FullData[ProfileNum][LEDZONE4_Color_3_G] = value[1]; FullData[ProfileNum][LEDZONE4_Color_3_B] = value[2]; OnPropertyChanged(nameof(LEDZONE4ColorGroup3)); } }
 
-        public byte LEDZONE4Color_3_Red { get; set; }
+        public byte LEDZONE4Color_3_Red { get => FullData[ProfileNum][LEDZONE4_Color_3_R]; set { FullData[ProfileNum][LEDZONE4_Color_3_R] = value; OnPropertyChanged(nameof(LEDZONE4Color_3_Red)); } }
 
-        public byte LEDZONE4Color_3_Green { get; set; }
+        public byte LEDZONE4Color_3_Green { get => FullData[ProfileNum][LEDZONE4_Color_3_G]; set { FullData[ProfileNum][LEDZONE4_Color_3_G] = value; OnPropertyChanged(nameof(LEDZONE4Color_3_Green)); } }
 
-        public byte LEDZONE4Color_3_Blue { get; set; }
+        public byte LEDZONE4Color_3_Blue { get => FullData[ProfileNum][LEDZONE4_Color_3_B]; set { FullData[ProfileNum][LEDZONE4_Color_3_B] = value; OnPropertyChanged(nameof(LEDZONE4Color_3_Blue)); } }
 
-        public byte[] LEDZONE4ColorGroup4 { get; set; }
+        public byte[] LEDZONE4ColorGroup4 { get => new byte[] { FullData[ProfileNum][LEDZONE4_Color_4_R], FullData[ProfileNum][LEDZONE4_Color_4_G], FullData[ProfileNum][LEDZONE4_Color_4_B] }; set { FullData[ProfileNum][LEDZONE4_Color_4_R] = value[0]; FullData[ProfileNum][LEDZONE4_Color_4_G] = value[1]; FullData[ProfileNum][LEDZONE4_Color_4_B] = value[2]; OnPropertyChanged(nameof(LEDZONE4ColorGroup4)); } }
 
-        public byte LEDZONE4Color_4_Red { get; set; }
+        public byte LEDZONE4Color_4_Red { get => FullData[ProfileNum][LEDZONE4_Color_4_R]; set { FullData[ProfileNum][LEDZONE4_Color_4_R] = value; OnPropertyChanged(nameof(LEDZONE4Color_4_Red)); } }
 
-        public byte LEDZONE4Color_4_Green { get; set; }
+        public byte LEDZONE4Color_4_Green { get => FullData[ProfileNum][LEDZONE4_Color_4_G]; set { FullData[ProfileNum][LEDZONE4_Color_4_G] = value; OnPropertyChanged(nameof(LEDZONE4Color_4_Green)); } }
 
-        public byte LEDZONE4Color_4_Blue { get; set; }
+        public byte LEDZONE4Color_4_Blue { get => FullData[ProfileNum][LEDZONE4_Color_4_B]; set { FullData[ProfileNum][LEDZONE4_Color_4_B] = value; OnPropertyChanged(nameof(LEDZONE4Color_4_Blue)); } }
 
-        public byte[] LEDZONE4ColorGroup5 { get; set; }
+        public byte[] LEDZONE4ColorGroup5 { get => new byte[] { FullData[ProfileNum][LEDZONE4_Color_5_R], FullData[ProfileNum][LEDZONE4_Color_5_G], FullData[ProfileNum][LEDZONE4_Color_5_B] }; set { FullData[ProfileNum][LEDZONE4_Color_5_R] = value[0]; FullData[ProfileNum][LEDZONE4_Color_5_G] = value[1]; FullData[ProfileNum][LEDZONE4_Color_5_B] = value[2]; OnPropertyChanged(nameof(LEDZONE4ColorGroup5)); } }
 
-        public byte LEDZONE4Color_5_Red { get; set; }
+        public byte LEDZONE4Color_5_Red { get => FullData[ProfileNum][LEDZONE4_Color_5_R]; set { FullData[ProfileNum][LEDZONE4_Color_5_R] = value; OnPropertyChanged(nameof(LEDZONE4Color_5_Red)); } }
 
-        public byte LEDZONE4Color_5_Green { get; set; }
+        public byte LEDZONE4Color_5_Green { get => FullData[ProfileNum][LEDZONE4_Color_5_G]; set { FullData[ProfileNum][LEDZONE4_Color_5_G] = value; OnPropertyChanged(nameof(LEDZONE4Color_5_Green)); } }
 
-        public byte LEDZONE4Color_5_Blue { get; set; }
+        public byte LEDZONE4Color_5_Blue { get => FullData[ProfileNum][LEDZONE4_Color_5_B]; set { FullData[ProfileNum][LEDZONE4_Color_5_B] = value; OnPropertyChanged(nameof(LEDZONE4Color_5_Blue)); } }
 
-        public byte[] LEDZONE4ColorGroup6 { get; set; }
+        public byte[] LEDZONE4ColorGroup6 { get => new byte[] { FullData[ProfileNum][LEDZONE4_Color_6_R], FullData[ProfileNum][LEDZONE4_Color_6_G], FullData[ProfileNum][LEDZONE4_Color_6_B] }; set { FullData[ProfileNum][LEDZONE4_Color_6_R] = value[0]; FullData[ProfileNum][LEDZONE4_Color_6_G] = value[1]; FullData[ProfileNum][LEDZONE4_Color_6_B] = value[2]; OnPropertyChanged(nameof(LEDZONE4ColorGroup6)); } }
 
-        public byte LEDZONE4Color_6_Red { get; set; }
+        public byte LEDZONE4Color_6_Red { get => FullData[ProfileNum][LEDZONE4_Color_6_R]; set { FullData[ProfileNum][LEDZONE4_Color_6_R] = value; OnPropertyChanged(nameof(LEDZONE4Color_6_Red)); } }
 
-        public byte LEDZONE4Color_6_Green { get; set; }
+        public byte LEDZONE4Color_6_Green { get => FullData[ProfileNum][LEDZONE4_Color_6_G]; set { FullData[ProfileNum][LEDZONE4_Color_6_G] = value; OnPropertyChanged(nameof(LEDZONE4Color_6_Green)); } }
 
-        public byte LEDZONE4Color_6_Blue { get; set; }
+        public byte LEDZONE4Color_6_Blue { get => FullData[ProfileNum][LEDZONE4_Color_6_B]; set { FullData[ProfileNum][LEDZONE4_Color_6_B] = value; OnPropertyChanged(nameof(LEDZONE4Color_6_Blue)); } }
 
-        public byte[] LEDZONE4ColorGroup7 { get; set; }
+        public byte[] LEDZONE4ColorGroup7 { get => new byte[] { FullData[ProfileNum][LEDZONE4_Color_7_R], FullData[ProfileNum][LEDZONE4_Color_7_G], FullData[ProfileNum][LEDZONE4_Color_7_B] }; set { FullData[ProfileNum][LEDZONE4_Color_7_R] = value[0]; FullData[ProfileNum][LEDZONE4_Color_7_G] = value[1]; FullData[ProfileNum][LEDZONE4_Color_7_B] = value[2]; OnPropertyChanged(nameof(LEDZONE4ColorGroup7)); } }
 
-        public byte LEDZONE4Color_7_Red { get; set; }
+        public byte LEDZONE4Color_7_Red { get => FullData[ProfileNum][LEDZONE4_Color_7_R]; set { FullData[ProfileNum][LEDZONE4_Color_7_R] = value; OnPropertyChanged(nameof(LEDZONE4Color_7_Red)); } }
 
-        public byte LEDZONE4Color_7_Green { get; set; }
+        public byte LEDZONE4Color_7_Green { get => FullData[ProfileNum][LEDZONE4_Color_7_G]; set { FullData[ProfileNum][LEDZONE4_Color_7_G] = value; OnPropertyChanged(nameof(LEDZONE4Color_7_Green)); } }
 
-        public byte LEDZONE4Color_7_Blue { get; set; }
+        public byte LEDZONE4Color_7_Blue { get => FullData[ProfileNum][LEDZONE4_Color_7_B]; set { FullData[ProfileNum][LEDZONE4_Color_7_B] = value; OnPropertyChanged(nameof(LEDZONE4Color_7_Blue)); } }
 
-        public byte[] LEDZONE4ColorGroup8 { get; set; }
+        public byte[] LEDZONE4ColorGroup8 { get => new byte[] { FullData[ProfileNum][LEDZONE4_Color_8_R], FullData[ProfileNum][LEDZONE4_Color_8_G], FullData[ProfileNum][LEDZONE4_Color_8_B] }; set { FullData[ProfileNum][LEDZONE4_Color_8_R] = value[0]; FullData[ProfileNum][LEDZONE4_Color_8_G] = value[1]; FullData[ProfileNum][LEDZONE4_Color_8_B] = value[2]; OnPropertyChanged(nameof(LEDZONE4ColorGroup8)); } }
 
-        public byte LEDZONE4Color_8_Red { get; set; }
+        public byte LEDZONE4Color_8_Red { get => FullData[ProfileNum][LEDZONE4_Color_8_R]; set { FullData[ProfileNum][LEDZONE4_Color_8_R] = value; OnPropertyChanged(nameof(LEDZONE4Color_8_Red)); } }
 
-        public byte LEDZONE4Color_8_Green { get; set; }
+        public byte LEDZONE4Color_8_Green { get => FullData[ProfileNum][LEDZONE4_Color_8_G]; set { FullData[ProfileNum][LEDZONE4_Color_8_G] = value; OnPropertyChanged(nameof(LEDZONE4Color_8_Green)); } }
 
-        public byte LEDZONE4Color_8_Blue { get; set; }
+        public byte LEDZONE4Color_8_Blue { get => FullData[ProfileNum][LEDZONE4_Color_8_B]; set { FullData[ProfileNum][LEDZONE4_Color_8_B] = value; OnPropertyChanged(nameof(LEDZONE4Color_8_Blue)); } }
 
-        public byte[] LEDZONE4ColorGroup9 { get; set; }
+        public byte[] LEDZONE4ColorGroup9 { get => new byte[] { FullData[ProfileNum][LEDZONE4_Color_9_R], FullData[ProfileNum][LEDZONE4_Color_9_G], FullData[ProfileNum][LEDZONE4_Color_9_B] }; set { FullData[ProfileNum][LEDZONE4_Color_9_R] = value[0]; FullData[ProfileNum][LEDZONE4_Color_9_G] = value[1]; FullData[ProfileNum][LEDZONE4_Color_9_B] = value[2]; OnPropertyChanged(nameof(LEDZONE4ColorGroup9)); } }
 
-        public byte LEDZONE4Color_9_Red { get; set; }
+        public byte LEDZONE4Color_9_Red { get => FullData[ProfileNum][LEDZONE4_Color_9_R]; set { FullData[ProfileNum][LEDZONE4_Color_9_R] = value; OnPropertyChanged(nameof(LEDZONE4Color_9_Red)); } }
 
-        public byte LEDZONE4Color_9_Green { get; set; }
+        public byte LEDZONE4Color_9_Green { get => FullData[ProfileNum][LEDZONE4_Color_9_G]; set { FullData[ProfileNum][LEDZONE4_Color_9_G] = value; OnPropertyChanged(nameof(LEDZONE4Color_9_Green)); } }
 
-        public byte LEDZONE4Color_9_Blue { get; set; }
+        public byte LEDZONE4Color_9_Blue { get => FullData[ProfileNum][LEDZONE4_Color_9_B]; set { FullData[ProfileNum][LEDZONE4_Color_9_B] = value; OnPropertyChanged(nameof(LEDZONE4Color_9_Blue)); } }
 
-        public byte[] LEDZONE4ColorGroup10 { get; set; }
+        public byte[] LEDZONE4ColorGroup10 { get => new byte[] { FullData[ProfileNum][LEDZONE4_Color_10_R], FullData[ProfileNum][LEDZONE4_Color_10_G], FullData[ProfileNum][LEDZONE4_Color_10_B] }; set { FullData[ProfileNum][LEDZONE4_Color_10_R] = value[0]; FullData[ProfileNum][LEDZONE4_Color_10_G] = value[1]; FullData[ProfileNum][LEDZONE4_Color_10_B] = value[2]; OnPropertyChanged(nameof(LEDZONE4ColorGroup10)); } }
 
-        public byte LEDZONE4Color_10_Red { get; set; }
+        public byte LEDZONE4Color_10_Red { get => FullData[ProfileNum][LEDZONE4_Color_10_R]; set { FullData[ProfileNum][LEDZONE4_Color_10_R] = value; OnPropertyChanged(nameof(LEDZONE4Color_10_Red)); } }
 
-        public byte LEDZONE4Color_10_Green { get; set; }
+        public byte LEDZONE4Color_10_Green { get => FullData[ProfileNum][LEDZONE4_Color_10_G]; set { FullData[ProfileNum][LEDZONE4_Color_10_G] = value; OnPropertyChanged(nameof(LEDZONE4Color_10_Green)); } }
 
-        public byte LEDZONE4Color_10_Blue { get; set; }
+        public byte LEDZONE4Color_10_Blue { get => FullData[ProfileNum][LEDZONE4_Color_10_B]; set { FullData[ProfileNum][LEDZONE4_Color_10_B] = value; OnPropertyChanged(nameof(LEDZONE4Color_10_Blue)); } }
 
-        public byte LEDZONE5METHOD { get; set; }
+        public byte LEDZONE5METHOD { get => FullData[ProfileNum][LEDZONE5Method]; set { FullData[ProfileNum][LEDZONE5Method] = value; OnPropertyChanged(nameof(LEDZONE5METHOD)); } }
 
-        public int LEDZONE5TimeforStep { get; set; }
+        public int LEDZONE5TimeforStep { get => FullData[ProfileNum][LEDZONE5_Time_Step_Low] + (FullData[ProfileNum][LEDZONE5_Time_Step_High] * LEDZONE2_Color_5_Brightness); set { FullData[ProfileNum][LEDZONE5_Time_Step_Low] = (byte)(value % LEDZONE2_Color_5_Brightness); FullData[ProfileNum][LEDZONE5_Time_Step_High] = (byte)(value / LEDZONE2_Color_5_Brightness); OnPropertyChanged(nameof(LEDZONE5TimeforStep)); } }
 
-        public int LEDZONE5TimeforBreathonLEDHigh { get; set; }
+        public int LEDZONE5TimeforBreathonLEDHigh { get => FullData[ProfileNum][LEDZONE5_Time_Breath_High_Low] + (FullData[ProfileNum][LEDZONE5_Time_Breath_High_High] * LEDZONE2_Color_5_Brightness); set { FullData[ProfileNum][LEDZONE5_Time_Breath_High_Low] = (byte)(value % LEDZONE2_Color_5_Brightness); FullData[ProfileNum][LEDZONE5_Time_Breath_High_High] = (byte)(value / LEDZONE2_Color_5_Brightness); OnPropertyChanged(nameof(LEDZONE5TimeforBreathonLEDHigh)); } }
 
-        public int LEDZONE5TimeforBreathonLEDLow { get; set; }
+        public int LEDZONE5TimeforBreathonLEDLow { get => FullData[ProfileNum][LEDZONE5_Time_Breath_Low_Low] + (FullData[ProfileNum][LEDZONE5_Time_Breath_Low_High] * LEDZONE2_Color_5_Brightness); set { FullData[ProfileNum][LEDZONE5_Time_Breath_Low_Low] = (byte)(value % LEDZONE2_Color_5_Brightness); FullData[ProfileNum][LEDZONE5_Time_Breath_Low_High] = (byte)(value / LEDZONE2_Color_5_Brightness); OnPropertyChanged(nameof(LEDZONE5TimeforBreathonLEDLow)); } }
 
-        public byte LEDZONE5ShowLEDcount { get; set; }
+        public byte LEDZONE5ShowLEDcount { get => FullData[ProfileNum][LEDZONE5_Show_LED_count]; set { FullData[ProfileNum][LEDZONE5_Show_LED_count] = value; OnPropertyChanged(nameof(LEDZONE5ShowLEDcount)); } }
 
-        public byte[] LEDZONE5ColorGroup1 { get; set; }
+        public byte[] LEDZONE5ColorGroup1 { get => new byte[] { FullData[ProfileNum][LEDZONE5_Color_1_R], FullData[ProfileNum][LEDZONE5_Color_1_G], FullData[ProfileNum][LEDZONE5_Color_1_B] }; set { FullData[ProfileNum][LEDZONE5_Color_1_R] = value[0]; FullData[ProfileNum][LEDZONE5_Color_1_G] = value[1]; FullData[ProfileNum][LEDZONE5_Color_1_B] = value[2]; OnPropertyChanged(nameof(LEDZONE5ColorGroup1)); } }
 
-        public byte LEDZONE5Color_1_Red { get; set; }
+        public byte LEDZONE5Color_1_Red { get => FullData[ProfileNum][LEDZONE5_Color_1_R]; set { FullData[ProfileNum][LEDZONE5_Color_1_R] = value; OnPropertyChanged(nameof(LEDZONE5Color_1_Red)); } }
 
-        public byte LEDZONE5Color_1_Green { get; set; }
+        public byte LEDZONE5Color_1_Green { get => FullData[ProfileNum][LEDZONE5_Color_1_G]; set { FullData[ProfileNum][LEDZONE5_Color_1_G] = value; OnPropertyChanged(nameof(LEDZONE5Color_1_Green)); } }
 
-        public byte LEDZONE5Color_1_Blue { get; set; }
+        public byte LEDZONE5Color_1_Blue { get => FullData[ProfileNum][LEDZONE5_Color_1_B]; set { FullData[ProfileNum][LEDZONE5_Color_1_B] = value; OnPropertyChanged(nameof(LEDZONE5Color_1_Blue)); } }
 
-        public byte[] LEDZONE5ColorGroup2 { get; set; }
+        public byte[] LEDZONE5ColorGroup2 { get => new byte[] { FullData[ProfileNum][LEDZONE5_Color_2_R], FullData[ProfileNum][LEDZONE5_Color_2_G], FullData[ProfileNum][LEDZONE5_Color_2_B] }; set { FullData[ProfileNum][LEDZONE5_Color_2_R] = value[0]; FullData[ProfileNum][LEDZONE5_Color_2_G] = value[1]; FullData[ProfileNum][LEDZONE5_Color_2_B] = value[2]; OnPropertyChanged(nameof(LEDZONE5ColorGroup2)); } }
 
-        public byte LEDZONE5Color_2_Red { get; set; }
+        public byte LEDZONE5Color_2_Red { get => FullData[ProfileNum][LEDZONE5_Color_2_R]; set { FullData[ProfileNum][LEDZONE5_Color_2_R] = value; OnPropertyChanged(nameof(LEDZONE5Color_2_Red)); } }
 
-        public byte LEDZONE5Color_2_Green { get; set; }
+        public byte LEDZONE5Color_2_Green { get => FullData[ProfileNum][LEDZONE5_Color_2_G]; set { FullData[ProfileNum][LEDZONE5_Color_2_G] = value; OnPropertyChanged(nameof(LEDZONE5Color_2_Green)); } }
 
-        public byte LEDZONE5Color_2_Blue { get; set; }
+        public byte LEDZONE5Color_2_Blue { get => FullData[ProfileNum][LEDZONE5_Color_2_B]; set { FullData[ProfileNum][LEDZONE5_Color_2_B] = value; OnPropertyChanged(nameof(LEDZONE5Color_2_Blue)); } }
 
-        public byte[] LEDZONE5ColorGroup3 { get; set; }
+        public byte[] LEDZONE5ColorGroup3 { get => new byte[] { FullData[ProfileNum][LEDZONE5_Color_3_R], FullData[ProfileNum][LEDZONE5_Color_3_G], FullData[ProfileNum][LEDZONE5_Color_3_B] }; set { FullData[ProfileNum][LEDZONE5_Color_3_R] = value[0]; FullData[ProfileNum][LEDZONE5_Color_3_G] = value[1]; FullData[ProfileNum][LEDZONE5_Color_3_B] = value[2]; OnPropertyChanged(nameof(LEDZONE5ColorGroup3)); } }
 
-        public byte LEDZONE5Color_3_Red { get; set; }
+        public byte LEDZONE5Color_3_Red { get => FullData[ProfileNum][LEDZONE5_Color_3_R]; set { FullData[ProfileNum][LEDZONE5_Color_3_R] = value; OnPropertyChanged(nameof(LEDZONE5Color_3_Red)); } }
 
-        public byte LEDZONE5Color_3_Green { get; set; }
+        public byte LEDZONE5Color_3_Green { get => FullData[ProfileNum][LEDZONE5_Color_3_G]; set { FullData[ProfileNum][LEDZONE5_Color_3_G] = value; OnPropertyChanged(nameof(LEDZONE5Color_3_Green)); } }
 
-        public byte LEDZONE5Color_3_Blue { get; set; }
+        public byte LEDZONE5Color_3_Blue { get => FullData[ProfileNum][LEDZONE5_Color_3_B]; set { FullData[ProfileNum][LEDZONE5_Color_3_B] = value; OnPropertyChanged(nameof(LEDZONE5Color_3_Blue)); } }
 
-        public byte[] LEDZONE5ColorGroup4 { get; set; }
+        public byte[] LEDZONE5ColorGroup4 { get => new byte[] { FullData[ProfileNum][LEDZONE5_Color_4_R], FullData[ProfileNum][LEDZONE5_Color_4_G], FullData[ProfileNum][LEDZONE5_Color_4_B] }; set { FullData[ProfileNum][LEDZONE5_Color_4_R] = value[0]; FullData[ProfileNum][LEDZONE5_Color_4_G] = value[1]; FullData[ProfileNum][LEDZONE5_Color_4_B] = value[2]; OnPropertyChanged(nameof(LEDZONE5ColorGroup4)); } }
 
-        public byte LEDZONE5Color_4_Red { get; set; }
+        public byte LEDZONE5Color_4_Red { get => FullData[ProfileNum][LEDZONE5_Color_4_R]; set { FullData[ProfileNum][LEDZONE5_Color_4_R] = value; OnPropertyChanged(nameof(LEDZONE5Color_4_Red)); } }
 
-        public byte LEDZONE5Color_4_Green { get; set; }
+        public byte LEDZONE5Color_4_Green { get => FullData[ProfileNum][LEDZONE5_Color_4_G]; set { FullData[ProfileNum][LEDZONE5_Color_4_G] = value; OnPropertyChanged(nameof(LEDZONE5Color_4_Green)); } }
 
-        public byte LEDZONE5Color_4_Blue { get; set; }
+        public byte LEDZONE5Color_4_Blue { get => FullData[ProfileNum][LEDZONE5_Color_4_B]; set { FullData[ProfileNum][LEDZONE5_Color_4_B] = value; OnPropertyChanged(nameof(LEDZONE5Color_4_Blue)); } }
 
-        public byte[] LEDZONE5ColorGroup5 { get; set; }
+        public byte[] LEDZONE5ColorGroup5 { get => new byte[] { FullData[ProfileNum][LEDZONE5_Color_5_R], FullData[ProfileNum][LEDZONE5_Color_5_G], FullData[ProfileNum][LEDZONE5_Color_5_B] }; set { FullData[ProfileNum][LEDZONE5_Color_5_R] = value[0]; FullData[ProfileNum][LEDZONE5_Color_5_G] = value[1]; FullData[ProfileNum][LEDZONE5_Color_5_B] = value[2]; OnPropertyChanged(nameof(LEDZONE5ColorGroup5)); } }
 
-        public byte LEDZONE5Color_5_Red { get; set; }
+        public byte LEDZONE5Color_5_Red { get => FullData[ProfileNum][LEDZONE5_Color_5_R]; set { FullData[ProfileNum][LEDZONE5_Color_5_R] = value; OnPropertyChanged(nameof(LEDZONE5Color_5_Red)); } }
 
-        public byte LEDZONE5Color_5_Green { get; set; }
+        public byte LEDZONE5Color_5_Green { get => FullData[ProfileNum][LEDZONE5_Color_5_G]; set { FullData[ProfileNum][LEDZONE5_Color_5_G] = value; OnPropertyChanged(nameof(LEDZONE5Color_5_Green)); } }
 
-        public byte LEDZONE5Color_5_Blue { get; set; }
+        public byte LEDZONE5Color_5_Blue { get => FullData[ProfileNum][LEDZONE5_Color_5_B]; set { FullData[ProfileNum][LEDZONE5_Color_5_B] = value; OnPropertyChanged(nameof(LEDZONE5Color_5_Blue)); } }
 
-        public byte[] LEDZONE5ColorGroup6 { get; set; }
+        public byte[] LEDZONE5ColorGroup6 { get => new byte[] { FullData[ProfileNum][LEDZONE5_Color_6_R], FullData[ProfileNum][LEDZONE5_Color_6_G], FullData[ProfileNum][LEDZONE5_Color_6_B] }; set { FullData[ProfileNum][LEDZONE5_Color_6_R] = value[0]; FullData[ProfileNum][LEDZONE5_Color_6_G] = value[1]; FullData[ProfileNum][LEDZONE5_Color_6_B] = value[2]; OnPropertyChanged(nameof(LEDZONE5ColorGroup6)); } }
 
-        public byte LEDZONE5Color_6_Red { get; set; }
+        public byte LEDZONE5Color_6_Red { get => FullData[ProfileNum][LEDZONE5_Color_6_R]; set { FullData[ProfileNum][LEDZONE5_Color_6_R] = value; OnPropertyChanged(nameof(LEDZONE5Color_6_Red)); } }
 
-        public byte LEDZONE5Color_6_Green { get; set; }
+        public byte LEDZONE5Color_6_Green { get => FullData[ProfileNum][LEDZONE5_Color_6_G]; set { FullData[ProfileNum][LEDZONE5_Color_6_G] = value; OnPropertyChanged(nameof(LEDZONE5Color_6_Green)); } }
 
-        public byte LEDZONE5Color_6_Blue { get; set; }
+        public byte LEDZONE5Color_6_Blue { get => FullData[ProfileNum][LEDZONE5_Color_6_B]; set { FullData[ProfileNum][LEDZONE5_Color_6_B] = value; OnPropertyChanged(nameof(LEDZONE5Color_6_Blue)); } }
 
-        public byte[] LEDZONE5ColorGroup7 { get; set; }
+        public byte[] LEDZONE5ColorGroup7 { get => new byte[] { FullData[ProfileNum][LEDZONE5_Color_7_R], FullData[ProfileNum][LEDZONE5_Color_7_G], FullData[ProfileNum][LEDZONE5_Color_7_B] }; set { FullData[ProfileNum][LEDZONE5_Color_7_R] = value[0]; FullData[ProfileNum][LEDZONE5_Color_7_G] = value[1]; FullData[ProfileNum][LEDZONE5_Color_7_B] = value[2]; OnPropertyChanged(nameof(LEDZONE5ColorGroup7)); } }
 
-        public byte LEDZONE5Color_7_Red { get; set; }
+        public byte LEDZONE5Color_7_Red { get => FullData[ProfileNum][LEDZONE5_Color_7_R]; set { FullData[ProfileNum][LEDZONE5_Color_7_R] = value; OnPropertyChanged(nameof(LEDZONE5Color_7_Red)); } }
 
-        public byte LEDZONE5Color_7_Green { get; set; }
+        public byte LEDZONE5Color_7_Green { get => FullData[ProfileNum][LEDZONE5_Color_7_G]; set { FullData[ProfileNum][LEDZONE5_Color_7_G] = value; OnPropertyChanged(nameof(LEDZONE5Color_7_Green)); } }
 
-        public byte LEDZONE5Color_7_Blue { get; set; }
+        public byte LEDZONE5Color_7_Blue { get => FullData[ProfileNum][LEDZONE5_Color_7_B]; set { FullData[ProfileNum][LEDZONE5_Color_7_B] = value; OnPropertyChanged(nameof(LEDZONE5Color_7_Blue)); } }
 
-        public byte[] LEDZONE5ColorGroup8 { get; set; }
+        public byte[] LEDZONE5ColorGroup8 { get => new byte[] { FullData[ProfileNum][LEDZONE5_Color_8_R], FullData[ProfileNum][LEDZONE5_Color_8_G], FullData[ProfileNum][LEDZONE5_Color_8_B] }; set { FullData[ProfileNum][LEDZONE5_Color_8_R] = value[0]; FullData[ProfileNum][LEDZONE5_Color_8_G] = value[1]; FullData[ProfileNum][LEDZONE5_Color_8_B] = value[2]; OnPropertyChanged(nameof(LEDZONE5ColorGroup8)); } }
 
-        public byte LEDZONE5Color_8_Red { get; set; }
+        public byte LEDZONE5Color_8_Red { get => FullData[ProfileNum][LEDZONE5_Color_8_R]; set { FullData[ProfileNum][LEDZONE5_Color_8_R] = value; OnPropertyChanged(nameof(LEDZONE5Color_8_Red)); } }
 
-        public byte LEDZONE5Color_8_Green { get; set; }
+        public byte LEDZONE5Color_8_Green { get => FullData[ProfileNum][LEDZONE5_Color_8_G]; set { FullData[ProfileNum][LEDZONE5_Color_8_G] = value; OnPropertyChanged(nameof(LEDZONE5Color_8_Green)); } }
 
-        public byte LEDZONE5Color_8_Blue { get; set; }
+        public byte LEDZONE5Color_8_Blue { get => FullData[ProfileNum][LEDZONE5_Color_8_B]; set { FullData[ProfileNum][LEDZONE5_Color_8_B] = value; OnPropertyChanged(nameof(LEDZONE5Color_8_Blue)); } }
 
-        public byte[] LEDZONE5ColorGroup9 { get; set; }
+        public byte[] LEDZONE5ColorGroup9 { get => new byte[] { FullData[ProfileNum][LEDZONE5_Color_9_R], FullData[ProfileNum][LEDZONE5_Color_9_G], FullData[ProfileNum][LEDZONE5_Color_9_B] }; set { FullData[ProfileNum][LEDZONE5_Color_9_R] = value[0]; FullData[ProfileNum][LEDZONE5_Color_9_G] = value[1]; FullData[ProfileNum][LEDZONE5_Color_9_B] = value[2]; OnPropertyChanged(nameof(LEDZONE5ColorGroup9)); } }
 
-        public byte LEDZONE5Color_9_Red { get; set; }
+        public byte LEDZONE5Color_9_Red { get => FullData[ProfileNum][LEDZONE5_Color_9_R]; set { FullData[ProfileNum][LEDZONE5_Color_9_R] = value; OnPropertyChanged(nameof(LEDZONE5Color_9_Red)); } }
 
-        public byte LEDZONE5Color_9_Green { get; set; }
+        public byte LEDZONE5Color_9_Green { get => FullData[ProfileNum][LEDZONE5_Color_9_G]; set { FullData[ProfileNum][LEDZONE5_Color_9_G] = value; OnPropertyChanged(nameof(LEDZONE5Color_9_Green)); } }
 
-        public byte LEDZONE5Color_9_Blue { get; set; }
+        public byte LEDZONE5Color_9_Blue { get => FullData[ProfileNum][LEDZONE5_Color_9_B]; set { FullData[ProfileNum][LEDZONE5_Color_9_B] = value; OnPropertyChanged(nameof(LEDZONE5Color_9_Blue)); } }
 
-        public byte[] LEDZONE5ColorGroup10 { get; set; }
+        public byte[] LEDZONE5ColorGroup10 { get => new byte[] { FullData[ProfileNum][LEDZONE5_Color_10_R], FullData[ProfileNum][LEDZONE5_Color_10_G], FullData[ProfileNum][LEDZONE5_Color_10_B] }; set { FullData[ProfileNum][LEDZONE5_Color_10_R] = value[0]; FullData[ProfileNum][LEDZONE5_Color_10_G] = value[1]; FullData[ProfileNum][LEDZONE5_Color_10_B] = value[2]; OnPropertyChanged(nameof(LEDZONE5ColorGroup10)); } }
 
-        public byte LEDZONE5Color_10_Red { get; set; }
+        public byte LEDZONE5Color_10_Red { get => FullData[ProfileNum][LEDZONE5_Color_10_R]; set { FullData[ProfileNum][LEDZONE5_Color_10_R] = value; OnPropertyChanged(nameof(LEDZONE5Color_10_Red)); } }
 
-        public byte LEDZONE5Color_10_Green { get; set; }
+        public byte LEDZONE5Color_10_Green { get => FullData[ProfileNum][LEDZONE5_Color_10_G]; set { FullData[ProfileNum][LEDZONE5_Color_10_G] = value; OnPropertyChanged(nameof(LEDZONE5Color_10_Green)); } }
 
-        public byte LEDZONE5Color_10_Blue { get; set; }
+        public byte LEDZONE5Color_10_Blue { get => FullData[ProfileNum][LEDZONE5_Color_10_B]; set { FullData[ProfileNum][LEDZONE5_Color_10_B] = value; OnPropertyChanged(nameof(LEDZONE5Color_10_Blue)); } }
 
-        public byte LEDZONE6METHOD { get; set; }
+        public byte LEDZONE6METHOD { get => FullData[ProfileNum][LEDZONE6Method]; set { FullData[ProfileNum][LEDZONE6Method] = value; OnPropertyChanged(nameof(LEDZONE6METHOD)); } }
 
-        public int LEDZONE6TimeforStep { get; set; }
+        public int LEDZONE6TimeforStep { get => FullData[ProfileNum][LEDZONE6_Time_Step_Low] + (FullData[ProfileNum][LEDZONE6_Time_Step_High] * LEDZONE2_Color_5_Brightness); set { FullData[ProfileNum][LEDZONE6_Time_Step_Low] = (byte)(value % LEDZONE2_Color_5_Brightness); FullData[ProfileNum][LEDZONE6_Time_Step_High] = (byte)(value / LEDZONE2_Color_5_Brightness); OnPropertyChanged(nameof(LEDZONE6TimeforStep)); } }
 
-        public int LEDZONE6TimeforBreathonLEDHigh { get; set; }
+        public int LEDZONE6TimeforBreathonLEDHigh { get => FullData[ProfileNum][LEDZONE6_Time_Breath_High_Low] + (FullData[ProfileNum][LEDZONE6_Time_Breath_High_High] * LEDZONE2_Color_5_Brightness); set { FullData[ProfileNum][LEDZONE6_Time_Breath_High_Low] = (byte)(value % LEDZONE2_Color_5_Brightness); FullData[ProfileNum][LEDZONE6_Time_Breath_High_High] = (byte)(value / LEDZONE2_Color_5_Brightness); OnPropertyChanged(nameof(LEDZONE6TimeforBreathonLEDHigh)); } }
 
-        public int LEDZONE6TimeforBreathonLEDLow { get; set; }
+        public int LEDZONE6TimeforBreathonLEDLow { get => FullData[ProfileNum][LEDZONE6_Time_Breath_Low_Low] + (FullData[ProfileNum][LEDZONE6_Time_Breath_Low_High] * LEDZONE2_Color_5_Brightness); set { FullData[ProfileNum][LEDZONE6_Time_Breath_Low_Low] = (byte)(value % LEDZONE2_Color_5_Brightness); FullData[ProfileNum][LEDZONE6_Time_Breath_Low_High] = (byte)(value / LEDZONE2_Color_5_Brightness); OnPropertyChanged(nameof(LEDZONE6TimeforBreathonLEDLow)); } }
 
-        public byte LEDZONE6ShowLEDcount { get; set; }
+        public byte LEDZONE6ShowLEDcount { get => FullData[ProfileNum][LEDZONE6_Show_LED_count]; set { FullData[ProfileNum][LEDZONE6_Show_LED_count] = value; OnPropertyChanged(nameof(LEDZONE6ShowLEDcount)); } }
 
-        public byte[] LEDZONE6ColorGroup1 { get; set; }
+        public byte[] LEDZONE6ColorGroup1 { get => new byte[] { FullData[ProfileNum][LEDZONE6_Color_1_R], FullData[ProfileNum][LEDZONE6_Color_1_G], FullData[ProfileNum][LEDZONE6_Color_1_B] }; set { FullData[ProfileNum][LEDZONE6_Color_1_R] = value[0]; FullData[ProfileNum][LEDZONE6_Color_1_G] = value[1]; FullData[ProfileNum][LEDZONE6_Color_1_B] = value[2]; OnPropertyChanged(nameof(LEDZONE6ColorGroup1)); } }
 
-        public byte LEDZONE6Color_1_Red { get; set; }
+        public byte LEDZONE6Color_1_Red { get => FullData[ProfileNum][LEDZONE6_Color_1_R]; set { FullData[ProfileNum][LEDZONE6_Color_1_R] = value; OnPropertyChanged(nameof(LEDZONE6Color_1_Red)); } }
 
-        public byte LEDZONE6Color_1_Green { get; set; }
+        public byte LEDZONE6Color_1_Green { get => FullData[ProfileNum][LEDZONE6_Color_1_G]; set { FullData[ProfileNum][LEDZONE6_Color_1_G] = value; OnPropertyChanged(nameof(LEDZONE6Color_1_Green)); } }
 
-        public byte LEDZONE6Color_1_Blue { get; set; }
+        public byte LEDZONE6Color_1_Blue { get => FullData[ProfileNum][LEDZONE6_Color_1_B]; set { FullData[ProfileNum][LEDZONE6_Color_1_B] = value; OnPropertyChanged(nameof(LEDZONE6Color_1_Blue)); } }
 
-        public byte[] LEDZONE6ColorGroup2 { get; set; }
+        public byte[] LEDZONE6ColorGroup2 { get => new byte[] { FullData[ProfileNum][LEDZONE6_Color_2_R], FullData[ProfileNum][LEDZONE6_Color_2_G], FullData[ProfileNum][LEDZONE6_Color_2_B] }; set { FullData[ProfileNum][LEDZONE6_Color_2_R] = value[0]; FullData[ProfileNum][LEDZONE6_Color_2_G] = value[1]; FullData[ProfileNum][LEDZONE6_Color_2_B] = value[2]; OnPropertyChanged(nameof(LEDZONE6ColorGroup2)); } }
 
-        public byte LEDZONE6Color_2_Red { get; set; }
+        public byte LEDZONE6Color_2_Red { get => FullData[ProfileNum][LEDZONE6_Color_2_R]; set { FullData[ProfileNum][LEDZONE6_Color_2_R] = value; OnPropertyChanged(nameof(LEDZONE6Color_2_Red)); } }
 
-        public byte LEDZONE6Color_2_Green { get; set; }
+        public byte LEDZONE6Color_2_Green { get => FullData[ProfileNum][LEDZONE6_Color_2_G]; set { FullData[ProfileNum][LEDZONE6_Color_2_G] = value; OnPropertyChanged(nameof(LEDZONE6Color_2_Green)); } }
 
-        public byte LEDZONE6Color_2_Blue { get; set; }
+        public byte LEDZONE6Color_2_Blue { get => FullData[ProfileNum][LEDZONE6_Color_2_B]; set { FullData[ProfileNum][LEDZONE6_Color_2_B] = value; OnPropertyChanged(nameof(LEDZONE6Color_2_Blue)); } }
 
-        public byte[] LEDZONE6ColorGroup3 { get; set; }
+        public byte[] LEDZONE6ColorGroup3 { get => new byte[] { FullData[ProfileNum][LEDZONE6_Color_3_R], FullData[ProfileNum][LEDZONE6_Color_3_G], FullData[ProfileNum][LEDZONE6_Color_3_B] }; set { FullData[ProfileNum][LEDZONE6_Color_3_R] = value[0]; FullData[ProfileNum][LEDZONE6_Color_3_G] = value[1]; FullData[ProfileNum][LEDZONE6_Color_3_B] = value[2]; OnPropertyChanged(nameof(LEDZONE6ColorGroup3)); } }
 
-        public byte LEDZONE6Color_3_Red { get; set; }
+        public byte LEDZONE6Color_3_Red { get => FullData[ProfileNum][LEDZONE6_Color_3_R]; set { FullData[ProfileNum][LEDZONE6_Color_3_R] = value; OnPropertyChanged(nameof(LEDZONE6Color_3_Red)); } }
 
-        public byte LEDZONE6Color_3_Green { get; set; }
+        public byte LEDZONE6Color_3_Green { get => FullData[ProfileNum][LEDZONE6_Color_3_G]; set { FullData[ProfileNum][LEDZONE6_Color_3_G] = value; OnPropertyChanged(nameof(LEDZONE6Color_3_Green)); } }
 
-        public byte LEDZONE6Color_3_Blue { get; set; }
+        public byte LEDZONE6Color_3_Blue { get => FullData[ProfileNum][LEDZONE6_Color_3_B]; set { FullData[ProfileNum][LEDZONE6_Color_3_B] = value; OnPropertyChanged(nameof(LEDZONE6Color_3_Blue)); } }
 
-        public byte[] LEDZONE6ColorGroup4 { get; set; }
+        public byte[] LEDZONE6ColorGroup4 { get => new byte[] { FullData[ProfileNum][LEDZONE6_Color_4_R], FullData[ProfileNum][LEDZONE6_Color_4_G], FullData[ProfileNum][LEDZONE6_Color_4_B] }; set { FullData[ProfileNum][LEDZONE6_Color_4_R] = value[0]; FullData[ProfileNum][LEDZONE6_Color_4_G] = value[1]; FullData[ProfileNum][LEDZONE6_Color_4_B] = value[2]; OnPropertyChanged(nameof(LEDZONE6ColorGroup4)); } }
 
-        public byte LEDZONE6Color_4_Red { get; set; }
+        public byte LEDZONE6Color_4_Red { get => FullData[ProfileNum][LEDZONE6_Color_4_R]; set { FullData[ProfileNum][LEDZONE6_Color_4_R] = value; OnPropertyChanged(nameof(LEDZONE6Color_4_Red)); } }
 
-        public byte LEDZONE6Color_4_Green { get; set; }
+        public byte LEDZONE6Color_4_Green { get => FullData[ProfileNum][LEDZONE6_Color_4_G]; set { FullData[ProfileNum][LEDZONE6_Color_4_G] = value; OnPropertyChanged(nameof(LEDZONE6Color_4_Green)); } }
 
-        public byte LEDZONE6Color_4_Blue { get; set; }
+        public byte LEDZONE6Color_4_Blue { get => FullData[ProfileNum][LEDZONE6_Color_4_B]; set { FullData[ProfileNum][LEDZONE6_Color_4_B] = value; OnPropertyChanged(nameof(LEDZONE6Color_4_Blue)); } }
 
-        public byte[] LEDZONE6ColorGroup5 { get; set; }
+        public byte[] LEDZONE6ColorGroup5 { get => new byte[] { FullData[ProfileNum][LEDZONE6_Color_5_R], FullData[ProfileNum][LEDZONE6_Color_5_G], FullData[ProfileNum][LEDZONE6_Color_5_B] }; set { FullData[ProfileNum][LEDZONE6_Color_5_R] = value[0]; FullData[ProfileNum][LEDZONE6_Color_5_G] = value[1]; FullData[ProfileNum][LEDZONE6_Color_5_B] = value[2]; OnPropertyChanged(nameof(LEDZONE6ColorGroup5)); } }
 
-        public byte LEDZONE6Color_5_Red { get; set; }
+        public byte LEDZONE6Color_5_Red { get => FullData[ProfileNum][LEDZONE6_Color_5_R]; set { FullData[ProfileNum][LEDZONE6_Color_5_R] = value; OnPropertyChanged(nameof(LEDZONE6Color_5_Red)); } }
 
-        public byte LEDZONE6Color_5_Green { get; set; }
+        public byte LEDZONE6Color_5_Green { get => FullData[ProfileNum][LEDZONE6_Color_5_G]; set { FullData[ProfileNum][LEDZONE6_Color_5_G] = value; OnPropertyChanged(nameof(LEDZONE6Color_5_Green)); } }
 
-        public byte LEDZONE6Color_5_Blue { get; set; }
+        public byte LEDZONE6Color_5_Blue { get => FullData[ProfileNum][LEDZONE6_Color_5_B]; set { FullData[ProfileNum][LEDZONE6_Color_5_B] = value; OnPropertyChanged(nameof(LEDZONE6Color_5_Blue)); } }
 
-        public byte[] LEDZONE6ColorGroup6 { get; set; }
+        public byte[] LEDZONE6ColorGroup6 { get => new byte[] { FullData[ProfileNum][LEDZONE6_Color_6_R], FullData[ProfileNum][LEDZONE6_Color_6_G], FullData[ProfileNum][LEDZONE6_Color_6_B] }; set { FullData[ProfileNum][LEDZONE6_Color_6_R] = value[0]; FullData[ProfileNum][LEDZONE6_Color_6_G] = value[1]; FullData[ProfileNum][LEDZONE6_Color_6_B] = value[2]; OnPropertyChanged(nameof(LEDZONE6ColorGroup6)); } }
 
-        public byte LEDZONE6Color_6_Red { get; set; }
+        public byte LEDZONE6Color_6_Red { get => FullData[ProfileNum][LEDZONE6_Color_6_R]; set { FullData[ProfileNum][LEDZONE6_Color_6_R] = value; OnPropertyChanged(nameof(LEDZONE6Color_6_Red)); } }
 
-        public byte LEDZONE6Color_6_Green { get; set; }
+        public byte LEDZONE6Color_6_Green { get => FullData[ProfileNum][LEDZONE6_Color_6_G]; set { FullData[ProfileNum][LEDZONE6_Color_6_G] = value; OnPropertyChanged(nameof(LEDZONE6Color_6_Green)); } }
 
-        public byte LEDZONE6Color_6_Blue { get; set; }
+        public byte LEDZONE6Color_6_Blue { get => FullData[ProfileNum][LEDZONE6_Color_6_B]; set { FullData[ProfileNum][LEDZONE6_Color_6_B] = value; OnPropertyChanged(nameof(LEDZONE6Color_6_Blue)); } }
 
-        public byte[] LEDZONE6ColorGroup7 { get; set; }
+        public byte[] LEDZONE6ColorGroup7 { get => new byte[] { FullData[ProfileNum][LEDZONE6_Color_7_R], FullData[ProfileNum][LEDZONE6_Color_7_G], FullData[ProfileNum][LEDZONE6_Color_7_B] }; set { FullData[ProfileNum][LEDZONE6_Color_7_R] = value[0]; FullData[ProfileNum][LEDZONE6_Color_7_G] = value[1]; FullData[ProfileNum][LEDZONE6_Color_7_B] = value[2]; OnPropertyChanged(nameof(LEDZONE6ColorGroup7)); } }
 
-        public byte LEDZONE6Color_7_Red { get; set; }
+        public byte LEDZONE6Color_7_Red { get => FullData[ProfileNum][LEDZONE6_Color_7_R]; set { FullData[ProfileNum][LEDZONE6_Color_7_R] = value; OnPropertyChanged(nameof(LEDZONE6Color_7_Red)); } }
 
-        public byte LEDZONE6Color_7_Green { get; set; }
+        public byte LEDZONE6Color_7_Green { get => FullData[ProfileNum][LEDZONE6_Color_7_G]; set { FullData[ProfileNum][LEDZONE6_Color_7_G] = value; OnPropertyChanged(nameof(LEDZONE6Color_7_Green)); } }
 
-        public byte LEDZONE6Color_7_Blue { get; set; }
+        public byte LEDZONE6Color_7_Blue { get => FullData[ProfileNum][LEDZONE6_Color_7_B]; set { FullData[ProfileNum][LEDZONE6_Color_7_B] = value; OnPropertyChanged(nameof(LEDZONE6Color_7_Blue)); } }
 
-        public byte[] LEDZONE6ColorGroup8 { get; set; }
+        public byte[] LEDZONE6ColorGroup8 { get => new byte[] { FullData[ProfileNum][LEDZONE6_Color_8_R], FullData[ProfileNum][LEDZONE6_Color_8_G], FullData[ProfileNum][LEDZONE6_Color_8_B] }; set { FullData[ProfileNum][LEDZONE6_Color_8_R] = value[0]; FullData[ProfileNum][LEDZONE6_Color_8_G] = value[1]; FullData[ProfileNum][LEDZONE6_Color_8_B] = value[2]; OnPropertyChanged(nameof(LEDZONE6ColorGroup8)); } }
 
-        public byte LEDZONE6Color_8_Red { get; set; }
+        public byte LEDZONE6Color_8_Red { get => FullData[ProfileNum][LEDZONE6_Color_8_R]; set { FullData[ProfileNum][LEDZONE6_Color_8_R] = value; OnPropertyChanged(nameof(LEDZONE6Color_8_Red)); } }
 
-        public byte LEDZONE6Color_8_Green { get; set; }
+        public byte LEDZONE6Color_8_Green { get => FullData[ProfileNum][LEDZONE6_Color_8_G]; set { FullData[ProfileNum][LEDZONE6_Color_8_G] = value; OnPropertyChanged(nameof(LEDZONE6Color_8_Green)); } }
 
-        public byte LEDZONE6Color_8_Blue { get; set; }
+        public byte LEDZONE6Color_8_Blue { get => FullData[ProfileNum][LEDZONE6_Color_8_B]; set { FullData[ProfileNum][LEDZONE6_Color_8_B] = value; OnPropertyChanged(nameof(LEDZONE6Color_8_Blue)); } }
 
-        public byte[] LEDZONE6ColorGroup9 { get; set; }
+        public byte[] LEDZONE6ColorGroup9 { get => new byte[] { FullData[ProfileNum][LEDZONE6_Color_9_R], FullData[ProfileNum][LEDZONE6_Color_9_G], FullData[ProfileNum][LEDZONE6_Color_9_B] }; set { FullData[ProfileNum][LEDZONE6_Color_9_R] = value[0]; FullData[ProfileNum][LEDZONE6_Color_9_G] = value[1]; FullData[ProfileNum][LEDZONE6_Color_9_B] = value[2]; OnPropertyChanged(nameof(LEDZONE6ColorGroup9)); } }
 
-        public byte LEDZONE6Color_9_Red { get; set; }
+        public byte LEDZONE6Color_9_Red { get => FullData[ProfileNum][LEDZONE6_Color_9_R]; set { FullData[ProfileNum][LEDZONE6_Color_9_R] = value; OnPropertyChanged(nameof(LEDZONE6Color_9_Red)); } }
 
-        public byte LEDZONE6Color_9_Green { get; set; }
+        public byte LEDZONE6Color_9_Green { get => FullData[ProfileNum][LEDZONE6_Color_9_G]; set { FullData[ProfileNum][LEDZONE6_Color_9_G] = value; OnPropertyChanged(nameof(LEDZONE6Color_9_Green)); } }
 
-        public byte LEDZONE6Color_9_Blue { get; set; }
+        public byte LEDZONE6Color_9_Blue { get => FullData[ProfileNum][LEDZONE6_Color_9_B]; set { FullData[ProfileNum][LEDZONE6_Color_9_B] = value; OnPropertyChanged(nameof(LEDZONE6Color_9_Blue)); } }
 
-        public byte[] LEDZONE6ColorGroup10 { get; set; }
+        public byte[] LEDZONE6ColorGroup10 { get => new byte[] { FullData[ProfileNum][LEDZONE6_Color_10_R], FullData[ProfileNum][LEDZONE6_Color_10_G], FullData[ProfileNum][LEDZONE6_Color_10_B] }; set { FullData[ProfileNum][LEDZONE6_Color_10_R] = value[0]; FullData[ProfileNum][LEDZONE6_Color_10_G] = value[1]; FullData[ProfileNum][LEDZONE6_Color_10_B] = value[2]; OnPropertyChanged(nameof(LEDZONE6ColorGroup10)); } }
 
-        public byte LEDZONE6Color_10_Red { get; set; }
+        public byte LEDZONE6Color_10_Red { get => FullData[ProfileNum][LEDZONE6_Color_10_R]; set { FullData[ProfileNum][LEDZONE6_Color_10_R] = value; OnPropertyChanged(nameof(LEDZONE6Color_10_Red)); } }
 
-        public byte LEDZONE6Color_10_Green { get; set; }
+        public byte LEDZONE6Color_10_Green { get => FullData[ProfileNum][LEDZONE6_Color_10_G]; set { FullData[ProfileNum][LEDZONE6_Color_10_G] = value; OnPropertyChanged(nameof(LEDZONE6Color_10_Green)); } }
 
-        public byte LEDZONE6Color_10_Blue { get; set; }
+        public byte LEDZONE6Color_10_Blue { get => FullData[ProfileNum][LEDZONE6_Color_10_B]; set { FullData[ProfileNum][LEDZONE6_Color_10_B] = value; OnPropertyChanged(nameof(LEDZONE6Color_10_Blue)); } }
 
-        public byte LEDZONE7METHOD { get; set; }
+        public byte LEDZONE7METHOD { get => FullData[ProfileNum][LEDZONE7Method]; set { FullData[ProfileNum][LEDZONE7Method] = value; OnPropertyChanged(nameof(LEDZONE7METHOD)); } }
 
-        public int LEDZONE7TimeforStep { get; set; }
+        public int LEDZONE7TimeforStep { get => FullData[ProfileNum][LEDZONE7_Time_Step_Low] + (FullData[ProfileNum][LEDZONE7_Time_Step_High] * LEDZONE2_Color_5_Brightness); set { FullData[ProfileNum][LEDZONE7_Time_Step_Low] = (byte)(value % LEDZONE2_Color_5_Brightness); FullData[ProfileNum][LEDZONE7_Time_Step_High] = (byte)(value / LEDZONE2_Color_5_Brightness); OnPropertyChanged(nameof(LEDZONE7TimeforStep)); } }
 
-        public int LEDZONE7TimeforBreathonLEDHigh { get; set; }
+        public int LEDZONE7TimeforBreathonLEDHigh { get => FullData[ProfileNum][LEDZONE7_Time_Breath_High_Low] + (FullData[ProfileNum][LEDZONE7_Time_Breath_High_High] * LEDZONE2_Color_5_Brightness); set { FullData[ProfileNum][LEDZONE7_Time_Breath_High_Low] = (byte)(value % LEDZONE2_Color_5_Brightness); FullData[ProfileNum][LEDZONE7_Time_Breath_High_High] = (byte)(value / LEDZONE2_Color_5_Brightness); OnPropertyChanged(nameof(LEDZONE7TimeforBreathonLEDHigh)); } }
 
-        public int LEDZONE7TimeforBreathonLEDLow { get; set; }
+        public int LEDZONE7TimeforBreathonLEDLow { get => FullData[ProfileNum][LEDZONE7_Time_Breath_Low_Low] + (FullData[ProfileNum][LEDZONE7_Time_Breath_Low_High] * LEDZONE2_Color_5_Brightness); set { FullData[ProfileNum][LEDZONE7_Time_Breath_Low_Low] = (byte)(value % LEDZONE2_Color_5_Brightness); FullData[ProfileNum][LEDZONE7_Time_Breath_Low_High] = (byte)(value / LEDZONE2_Color_5_Brightness); OnPropertyChanged(nameof(LEDZONE7TimeforBreathonLEDLow)); } }
 
-        public byte LEDZONE7ShowLEDcount { get; set; }
+        public byte LEDZONE7ShowLEDcount { get => FullData[ProfileNum][LEDZONE7_Show_LED_count]; set { FullData[ProfileNum][LEDZONE7_Show_LED_count] = value; OnPropertyChanged(nameof(LEDZONE7ShowLEDcount)); } }
 
-        public byte[] LEDZONE7ColorGroup1 { get; set; }
+        public byte[] LEDZONE7ColorGroup1 { get => new byte[] { FullData[ProfileNum][LEDZONE7_Color_1_R], FullData[ProfileNum][LEDZONE7_Color_1_G], FullData[ProfileNum][LEDZONE7_Color_1_B] }; set { FullData[ProfileNum][LEDZONE7_Color_1_R] = value[0]; FullData[ProfileNum][LEDZONE7_Color_1_G] = value[1]; FullData[ProfileNum][LEDZONE7_Color_1_B] = value[2]; OnPropertyChanged(nameof(LEDZONE7ColorGroup1)); } }
 
-        public byte LEDZONE7Color_1_Red { get; set; }
+        public byte LEDZONE7Color_1_Red { get => FullData[ProfileNum][LEDZONE7_Color_1_R]; set { FullData[ProfileNum][LEDZONE7_Color_1_R] = value; OnPropertyChanged(nameof(LEDZONE7Color_1_Red)); } }
 
-        public byte LEDZONE7Color_1_Green { get; set; }
+        public byte LEDZONE7Color_1_Green { get => FullData[ProfileNum][LEDZONE7_Color_1_G]; set { FullData[ProfileNum][LEDZONE7_Color_1_G] = value; OnPropertyChanged(nameof(LEDZONE7Color_1_Green)); } }
 
-        public byte LEDZONE7Color_1_Blue { get; set; }
+        public byte LEDZONE7Color_1_Blue { get => FullData[ProfileNum][LEDZONE7_Color_1_B]; set { FullData[ProfileNum][LEDZONE7_Color_1_B] = value; OnPropertyChanged(nameof(LEDZONE7Color_1_Blue)); } }
 
-        public byte[] LEDZONE7ColorGroup2 { get; set; }
+        public byte[] LEDZONE7ColorGroup2 { get => new byte[] { FullData[ProfileNum][LEDZONE7_Color_2_R], FullData[ProfileNum][LEDZONE7_Color_2_G], FullData[ProfileNum][LEDZONE7_Color_2_B] }; set { FullData[ProfileNum][LEDZONE7_Color_2_R] = value[0]; FullData[ProfileNum][LEDZONE7_Color_2_G] = value[1]; FullData[ProfileNum][LEDZONE7_Color_2_B] = value[2]; OnPropertyChanged(nameof(LEDZONE7ColorGroup2)); } }
 
-        public byte LEDZONE7Color_2_Red { get; set; }
+        public byte LEDZONE7Color_2_Red { get => FullData[ProfileNum][LEDZONE7_Color_2_R]; set { FullData[ProfileNum][LEDZONE7_Color_2_R] = value; OnPropertyChanged(nameof(LEDZONE7Color_2_Red)); } }
 
-        public byte LEDZONE7Color_2_Green { get; set; }
+        public byte LEDZONE7Color_2_Green { get => FullData[ProfileNum][LEDZONE7_Color_2_G]; set { FullData[ProfileNum][LEDZONE7_Color_2_G] = value; OnPropertyChanged(nameof(LEDZONE7Color_2_Green)); } }
 
-        public byte LEDZONE7Color_2_Blue { get; set; }
+        public byte LEDZONE7Color_2_Blue { get => FullData[ProfileNum][LEDZONE7_Color_2_B]; set { FullData[ProfileNum][LEDZONE7_Color_2_B] = value; OnPropertyChanged(nameof(LEDZONE7Color_2_Blue)); } }
 
-        public byte[] LEDZONE7ColorGroup3 { get; set; }
+        public byte[] LEDZONE7ColorGroup3 { get => new byte[] { FullData[ProfileNum][LEDZONE7_Color_3_R], FullData[ProfileNum][LEDZONE7_Color_3_G], FullData[ProfileNum][LEDZONE7_Color_3_B] }; set { FullData[ProfileNum][LEDZONE7_Color_3_R] = value[0]; FullData[ProfileNum][LEDZONE7_Color_3_G] = value[1]; FullData[ProfileNum][LEDZONE7_Color_3_B] = value[2]; OnPropertyChanged(nameof(LEDZONE7ColorGroup3)); } }
 
-        public byte LEDZONE7Color_3_Red { get; set; }
+        public byte LEDZONE7Color_3_Red { get => FullData[ProfileNum][LEDZONE7_Color_3_R]; set { FullData[ProfileNum][LEDZONE7_Color_3_R] = value; OnPropertyChanged(nameof(LEDZONE7Color_3_Red)); } }
 
-        public byte LEDZONE7Color_3_Green { get; set; }
+        public byte LEDZONE7Color_3_Green { get => FullData[ProfileNum][LEDZONE7_Color_3_G]; set { FullData[ProfileNum][LEDZONE7_Color_3_G] = value; OnPropertyChanged(nameof(LEDZONE7Color_3_Green)); } }
 
-        public byte LEDZONE7Color_3_Blue { get; set; }
+        public byte LEDZONE7Color_3_Blue { get => FullData[ProfileNum][LEDZONE7_Color_3_B]; set { FullData[ProfileNum][LEDZONE7_Color_3_B] = value; OnPropertyChanged(nameof(LEDZONE7Color_3_Blue)); } }
 
-        public byte[] LEDZONE7ColorGroup4 { get; set; }
+        public byte[] LEDZONE7ColorGroup4 { get => new byte[] { FullData[ProfileNum][LEDZONE7_Color_4_R], FullData[ProfileNum][LEDZONE7_Color_4_G], FullData[ProfileNum][LEDZONE7_Color_4_B] }; set { FullData[ProfileNum][LEDZONE7_Color_4_R] = value[0]; FullData[ProfileNum][LEDZONE7_Color_4_G] = value[1]; FullData[ProfileNum][LEDZONE7_Color_4_B] = value[2]; OnPropertyChanged(nameof(LEDZONE7ColorGroup4)); } }
 
-        public byte LEDZONE7Color_4_Red { get; set; }
+        public byte LEDZONE7Color_4_Red { get => FullData[ProfileNum][LEDZONE7_Color_4_R]; set { FullData[ProfileNum][LEDZONE7_Color_4_R] = value; OnPropertyChanged(nameof(LEDZONE7Color_4_Red)); } }
 
-        public byte LEDZONE7Color_4_Green { get; set; }
+        public byte LEDZONE7Color_4_Green { get => FullData[ProfileNum][LEDZONE7_Color_4_G]; set { FullData[ProfileNum][LEDZONE7_Color_4_G] = value; OnPropertyChanged(nameof(LEDZONE7Color_4_Green)); } }
 
-        public byte LEDZONE7Color_4_Blue { get; set; }
+        public byte LEDZONE7Color_4_Blue { get => FullData[ProfileNum][LEDZONE7_Color_4_B]; set { FullData[ProfileNum][LEDZONE7_Color_4_B] = value; OnPropertyChanged(nameof(LEDZONE7Color_4_Blue)); } }
 
-        public byte[] LEDZONE7ColorGroup5 { get; set; }
+        public byte[] LEDZONE7ColorGroup5 { get => new byte[] { FullData[ProfileNum][LEDZONE7_Color_5_R], FullData[ProfileNum][LEDZONE7_Color_5_G], FullData[ProfileNum][LEDZONE7_Color_5_B] }; set { FullData[ProfileNum][LEDZONE7_Color_5_R] = value[0]; FullData[ProfileNum][LEDZONE7_Color_5_G] = value[1]; FullData[ProfileNum][LEDZONE7_Color_5_B] = value[2]; OnPropertyChanged(nameof(LEDZONE7ColorGroup5)); } }
 
-        public byte LEDZONE7Color_5_Red { get; set; }
+        public byte LEDZONE7Color_5_Red { get => FullData[ProfileNum][LEDZONE7_Color_5_R]; set { FullData[ProfileNum][LEDZONE7_Color_5_R] = value; OnPropertyChanged(nameof(LEDZONE7Color_5_Red)); } }
 
-        public byte LEDZONE7Color_5_Green { get; set; }
+        public byte LEDZONE7Color_5_Green { get => FullData[ProfileNum][LEDZONE7_Color_5_G]; set { FullData[ProfileNum][LEDZONE7_Color_5_G] = value; OnPropertyChanged(nameof(LEDZONE7Color_5_Green)); } }
 
-        public byte LEDZONE7Color_5_Blue { get; set; }
+        public byte LEDZONE7Color_5_Blue { get => FullData[ProfileNum][LEDZONE7_Color_5_B]; set { FullData[ProfileNum][LEDZONE7_Color_5_B] = value; OnPropertyChanged(nameof(LEDZONE7Color_5_Blue)); } }
 
-        public byte[] LEDZONE7ColorGroup6 { get; set; }
+        public byte[] LEDZONE7ColorGroup6 { get => new byte[] { FullData[ProfileNum][LEDZONE7_Color_6_R], FullData[ProfileNum][LEDZONE7_Color_6_G], FullData[ProfileNum][LEDZONE7_Color_6_B] }; set { FullData[ProfileNum][LEDZONE7_Color_6_R] = value[0]; FullData[ProfileNum][LEDZONE7_Color_6_G] = value[1]; FullData[ProfileNum][LEDZONE7_Color_6_B] = value[2]; OnPropertyChanged(nameof(LEDZONE7ColorGroup6)); } }
 
-        public byte LEDZONE7Color_6_Red { get; set; }
+        public byte LEDZONE7Color_6_Red { get => FullData[ProfileNum][LEDZONE7_Color_6_R]; set { FullData[ProfileNum][LEDZONE7_Color_6_R] = value; OnPropertyChanged(nameof(LEDZONE7Color_6_Red)); } }
 
-        public byte LEDZONE7Color_6_Green { get; set; }
+        public byte LEDZONE7Color_6_Green { get => FullData[ProfileNum][LEDZONE7_Color_6_G]; set { FullData[ProfileNum][LEDZONE7_Color_6_G] = value; OnPropertyChanged(nameof(LEDZONE7Color_6_Green)); } }
 
-        public byte LEDZONE7Color_6_Blue { get; set; }
+        public byte LEDZONE7Color_6_Blue { get => FullData[ProfileNum][LEDZONE7_Color_6_B]; set { FullData[ProfileNum][LEDZONE7_Color_6_B] = value; OnPropertyChanged(nameof(LEDZONE7Color_6_Blue)); } }
 
-        public byte[] LEDZONE7ColorGroup7 { get; set; }
+        public byte[] LEDZONE7ColorGroup7 { get => new byte[] { FullData[ProfileNum][LEDZONE7_Color_7_R], FullData[ProfileNum][LEDZONE7_Color_7_G], FullData[ProfileNum][LEDZONE7_Color_7_B] }; set { FullData[ProfileNum][LEDZONE7_Color_7_R] = value[0]; FullData[ProfileNum][LEDZONE7_Color_7_G] = value[1]; FullData[ProfileNum][LEDZONE7_Color_7_B] = value[2]; OnPropertyChanged(nameof(LEDZONE7ColorGroup7)); } }
 
-        public byte LEDZONE7Color_7_Red { get; set; }
+        public byte LEDZONE7Color_7_Red { get => FullData[ProfileNum][LEDZONE7_Color_7_R]; set { FullData[ProfileNum][LEDZONE7_Color_7_R] = value; OnPropertyChanged(nameof(LEDZONE7Color_7_Red)); } }
 
-        public byte LEDZONE7Color_7_Green { get; set; }
+        public byte LEDZONE7Color_7_Green { get => FullData[ProfileNum][LEDZONE7_Color_7_G]; set { FullData[ProfileNum][LEDZONE7_Color_7_G] = value; OnPropertyChanged(nameof(LEDZONE7Color_7_Green)); } }
 
-        public byte LEDZONE7Color_7_Blue { get; set; }
+        public byte LEDZONE7Color_7_Blue { get => FullData[ProfileNum][LEDZONE7_Color_7_B]; set { FullData[ProfileNum][LEDZONE7_Color_7_B] = value; OnPropertyChanged(nameof(LEDZONE7Color_7_Blue)); } }
 
-        public byte[] LEDZONE7ColorGroup8 { get; set; }
+        public byte[] LEDZONE7ColorGroup8 { get => new byte[] { FullData[ProfileNum][LEDZONE7_Color_8_R], FullData[ProfileNum][LEDZONE7_Color_8_G], FullData[ProfileNum][LEDZONE7_Color_8_B] }; set { FullData[ProfileNum][LEDZONE7_Color_8_R] = value[0]; FullData[ProfileNum][LEDZONE7_Color_8_G] = value[1]; FullData[ProfileNum][LEDZONE7_Color_8_B] = value[2]; OnPropertyChanged(nameof(LEDZONE7ColorGroup8)); } }
 
-        public byte LEDZONE7Color_8_Red { get; set; }
+        public byte LEDZONE7Color_8_Red { get => FullData[ProfileNum][LEDZONE7_Color_8_R]; set { FullData[ProfileNum][LEDZONE7_Color_8_R] = value; OnPropertyChanged(nameof(LEDZONE7Color_8_Red)); } }
 
-        public byte LEDZONE7Color_8_Green { get; set; }
+        public byte LEDZONE7Color_8_Green { get => FullData[ProfileNum][LEDZONE7_Color_8_G]; set { FullData[ProfileNum][LEDZONE7_Color_8_G] = value; OnPropertyChanged(nameof(LEDZONE7Color_8_Green)); } }
 
-        public byte LEDZONE7Color_8_Blue { get; set; }
+        public byte LEDZONE7Color_8_Blue { get => FullData[ProfileNum][LEDZONE7_Color_8_B]; set { FullData[ProfileNum][LEDZONE7_Color_8_B] = value; OnPropertyChanged(nameof(LEDZONE7Color_8_Blue)); } }
 
-        public byte[] LEDZONE7ColorGroup9 { get; set; }
+        public byte[] LEDZONE7ColorGroup9 { get => new byte[] { FullData[ProfileNum][LEDZONE7_Color_9_R], FullData[ProfileNum][LEDZONE7_Color_9_G], FullData[ProfileNum][LEDZONE7_Color_9_B] }; set { FullData[ProfileNum][LEDZONE7_Color_9_R] = value[0]; FullData[ProfileNum][LEDZONE7_Color_9_G] = value[1]; FullData[ProfileNum][LEDZONE7_Color_9_B] = value[2]; OnPropertyChanged(nameof(LEDZONE7ColorGroup9)); } }
 
-        public byte LEDZONE7Color_9_Red { get; set; }
+        public byte LEDZONE7Color_9_Red { get => FullData[ProfileNum][LEDZONE7_Color_9_R]; set { FullData[ProfileNum][LEDZONE7_Color_9_R] = value; OnPropertyChanged(nameof(LEDZONE7Color_9_Red)); } }
 
-        public byte LEDZONE7Color_9_Green { get; set; }
+        public byte LEDZONE7Color_9_Green { get => FullData[ProfileNum][LEDZONE7_Color_9_G]; set { FullData[ProfileNum][LEDZONE7_Color_9_G] = value; OnPropertyChanged(nameof(LEDZONE7Color_9_Green)); } }
 
-        public byte LEDZONE7Color_9_Blue { get; set; }
+        public byte LEDZONE7Color_9_Blue { get => FullData[ProfileNum][LEDZONE7_Color_9_B]; set { FullData[ProfileNum][LEDZONE7_Color_9_B] = value; OnPropertyChanged(nameof(LEDZONE7Color_9_Blue)); } }
 
-        public byte[] LEDZONE7ColorGroup10 { get; set; }
+        public byte[] LEDZONE7ColorGroup10 { get => new byte[] { FullData[ProfileNum][LEDZONE7_Color_10_R], FullData[ProfileNum][LEDZONE7_Color_10_G], FullData[ProfileNum][LEDZONE7_Color_10_B] }; set { FullData[ProfileNum][LEDZONE7_Color_10_R] = value[0]; FullData[ProfileNum][LEDZONE7_Color_10_G] = value[1]; FullData[ProfileNum][LEDZONE7_Color_10_B] = value[2]; OnPropertyChanged(nameof(LEDZONE7ColorGroup10)); } }
 
-        public byte LEDZONE7Color_10_Red { get; set; }
+        public byte LEDZONE7Color_10_Red { get => FullData[ProfileNum][LEDZONE7_Color_10_R]; set { FullData[ProfileNum][LEDZONE7_Color_10_R] = value; OnPropertyChanged(nameof(LEDZONE7Color_10_Red)); } }
 
-        public byte LEDZONE7Color_10_Green { get; set; }
+        public byte LEDZONE7Color_10_Green { get => FullData[ProfileNum][LEDZONE7_Color_10_G]; set { FullData[ProfileNum][LEDZONE7_Color_10_G] = value; OnPropertyChanged(nameof(LEDZONE7Color_10_Green)); } }
 
-        public byte LEDZONE7Color_10_Blue { get; set; }
+        public byte LEDZONE7Color_10_Blue { get => FullData[ProfileNum][LEDZONE7_Color_10_B]; set { FullData[ProfileNum][LEDZONE7_Color_10_B] = value; OnPropertyChanged(nameof(LEDZONE7Color_10_Blue)); } }
 
-        public byte LEDZONE8METHOD { get; set; }
+        public byte LEDZONE8METHOD { get => FullData[ProfileNum][LEDZONE8Method]; set { FullData[ProfileNum][LEDZONE8Method] = value; OnPropertyChanged(nameof(LEDZONE8METHOD)); } }
 
-        public int LEDZONE8TimeforStep { get; set; }
+        public int LEDZONE8TimeforStep { get => FullData[ProfileNum][LEDZONE8_Time_Step_Low] + (FullData[ProfileNum][LEDZONE8_Time_Step_High] * LEDZONE2_Color_5_Brightness); set { FullData[ProfileNum][LEDZONE8_Time_Step_Low] = (byte)(value % LEDZONE2_Color_5_Brightness); FullData[ProfileNum][LEDZONE8_Time_Step_High] = (byte)(value / LEDZONE2_Color_5_Brightness); OnPropertyChanged(nameof(LEDZONE8TimeforStep)); } }
 
-        public int LEDZONE8TimeforBreathonLEDHigh { get; set; }
+        public int LEDZONE8TimeforBreathonLEDHigh { get => FullData[ProfileNum][LEDZONE8_Time_Breath_High_Low] + (FullData[ProfileNum][LEDZONE8_Time_Breath_High_High] * LEDZONE2_Color_5_Brightness); set { FullData[ProfileNum][LEDZONE8_Time_Breath_High_Low] = (byte)(value % LEDZONE2_Color_5_Brightness); FullData[ProfileNum][LEDZONE8_Time_Breath_High_High] = (byte)(value / LEDZONE2_Color_5_Brightness); OnPropertyChanged(nameof(LEDZONE8TimeforBreathonLEDHigh)); } }
 
-        public int LEDZONE8TimeforBreathonLEDLow { get; set; }
+        public int LEDZONE8TimeforBreathonLEDLow { get => FullData[ProfileNum][LEDZONE8_Time_Breath_Low_Low] + (FullData[ProfileNum][LEDZONE8_Time_Breath_Low_High] * LEDZONE2_Color_5_Brightness); set { FullData[ProfileNum][LEDZONE8_Time_Breath_Low_Low] = (byte)(value % LEDZONE2_Color_5_Brightness); FullData[ProfileNum][LEDZONE8_Time_Breath_Low_High] = (byte)(value / LEDZONE2_Color_5_Brightness); OnPropertyChanged(nameof(LEDZONE8TimeforBreathonLEDLow)); } }
 
-        public byte LEDZONE8ShowLEDcount { get; set; }
+        public byte LEDZONE8ShowLEDcount { get => FullData[ProfileNum][LEDZONE8_Show_LED_count]; set { FullData[ProfileNum][LEDZONE8_Show_LED_count] = value; OnPropertyChanged(nameof(LEDZONE8ShowLEDcount)); } }
 
-        public byte[] LEDZONE8ColorGroup1 { get; set; }
+        public byte[] LEDZONE8ColorGroup1 { get => new byte[] { FullData[ProfileNum][LEDZONE8_Color_1_R], FullData[ProfileNum][LEDZONE8_Color_1_G], FullData[ProfileNum][LEDZONE8_Color_1_B] }; set { FullData[ProfileNum][LEDZONE8_Color_1_R] = value[0]; FullData[ProfileNum][LEDZONE8_Color_1_G] = value[1]; FullData[ProfileNum][LEDZONE8_Color_1_B] = value[2]; OnPropertyChanged(nameof(LEDZONE8ColorGroup1)); } }
 
-        public byte LEDZONE8Color_1_Red { get; set; }
+        public byte LEDZONE8Color_1_Red { get => FullData[ProfileNum][LEDZONE8_Color_1_R]; set { FullData[ProfileNum][LEDZONE8_Color_1_R] = value; OnPropertyChanged(nameof(LEDZONE8Color_1_Red)); } }
 
-        public byte LEDZONE8Color_1_Green { get; set; }
+        public byte LEDZONE8Color_1_Green { get => FullData[ProfileNum][LEDZONE8_Color_1_G]; set { FullData[ProfileNum][LEDZONE8_Color_1_G] = value; OnPropertyChanged(nameof(LEDZONE8Color_1_Green)); } }
 
-        public byte LEDZONE8Color_1_Blue { get; set; }
+        public byte LEDZONE8Color_1_Blue { get => FullData[ProfileNum][LEDZONE8_Color_1_B]; set { FullData[ProfileNum][LEDZONE8_Color_1_B] = value; OnPropertyChanged(nameof(LEDZONE8Color_1_Blue)); } }
 
-        public byte[] LEDZONE8ColorGroup2 { get; set; }
+        public byte[] LEDZONE8ColorGroup2 { get => new byte[] { FullData[ProfileNum][LEDZONE8_Color_2_R], FullData[ProfileNum][LEDZONE8_Color_2_G], FullData[ProfileNum][LEDZONE8_Color_2_B] }; set { FullData[ProfileNum][LEDZONE8_Color_2_R] = value[0]; FullData[ProfileNum][LEDZONE8_Color_2_G] = value[1]; FullData[ProfileNum][LEDZONE8_Color_2_B] = value[2]; OnPropertyChanged(nameof(LEDZONE8ColorGroup2)); } }
 
-        public byte LEDZONE8Color_2_Red { get; set; }
+        public byte LEDZONE8Color_2_Red { get => FullData[ProfileNum][LEDZONE8_Color_2_R]; set { FullData[ProfileNum][LEDZONE8_Color_2_R] = value; OnPropertyChanged(nameof(LEDZONE8Color_2_Red)); } }
 
-        public byte LEDZONE8Color_2_Green { get; set; }
+        public byte LEDZONE8Color_2_Green { get => FullData[ProfileNum][LEDZONE8_Color_2_G]; set { FullData[ProfileNum][LEDZONE8_Color_2_G] = value; OnPropertyChanged(nameof(LEDZONE8Color_2_Green)); } }
 
-        public byte LEDZONE8Color_2_Blue { get; set; }
+        public byte LEDZONE8Color_2_Blue { get => FullData[ProfileNum][LEDZONE8_Color_2_B]; set { FullData[ProfileNum][LEDZONE8_Color_2_B] = value; OnPropertyChanged(nameof(LEDZONE8Color_2_Blue)); } }
 
-        public byte[] LEDZONE8ColorGroup3 { get; set; }
+        public byte[] LEDZONE8ColorGroup3 { get => new byte[] { FullData[ProfileNum][LEDZONE8_Color_3_R], FullData[ProfileNum][LEDZONE8_Color_3_G], FullData[ProfileNum][LEDZONE8_Color_3_B] }; set { FullData[ProfileNum][LEDZONE8_Color_3_R] = value[0]; FullData[ProfileNum][LEDZONE8_Color_3_G] = value[1]; FullData[ProfileNum][LEDZONE8_Color_3_B] = value[2]; OnPropertyChanged(nameof(LEDZONE8ColorGroup3)); } }
 
-        public byte LEDZONE8Color_3_Red { get; set; }
+        public byte LEDZONE8Color_3_Red { get => FullData[ProfileNum][LEDZONE8_Color_3_R]; set { FullData[ProfileNum][LEDZONE8_Color_3_R] = value; OnPropertyChanged(nameof(LEDZONE8Color_3_Red)); } }
 
-        public byte LEDZONE8Color_3_Green { get; set; }
+        public byte LEDZONE8Color_3_Green { get => FullData[ProfileNum][LEDZONE8_Color_3_G]; set { FullData[ProfileNum][LEDZONE8_Color_3_G] = value; OnPropertyChanged(nameof(LEDZONE8Color_3_Green)); } }
 
-        public byte LEDZONE8Color_3_Blue { get; set; }
+        public byte LEDZONE8Color_3_Blue { get => FullData[ProfileNum][LEDZONE8_Color_3_B]; set { FullData[ProfileNum][LEDZONE8_Color_3_B] = value; OnPropertyChanged(nameof(LEDZONE8Color_3_Blue)); } }
 
-        public byte[] LEDZONE8ColorGroup4 { get; set; }
+        public byte[] LEDZONE8ColorGroup4 { get => new byte[] { FullData[ProfileNum][LEDZONE8_Color_4_R], FullData[ProfileNum][LEDZONE8_Color_4_G], FullData[ProfileNum][LEDZONE8_Color_4_B] }; set { FullData[ProfileNum][LEDZONE8_Color_4_R] = value[0]; FullData[ProfileNum][LEDZONE8_Color_4_G] = value[1]; FullData[ProfileNum][LEDZONE8_Color_4_B] = value[2]; OnPropertyChanged(nameof(LEDZONE8ColorGroup4)); } }
 
-        public byte LEDZONE8Color_4_Red { get; set; }
+        public byte LEDZONE8Color_4_Red { get => FullData[ProfileNum][LEDZONE8_Color_4_R]; set { FullData[ProfileNum][LEDZONE8_Color_4_R] = value; OnPropertyChanged(nameof(LEDZONE8Color_4_Red)); } }
 
-        public byte LEDZONE8Color_4_Green { get; set; }
+        public byte LEDZONE8Color_4_Green { get => FullData[ProfileNum][LEDZONE8_Color_4_G]; set { FullData[ProfileNum][LEDZONE8_Color_4_G] = value; OnPropertyChanged(nameof(LEDZONE8Color_4_Green)); } }
 
-        public byte LEDZONE8Color_4_Blue { get; set; }
+        public byte LEDZONE8Color_4_Blue { get => FullData[ProfileNum][LEDZONE8_Color_4_B]; set { FullData[ProfileNum][LEDZONE8_Color_4_B] = value; OnPropertyChanged(nameof(LEDZONE8Color_4_Blue)); } }
 
-        public byte[] LEDZONE8ColorGroup5 { get; set; }
+        public byte[] LEDZONE8ColorGroup5 { get => new byte[] { FullData[ProfileNum][LEDZONE8_Color_5_R], FullData[ProfileNum][LEDZONE8_Color_5_G], FullData[ProfileNum][LEDZONE8_Color_5_B] }; set { FullData[ProfileNum][LEDZONE8_Color_5_R] = value[0]; FullData[ProfileNum][LEDZONE8_Color_5_G] = value[1]; FullData[ProfileNum][LEDZONE8_Color_5_B] = value[2]; OnPropertyChanged(nameof(LEDZONE8ColorGroup5)); } }
 
-        public byte LEDZONE8Color_5_Red { get; set; }
+        public byte LEDZONE8Color_5_Red { get => FullData[ProfileNum][LEDZONE8_Color_5_R]; set { FullData[ProfileNum][LEDZONE8_Color_5_R] = value; OnPropertyChanged(nameof(LEDZONE8Color_5_Red)); } }
 
-        public byte LEDZONE8Color_5_Green { get; set; }
+        public byte LEDZONE8Color_5_Green { get => FullData[ProfileNum][LEDZONE8_Color_5_G]; set { FullData[ProfileNum][LEDZONE8_Color_5_G] = value; OnPropertyChanged(nameof(LEDZONE8Color_5_Green)); } }
 
-        public byte LEDZONE8Color_5_Blue { get; set; }
+        public byte LEDZONE8Color_5_Blue { get => FullData[ProfileNum][LEDZONE8_Color_5_B]; set { FullData[ProfileNum][LEDZONE8_Color_5_B] = value; OnPropertyChanged(nameof(LEDZONE8Color_5_Blue)); } }
 
-        public byte[] LEDZONE8ColorGroup6 { get; set; }
+        public byte[] LEDZONE8ColorGroup6 { get => new byte[] { FullData[ProfileNum][LEDZONE8_Color_6_R], FullData[ProfileNum][LEDZONE8_Color_6_G], FullData[ProfileNum][LEDZONE8_Color_6_B] }; set { FullData[ProfileNum][LEDZONE8_Color_6_R] = value[0]; FullData[ProfileNum][LEDZONE8_Color_6_G] = value[1]; FullData[ProfileNum][LEDZONE8_Color_6_B] = value[2]; OnPropertyChanged(nameof(LEDZONE8ColorGroup6)); } }
 
-        public byte LEDZONE8Color_6_Red { get; set; }
+        public byte LEDZONE8Color_6_Red { get => FullData[ProfileNum][LEDZONE8_Color_6_R]; set { FullData[ProfileNum][LEDZONE8_Color_6_R] = value; OnPropertyChanged(nameof(LEDZONE8Color_6_Red)); } }
 
-        public byte LEDZONE8Color_6_Green { get; set; }
+        public byte LEDZONE8Color_6_Green { get => FullData[ProfileNum][LEDZONE8_Color_6_G]; set { FullData[ProfileNum][LEDZONE8_Color_6_G] = value; OnPropertyChanged(nameof(LEDZONE8Color_6_Green)); } }
 
-        public byte LEDZONE8Color_6_Blue { get; set; }
+        public byte LEDZONE8Color_6_Blue { get => FullData[ProfileNum][LEDZONE8_Color_6_B]; set { FullData[ProfileNum][LEDZONE8_Color_6_B] = value; OnPropertyChanged(nameof(LEDZONE8Color_6_Blue)); } }
 
-        public byte[] LEDZONE8ColorGroup7 { get; set; }
+        public byte[] LEDZONE8ColorGroup7 { get => new byte[] { FullData[ProfileNum][LEDZONE8_Color_7_R], FullData[ProfileNum][LEDZONE8_Color_7_G], FullData[ProfileNum][LEDZONE8_Color_7_B] }; set { FullData[ProfileNum][LEDZONE8_Color_7_R] = value[0]; FullData[ProfileNum][LEDZONE8_Color_7_G] = value[1]; FullData[ProfileNum][LEDZONE8_Color_7_B] = value[2]; OnPropertyChanged(nameof(LEDZONE8ColorGroup7)); } }
 
-        public byte LEDZONE8Color_7_Red { get; set; }
+        public byte LEDZONE8Color_7_Red { get => FullData[ProfileNum][LEDZONE8_Color_7_R]; set { FullData[ProfileNum][LEDZONE8_Color_7_R] = value; OnPropertyChanged(nameof(LEDZONE8Color_7_Red)); } }
 
-        public byte LEDZONE8Color_7_Green { get; set; }
+        public byte LEDZONE8Color_7_Green { get => FullData[ProfileNum][LEDZONE8_Color_7_G]; set { FullData[ProfileNum][LEDZONE8_Color_7_G] = value; OnPropertyChanged(nameof(LEDZONE8Color_7_Green)); } }
 
-        public byte LEDZONE8Color_7_Blue { get; set; }
+        public byte LEDZONE8Color_7_Blue { get => FullData[ProfileNum][LEDZONE8_Color_7_B]; set { FullData[ProfileNum][LEDZONE8_Color_7_B] = value; OnPropertyChanged(nameof(LEDZONE8Color_7_Blue)); } }
 
-        public byte[] LEDZONE8ColorGroup8 { get; set; }
+        public byte[] LEDZONE8ColorGroup8 { get => new byte[] { FullData[ProfileNum][LEDZONE8_Color_8_R], FullData[ProfileNum][LEDZONE8_Color_8_G], FullData[ProfileNum][LEDZONE8_Color_8_B] }; set { FullData[ProfileNum][LEDZONE8_Color_8_R] = value[0]; FullData[ProfileNum][LEDZONE8_Color_8_G] = value[1]; FullData[ProfileNum][LEDZONE8_Color_8_B] = value[2]; OnPropertyChanged(nameof(LEDZONE8ColorGroup8)); } }
 
-        public byte LEDZONE8Color_8_Red { get; set; }
+        public byte LEDZONE8Color_8_Red { get => FullData[ProfileNum][LEDZONE8_Color_8_R]; set { FullData[ProfileNum][LEDZONE8_Color_8_R] = value; OnPropertyChanged(nameof(LEDZONE8Color_8_Red)); } }
 
-        public byte LEDZONE8Color_8_Green { get; set; }
+        public byte LEDZONE8Color_8_Green { get => FullData[ProfileNum][LEDZONE8_Color_8_G]; set { FullData[ProfileNum][LEDZONE8_Color_8_G] = value; OnPropertyChanged(nameof(LEDZONE8Color_8_Green)); } }
 
-        public byte LEDZONE8Color_8_Blue { get; set; }
+        public byte LEDZONE8Color_8_Blue { get => FullData[ProfileNum][LEDZONE8_Color_8_B]; set { FullData[ProfileNum][LEDZONE8_Color_8_B] = value; OnPropertyChanged(nameof(LEDZONE8Color_8_Blue)); } }
 
-        public byte[] LEDZONE8ColorGroup9 { get; set; }
+        public byte[] LEDZONE8ColorGroup9 { get => new byte[] { FullData[ProfileNum][LEDZONE8_Color_9_R], FullData[ProfileNum][LEDZONE8_Color_9_G], FullData[ProfileNum][LEDZONE8_Color_9_B] }; set { FullData[ProfileNum][LEDZONE8_Color_9_R] = value[0]; FullData[ProfileNum][LEDZONE8_Color_9_G] = value[1]; FullData[ProfileNum][LEDZONE8_Color_9_B] = value[2]; OnPropertyChanged(nameof(LEDZONE8ColorGroup9)); } }
 
-        public byte LEDZONE8Color_9_Red { get; set; }
+        public byte LEDZONE8Color_9_Red { get => FullData[ProfileNum][LEDZONE8_Color_9_R]; set { FullData[ProfileNum][LEDZONE8_Color_9_R] = value; OnPropertyChanged(nameof(LEDZONE8Color_9_Red)); } }
 
-        public byte LEDZONE8Color_9_Green { get; set; }
+        public byte LEDZONE8Color_9_Green { get => FullData[ProfileNum][LEDZONE8_Color_9_G]; set { FullData[ProfileNum][LEDZONE8_Color_9_G] = value; OnPropertyChanged(nameof(LEDZONE8Color_9_Green)); } }
 
-        public byte LEDZONE8Color_9_Blue { get; set; }
+        public byte LEDZONE8Color_9_Blue { get => FullData[ProfileNum][LEDZONE8_Color_9_B]; set { FullData[ProfileNum][LEDZONE8_Color_9_B] = value; OnPropertyChanged(nameof(LEDZONE8Color_9_Blue)); } }
 
-        public byte[] LEDZONE8ColorGroup10 { get; set; }
+        public byte[] LEDZONE8ColorGroup10 { get => new byte[] { FullData[ProfileNum][LEDZONE8_Color_10_R], FullData[ProfileNum][LEDZONE8_Color_10_G], FullData[ProfileNum][LEDZONE8_Color_10_B] }; set { FullData[ProfileNum][LEDZONE8_Color_10_R] = value[0]; FullData[ProfileNum][LEDZONE8_Color_10_G] = value[1]; FullData[ProfileNum][LEDZONE8_Color_10_B] = value[2]; OnPropertyChanged(nameof(LEDZONE8ColorGroup10)); } }
 
-        public byte LEDZONE8Color_10_Red { get; set; }
+        public byte LEDZONE8Color_10_Red { get => FullData[ProfileNum][LEDZONE8_Color_10_R]; set { FullData[ProfileNum][LEDZONE8_Color_10_R] = value; OnPropertyChanged(nameof(LEDZONE8Color_10_Red)); } }
 
-        public byte LEDZONE8Color_10_Green { get; set; }
+        public byte LEDZONE8Color_10_Green { get => FullData[ProfileNum][LEDZONE8_Color_10_G]; set { FullData[ProfileNum][LEDZONE8_Color_10_G] = value; OnPropertyChanged(nameof(LEDZONE8Color_10_Green)); } }
 
-        public byte LEDZONE8Color_10_Blue { get; set; }
+        public byte LEDZONE8Color_10_Blue { get => FullData[ProfileNum][LEDZONE8_Color_10_B]; set { FullData[ProfileNum][LEDZONE8_Color_10_B] = value; OnPropertyChanged(nameof(LEDZONE8Color_10_Blue)); } }
 
-        public byte LEDZONE9METHOD { get; set; }
+        public byte LEDZONE9METHOD { get => FullData[ProfileNum][LEDZONE9Method]; set { FullData[ProfileNum][LEDZONE9Method] = value; OnPropertyChanged(nameof(LEDZONE9METHOD)); } }
 
-        public int LEDZONE9TimeforStep { get; set; }
+        public int LEDZONE9TimeforStep { get => FullData[ProfileNum][LEDZONE9_Time_Step_Low] + (FullData[ProfileNum][LEDZONE9_Time_Step_High] * LEDZONE2_Color_5_Brightness); set { FullData[ProfileNum][LEDZONE9_Time_Step_Low] = (byte)(value % LEDZONE2_Color_5_Brightness); FullData[ProfileNum][LEDZONE9_Time_Step_High] = (byte)(value / LEDZONE2_Color_5_Brightness); OnPropertyChanged(nameof(LEDZONE9TimeforStep)); } }
 
-        public int LEDZONE9TimeforBreathonLEDHigh { get; set; }
+        public int LEDZONE9TimeforBreathonLEDHigh { get => FullData[ProfileNum][LEDZONE9_Time_Breath_High_Low] + (FullData[ProfileNum][LEDZONE9_Time_Breath_High_High] * LEDZONE2_Color_5_Brightness); set { FullData[ProfileNum][LEDZONE9_Time_Breath_High_Low] = (byte)(value % LEDZONE2_Color_5_Brightness); FullData[ProfileNum][LEDZONE9_Time_Breath_High_High] = (byte)(value / LEDZONE2_Color_5_Brightness); OnPropertyChanged(nameof(LEDZONE9TimeforBreathonLEDHigh)); } }
 
-        public int LEDZONE9TimeforBreathonLEDLow { get; set; }
+        public int LEDZONE9TimeforBreathonLEDLow { get => FullData[ProfileNum][LEDZONE9_Time_Breath_Low_Low] + (FullData[ProfileNum][LEDZONE9_Time_Breath_Low_High] * LEDZONE2_Color_5_Brightness); set { FullData[ProfileNum][LEDZONE9_Time_Breath_Low_Low] = (byte)(value % LEDZONE2_Color_5_Brightness); FullData[ProfileNum][LEDZONE9_Time_Breath_Low_High] = (byte)(value / LEDZONE2_Color_5_Brightness); OnPropertyChanged(nameof(LEDZONE9TimeforBreathonLEDLow)); } }
 
-        public byte LEDZONE9ShowLEDcount { get; set; }
+        public byte LEDZONE9ShowLEDcount { get => FullData[ProfileNum][LEDZONE9_Show_LED_count]; set { FullData[ProfileNum][LEDZONE9_Show_LED_count] = value; OnPropertyChanged(nameof(LEDZONE9ShowLEDcount)); } }
 
-        public byte[] LEDZONE9ColorGroup1 { get; set; }
+        public byte[] LEDZONE9ColorGroup1 { get => new byte[] { FullData[ProfileNum][LEDZONE9_Color_1_R], FullData[ProfileNum][LEDZONE9_Color_1_G], FullData[ProfileNum][LEDZONE9_Color_1_B] }; set { FullData[ProfileNum][LEDZONE9_Color_1_R] = value[0]; FullData[ProfileNum][LEDZONE9_Color_1_G] = value[1]; FullData[ProfileNum][LEDZONE9_Color_1_B] = value[2]; OnPropertyChanged(nameof(LEDZONE9ColorGroup1)); } }
 
-        public byte LEDZONE9Color_1_Red { get; set; }
+        public byte LEDZONE9Color_1_Red { get => FullData[ProfileNum][LEDZONE9_Color_1_R]; set { FullData[ProfileNum][LEDZONE9_Color_1_R] = value; OnPropertyChanged(nameof(LEDZONE9Color_1_Red)); } }
 
-        public byte LEDZONE9Color_1_Green { get; set; }
+        public byte LEDZONE9Color_1_Green { get => FullData[ProfileNum][LEDZONE9_Color_1_G]; set { FullData[ProfileNum][LEDZONE9_Color_1_G] = value; OnPropertyChanged(nameof(LEDZONE9Color_1_Green)); } }
 
-        public byte LEDZONE9Color_1_Blue { get; set; }
+        public byte LEDZONE9Color_1_Blue { get => FullData[ProfileNum][LEDZONE9_Color_1_B]; set { FullData[ProfileNum][LEDZONE9_Color_1_B] = value; OnPropertyChanged(nameof(LEDZONE9Color_1_Blue)); } }
 
-        public byte[] LEDZONE9ColorGroup2 { get; set; }
+        public byte[] LEDZONE9ColorGroup2 { get => new byte[] { FullData[ProfileNum][LEDZONE9_Color_2_R], FullData[ProfileNum][LEDZONE9_Color_2_G], FullData[ProfileNum][LEDZONE9_Color_2_B] }; set { FullData[ProfileNum][LEDZONE9_Color_2_R] = value[0]; FullData[ProfileNum][LEDZONE9_Color_2_G] = value[1]; FullData[ProfileNum][LEDZONE9_Color_2_B] = value[2]; OnPropertyChanged(nameof(LEDZONE9ColorGroup2)); } }
 
-        public byte LEDZONE9Color_2_Red { get; set; }
+        public byte LEDZONE9Color_2_Red { get => FullData[ProfileNum][LEDZONE9_Color_2_R]; set { FullData[ProfileNum][LEDZONE9_Color_2_R] = value; OnPropertyChanged(nameof(LEDZONE9Color_2_Red)); } }
 
-        public byte LEDZONE9Color_2_Green { get; set; }
+        public byte LEDZONE9Color_2_Green { get => FullData[ProfileNum][LEDZONE9_Color_2_G]; set { FullData[ProfileNum][LEDZONE9_Color_2_G] = value; OnPropertyChanged(nameof(LEDZONE9Color_2_Green)); } }
 
-        public byte LEDZONE9Color_2_Blue { get; set; }
+        public byte LEDZONE9Color_2_Blue { get => FullData[ProfileNum][LEDZONE9_Color_2_B]; set { FullData[ProfileNum][LEDZONE9_Color_2_B] = value; OnPropertyChanged(nameof(LEDZONE9Color_2_Blue)); } }
 
-        public byte[] LEDZONE9ColorGroup3 { get; set; }
+        public byte[] LEDZONE9ColorGroup3 { get => new byte[] { FullData[ProfileNum][LEDZONE9_Color_3_R], FullData[ProfileNum][LEDZONE9_Color_3_G], FullData[ProfileNum][LEDZONE9_Color_3_B] }; set { FullData[ProfileNum][LEDZONE9_Color_3_R] = value[0]; FullData[ProfileNum][LEDZONE9_Color_3_G] = value[1]; FullData[ProfileNum][LEDZONE9_Color_3_B] = value[2]; OnPropertyChanged(nameof(LEDZONE9ColorGroup3)); } }
 
-        public byte LEDZONE9Color_3_Red { get; set; }
+        public byte LEDZONE9Color_3_Red { get => FullData[ProfileNum][LEDZONE9_Color_3_R]; set { FullData[ProfileNum][LEDZONE9_Color_3_R] = value; OnPropertyChanged(nameof(LEDZONE9Color_3_Red)); } }
 
-        public byte LEDZONE9Color_3_Green { get; set; }
+        public byte LEDZONE9Color_3_Green { get => FullData[ProfileNum][LEDZONE9_Color_3_G]; set { FullData[ProfileNum][LEDZONE9_Color_3_G] = value; OnPropertyChanged(nameof(LEDZONE9Color_3_Green)); } }
 
-        public byte LEDZONE9Color_3_Blue { get; set; }
+        public byte LEDZONE9Color_3_Blue { get => FullData[ProfileNum][LEDZONE9_Color_3_B]; set { FullData[ProfileNum][LEDZONE9_Color_3_B] = value; OnPropertyChanged(nameof(LEDZONE9Color_3_Blue)); } }
 
-        public byte[] LEDZONE9ColorGroup4 { get; set; }
+        public byte[] LEDZONE9ColorGroup4 { get => new byte[] { FullData[ProfileNum][LEDZONE9_Color_4_R], FullData[ProfileNum][LEDZONE9_Color_4_G], FullData[ProfileNum][LEDZONE9_Color_4_B] }; set { FullData[ProfileNum][LEDZONE9_Color_4_R] = value[0]; FullData[ProfileNum][LEDZONE9_Color_4_G] = value[1]; FullData[ProfileNum][LEDZONE9_Color_4_B] = value[2]; OnPropertyChanged(nameof(LEDZONE9ColorGroup4)); } }
 
-        public byte LEDZONE9Color_4_Red { get; set; }
+        public byte LEDZONE9Color_4_Red { get => FullData[ProfileNum][LEDZONE9_Color_4_R]; set { FullData[ProfileNum][LEDZONE9_Color_4_R] = value; OnPropertyChanged(nameof(LEDZONE9Color_4_Red)); } }
 
-        public byte LEDZONE9Color_4_Green { get; set; }
+        public byte LEDZONE9Color_4_Green { get => FullData[ProfileNum][LEDZONE9_Color_4_G]; set { FullData[ProfileNum][LEDZONE9_Color_4_G] = value; OnPropertyChanged(nameof(LEDZONE9Color_4_Green)); } }
 
-        public byte LEDZONE9Color_4_Blue { get; set; }
+        public byte LEDZONE9Color_4_Blue { get => FullData[ProfileNum][LEDZONE9_Color_4_B]; set { FullData[ProfileNum][LEDZONE9_Color_4_B] = value; OnPropertyChanged(nameof(LEDZONE9Color_4_Blue)); } }
 
-        public byte[] LEDZONE9ColorGroup5 { get; set; }
+        public byte[] LEDZONE9ColorGroup5 { get => new byte[] { FullData[ProfileNum][LEDZONE9_Color_5_R], FullData[ProfileNum][LEDZONE9_Color_5_G], FullData[ProfileNum][LEDZONE9_Color_5_B] }; set { FullData[ProfileNum][LEDZONE9_Color_5_R] = value[0]; FullData[ProfileNum][LEDZONE9_Color_5_G] = value[1]; FullData[ProfileNum][LEDZONE9_Color_5_B] = value[2]; OnPropertyChanged(nameof(LEDZONE9ColorGroup5)); } }
 
-        public byte LEDZONE9Color_5_Red { get; set; }
+        public byte LEDZONE9Color_5_Red { get => FullData[ProfileNum][LEDZONE9_Color_5_R]; set { FullData[ProfileNum][LEDZONE9_Color_5_R] = value; OnPropertyChanged(nameof(LEDZONE9Color_5_Red)); } }
 
-        public byte LEDZONE9Color_5_Green { get; set; }
+        public byte LEDZONE9Color_5_Green { get => FullData[ProfileNum][LEDZONE9_Color_5_G]; set { FullData[ProfileNum][LEDZONE9_Color_5_G] = value; OnPropertyChanged(nameof(LEDZONE9Color_5_Green)); } }
 
-        public byte LEDZONE9Color_5_Blue { get; set; }
+        public byte LEDZONE9Color_5_Blue { get => FullData[ProfileNum][LEDZONE9_Color_5_B]; set { FullData[ProfileNum][LEDZONE9_Color_5_B] = value; OnPropertyChanged(nameof(LEDZONE9Color_5_Blue)); } }
 
 #if API_003_OUTLINE
         // The 001 pieces implement these members over the profile image (FullData); this outline of them stays out of the build.

@@ -90,6 +90,55 @@ namespace Tests.ConfigAp.Api
         }
 
         [Fact]
+        public void ShortMacroGoesToSlotSevenPaddedAndBindsButtonSeven()
+        {
+            Select();
+            API.ProfileData.Profilelevels = 0x21;
+            API.ProfileData.Macro7Data = Enumerable.Repeat((byte)0xEE, 256).ToArray();
+            var macro = Enumerable.Range(1, 40).Select(i => (byte)i).ToArray();
+            API.ProfileData.Macro7Data = macro;
+            int slot = 1 * API.UseMacro + 6;
+            Assert.Equal(new byte[] { 6, (byte)slot, 0, 0, 0 }, API.ProfileData.B7);
+            var padded = macro.Concat(new byte[256 - 40]).ToArray();
+            for (byte chunk = 0; chunk < 2; chunk++)
+            {
+                Assert.True(API.SendCommand(new byte[] { API.ReportID, 0xC6, 0x00, (byte)slot, chunk }));
+                Assert.True(API.GetCommand(out byte[] reply));
+                Assert.Equal(padded.Skip(chunk * 128).Take(128), reply.Skip(5).Take(128));
+            }
+        }
+
+        [Fact]
+        public void LedZonesThreeToNineAreWrittenWithTheProfileAndReadBack()
+        {
+            Select();
+            Run(() => API.ResetProfles(new byte[] { 2, 1 }), c => API.SetResetDevicePercentageCallBack(p => c(p)));
+            var changed = new System.Collections.Generic.List<string>();
+            var data = API.ProfileData;
+            data.PropertyChanged += (s, e) => changed.Add(e.PropertyName);
+            data.Profilelevels = 0x21;
+            data.LEDZONE3METHOD = 9;
+            data.LEDZONE3Color_1_Red = 0x31;
+            data.LEDZONE9METHOD = 4;
+            data.LEDZONE9ColorGroup2 = new byte[] { 0x91, 0x92, 0x93 };
+            data.LEDZONE9TimeforStep = 300;
+            Assert.Equal(new[] { "LEDZONE3METHOD", "LEDZONE3Color_1_Red", "LEDZONE9METHOD", "LEDZONE9ColorGroup2", "LEDZONE9TimeforStep" }, changed);
+            Assert.Equal(9, data.FullData[1][API.LEDZONE3Method]);
+            Assert.Equal(0x93, data.FullData[1][API.LEDZONE9_Color_2_B]);
+
+            Run(() => API.WriteOnebyteProfile(), c => API.SetWriteDevicePercentageCallBack(p => c(p)));
+            data.FullData[1] = new byte[data.FullData[1].Length];
+            Run(() => API.ReadProfile(2), c => API.SetDevicePercentageCallBack(c));
+            data.Profilelevels = 0x21;
+            Assert.Equal(9, data.LEDZONE3METHOD);
+            Assert.Equal(0x31, data.LEDZONE3Color_1_Red);
+            Assert.Equal(4, data.LEDZONE9METHOD);
+            Assert.Equal(new byte[] { 0x91, 0x92, 0x93 }, data.LEDZONE9ColorGroup2);
+            Assert.Equal(0x92, data.LEDZONE9Color_2_Green);
+            Assert.Equal(300, data.LEDZONE9TimeforStep);
+        }
+
+        [Fact]
         public void FirmwareBatteryEepromAndSensorAreQueried()
         {
             Select();
