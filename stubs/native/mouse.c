@@ -485,7 +485,9 @@ int si_instance_id(int d, char *out, size_t size)
         snprintf(mi, sizeof mi, "&MI_%02X", p->mi);
     if (p->col >= 0)
         snprintf(col, sizeof col, "&COL%02X", p->col);
-    return snprintf(out, size, "HID\\VID_%04X&PID_%04X%s%s\\7&1A2B3C%02X&0&0000", p->vid, p->pid, mi, col, d);
+    /* BAT6PLUS enumerates under its transport GUID, which BAT6PLUSInterface checks */
+    const char *bus = strcmp(p->key, "BAT6PLUS") == 0 ? "{902984E4-EC9C-428C-8A2A-D25E0501A566}&" : "";
+    return snprintf(out, size, "HID\\%sVID_%04X&PID_%04X%s%s\\7&1A2B3C%02X&0&0000", bus, p->vid, p->pid, mi, col, d);
 }
 
 int si_device_path(int d, char *out, size_t size)

@@ -24,8 +24,8 @@ namespace DeviceLayer
         //--------------------------------------
         public const int PROGRAMMABLE_SECTION_COUNT = 5;
         public const int NUMBER_OF_PROFILE_SLOTS = 5;
-        public static readonly Guid BAT6PLUS_BALIAS;
-        public static readonly Guid BAT6PLUS_ALIAS;
+        public static readonly Guid BAT6PLUS_BALIAS = new Guid("902984E4-EC9C-428C-8A2A-D25E0501A566");
+        public static readonly Guid BAT6PLUS_ALIAS = new Guid("E8B6C32C-AD2C-40F0-8235-1AE96355DE24");
         private static BAT6PLUSInterface m_instance;
         private static readonly object s_lock = new object();
         //-----------------

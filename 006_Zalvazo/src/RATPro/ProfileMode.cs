@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.Linq;
 using System.Threading;
 using Zalvazo.Devices;
 
@@ -9,8 +10,9 @@ namespace Zalvazo.RATPro
     /// <summary>
     /// Reads and writes the profiles of an attached mouse. A profile is a block of PROFILE_LENGTH bytes
     /// per slot: feature report 0x0C "0C C4 0C slot" asks for it and report 5 "05 B0 slot checksum data"
-    /// answers; report 5 "05 00 slot checksum data" writes it whole, and "0C DC offset slot bytes"
-    /// writes bytes at an offset (acknowledged by "B0 C1 offset slot" in report 0x0C).
+    /// answers; report 5 "05 00 slot checksum data" writes it whole, "0C DC offset slot d0..d5"
+    /// writes the six bytes at an offset (acknowledged by "B0 C1 offset slot" in report 0x0C), and
+    /// "0C DD offset slot" reads them ("B0 C0 offset slot d0..d5").
     /// Setting values are hex byte strings ("01 02 00"); DPI and spectrum keys are offsets in the block.
     /// A mouse may answer report 0x0C with its report ID before the B0.
     /// </summary>
@@ -19,6 +21,7 @@ namespace Zalvazo.RATPro
         public const int PROFILE_LENGTH = 542;
         private const int RETRIES = 5;
         private const int DELAY = 80;
+        private const int WINDOW = 6;
 
         private readonly HidDevice m_device;
         private readonly Dictionary<byte, byte[]> m_profiles = new Dictionary<byte, byte[]>();
@@ -43,8 +46,10 @@ namespace Zalvazo.RATPro
                 return false;
             for (int i = 0; i < RETRIES; i++)
             {
-                byte[] report = hid.GetFeature(0x05);
-                if (report.Length >= PROFILE_LENGTH + 4 && report[0] == 0x05 && report[1] == 0xB0 && report[2] == profile && report[3] == CheckSum(report, 4, PROFILE_LENGTH))
+                // read at the block's length, as it is written, whatever the device's own report length
+                byte[] report = new byte[PROFILE_LENGTH + 4];
+                report[0] = 0x05;
+                if (hid.ReadFeatureReport(report) && report[0] == 0x05 && report[1] == 0xB0 && report[2] == profile && report[3] == CheckSum(report, 4, PROFILE_LENGTH))
                 {
                     byte[] data = new byte[PROFILE_LENGTH];
                     Array.Copy(report, 4, data, 0, PROFILE_LENGTH);
@@ -79,12 +84,12 @@ namespace Zalvazo.RATPro
             return WriteOffsets(lighting, profile, hid);
         }
 
-        /// <summary>Writes the block kept for <paramref name="profile"/> back whole.</summary>
+        /// <summary>Writes the block kept for <paramref name="profile"/> back whole, reading it first when none is kept.</summary>
         public bool WriteAllCfgDataToDevice(byte profile, HidDevice hid)
         {
-            byte[] data = GetProfile(profile);
-            if (data == null)
+            if (GetProfile(profile) == null && !GetAllSettingsToDev(profile, hid))
                 return false;
+            byte[] data = GetProfile(profile);
             byte[] report = new byte[PROFILE_LENGTH + 4];
             report[0] = 0x05;
             report[2] = profile;
@@ -128,23 +133,42 @@ namespace Zalvazo.RATPro
             return ret;
         }
 
+        /// <summary>
+        /// Writes <paramref name="bytes"/> six at a time; the mouse always takes six, so the rest of each
+        /// six is first read back from it and written unchanged.
+        /// </summary>
         private bool WriteOffset(byte profile, int offset, byte[] bytes, HidDevice hid)
         {
-            List<byte> report = new List<byte> { 0x0C, 0xDC, (byte)offset, profile };
-            report.AddRange(bytes);
-            if (hid.SetFeature(report.ToArray(), DELAY) != (int)SetReportReturnCode.SetReportReturn_Success)
-                return false;
+            for (int at = 0; at < bytes.Length; at += WINDOW)
+            {
+                byte[] window = Command(hid, new byte[] { 0x0C, 0xDD, (byte)(offset + at), profile }, 0xC0, (byte)(offset + at), profile);
+                if (window == null)
+                    return false;
+                Array.Copy(bytes, at, window, 4, Math.Min(WINDOW, bytes.Length - at));
+                List<byte> report = new List<byte> { 0x0C, 0xDC, (byte)(offset + at), profile };
+                report.AddRange(window.Skip(4).Take(WINDOW));
+                if (Command(hid, report.ToArray(), 0xC1, (byte)(offset + at), profile) == null)
+                    return false;
+            }
             byte[] data = GetProfile(profile);
             if (data != null)
                 Array.Copy(bytes, 0, data, offset, Math.Min(bytes.Length, PROFILE_LENGTH - offset));
+            return true;
+        }
+
+        /// <summary>Sends a command and returns its answer "B0 reply offset slot ...", null when none comes.</summary>
+        private static byte[] Command(HidDevice hid, byte[] command, byte reply, byte offset, byte profile)
+        {
+            if (hid.SetFeature(command, DELAY) != (int)SetReportReturnCode.SetReportReturn_Success)
+                return null;
             for (int i = 0; i < RETRIES; i++)
             {
                 Thread.Sleep(DELAY);
                 byte[] ack = Answer(hid);
-                if (ack[0] == 0xB0 && ack[1] == 0xC1 && ack[2] == (byte)offset && ack[3] == profile)
-                    return true;
+                if (ack[0] == 0xB0 && ack[1] == reply && ack[2] == offset && ack[3] == profile)
+                    return ack;
             }
-            return false;
+            return null;
         }
 
         private static bool WaitAck(byte report, byte profile, HidDevice hid)

@@ -64,6 +64,46 @@ namespace Tests.ConfigAp.DeviceLayer
         }
 
         [Fact]
+        public void WithDwsAndBAT6PLUSPluggedEachInterfaceHoldsItsOwnMouse()
+        {
+            Assert.Equal(2, StandIn_Plug("DWS,BAT6PLUS"));
+            BAT6PLUSInterface.Instance.Start();
+            var hardware = (ProfiledDeviceHardwareService)Activator.CreateInstance(typeof(DWSInterface).Assembly.GetType("DeviceLayer.BAT6PLUSProfiledDeviceHardwareService", true), true);
+            hardware.Initialize();
+            DWSInterface.Instance.Start();
+            try
+            {
+                Assert.Equal(0x0C11, BAT6PLUSInterface.Instance.ProfileDevice.Pid);
+                Assert.NotEmpty(hardware.GetArrivedDeviceList());
+                Assert.All(hardware.GetArrivedDeviceList(), d => Assert.Contains("pid_0c11", d.CustomId));
+                Assert.Equal(0x0C09, DWSInterface.Instance.ProfileDevice.Pid);
+            }
+            finally
+            {
+                hardware.Uninitialize();
+                hardware.Dispose();
+                DWSInterface.Instance.Stop();
+                BAT6PLUSInterface.Instance.Stop();
+            }
+        }
+
+        [Fact]
+        public void EepromRefreshRightAfterStartWritesTheSlot()
+        {
+            IDevFunc func = DevFuncFactory.CreateProduct("BAT6PLUS");
+            RatProInterface bat6 = Started("BAT6PLUS", (RatProInterface)func);
+            try
+            {
+                func.WriteAllConfigDataToDevice(1);
+                Assert.Equal(new byte[] { 0x0C, 0xB0, 0x05, 0x01 }, bat6.ProfileDevice.GetFeature(0x0C).Take(4));
+            }
+            finally
+            {
+                bat6.Stop();
+            }
+        }
+
+        [Fact]
         public void UnpluggedMouseIsReleasedAndAnotherProductIsNotTaken()
         {
             DWSInterface dws = Started("SURF_RGB", new DWSInterface());
@@ -205,13 +245,24 @@ namespace Tests.ConfigAp.DeviceLayer
             ((RatProInterface)func).Start();
             try
             {
-                func.WriteDPIToDevice(new Dictionary<string, string> { { map.DPIAddr["DPI2"].ToString(), "20 03 20 03" } }, 1);
-                func.WriteShortcutsToDevice(new Dictionary<string, string> { { "DPIBtn", BitConverter.ToString(map.BtnDefAct["LBtnDef"]) } }, map.Button, map.BtnAddr, 1);
-                func.WriteSpectrumToDevice(new Dictionary<string, string> { { map.SpectAddr["LightingMode"].ToString(), "02" } }, 1);
+                // as Apply builds them: buttons, then DPI 1-4 and the stage after them, then lighting
+                var buttons = map.Button.ToDictionary(b => b, b => BitConverter.ToString(map.BtnDefAct[b + "Def"]));
+                var dpi = Enumerable.Range(1, 4).ToDictionary(i => map.DPIAddr["DPI" + i].ToString(), i => i * 4 + " 03 " + i * 4 + " 03");
+                dpi[map.DPIAddr["SelStages"].ToString()] = "02";
+                var mem = (IMemoryAddr)map;
+                var light = new Dictionary<string, string> { { map.SpectAddr["LightingMode"].ToString(), "02" }, { mem.Led_TimeStepLB.ToString(), "14 00" }, { mem.Led_ColorRed.ToString(), "11" }, { mem.Led_ColorGreen.ToString(), "22" }, { mem.Led_ColorBlue.ToString(), "33" } };
+                byte[] expected = ReadBytes(bat6, 0x100, 128);
+                foreach (var item in buttons.Select(b => new KeyValuePair<string, string>(map.BtnAddr[b.Key].ToString(), b.Value)).Concat(dpi).Concat(light))
+                {
+                    string[] bytes = item.Value.Split(' ', '-');
+                    for (int i = 0; i < bytes.Length; i++)
+                        expected[int.Parse(item.Key) + i] = Convert.ToByte(bytes[i], 16);
+                }
 
-                Assert.Equal(new byte[] { 0x20, 0x03, 0x20, 0x03 }, ReadBytes(bat6, 0x100 + 25, 4));
-                Assert.Equal(map.BtnDefAct["LBtnDef"], ReadBytes(bat6, 0x100 + 78, 6));
-                Assert.Equal(new byte[] { 0x02 }, ReadBytes(bat6, 0x100 + 55, 1));
+                func.WriteShortcutsToDevice(buttons, map.Button, map.BtnAddr, 1);
+                func.WriteDPIToDevice(dpi, 1);
+                func.WriteSpectrumToDevice(light, 1);
+                Assert.Equal(expected, ReadBytes(bat6, 0x100, 128));
             }
             finally
             {
