@@ -52,19 +52,26 @@ namespace Tests.WelraVex
             return profile;
         }
 
+        const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
+
+        static object Field(object o, string name)
+        {
+            return o.GetType().GetField(name, Private).GetValue(o);
+        }
+
         // The pages as bitmaps, landscape letter at 100 dpi. Mono's PrintDocument.Print wants an installed
         // printer even for a preview, so the pages are driven here as it drives them: a preview controller,
-        // BeginPrint, then PrintPage until no more pages.
-        static List<Bitmap> PrintToImages(Pr0filePrinter printer)
+        // BeginPrint, then PrintPage until no more pages. `firstRows` gets the control row each page starts with.
+        static List<Bitmap> PrintToImages(Pr0filePrinter printer, List<int> firstRows = null)
         {
-            const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
-            var document = (PrintDocument)typeof(Pr0filePrinter).GetField("m_document", Private).GetValue(printer);
+            var document = (PrintDocument)Field(printer, "m_document");
             document.PrintController = new PreviewPrintController();
             typeof(PrintDocument).GetMethod("OnBeginPrint", Private).Invoke(document, new object[] { new PrintEventArgs() });
             var pages = new List<Bitmap>();
             PrintPageEventArgs e;
             do
             {
+                if (firstRows != null) firstRows.Add((int)Field(Field(printer, "m_gridpage"), "m_startcontrol"));
                 var page = new Bitmap(1100, 850);
                 page.SetResolution(100, 100);
                 pages.Add(page);
@@ -122,25 +129,60 @@ namespace Tests.WelraVex
                 using (var printer = MakePrinter())
                 {
                     Assert.True(printer.SetProfileData(path, Alias));
-                    var pages = PrintToImages(printer);
+                    var firstRows = new List<int>();
+                    var pages = PrintToImages(printer, firstRows);
+
+                    // Where the document put things, whatever the fonts: the page header's height, the shift
+                    // columns (centred), the header and the rows of the grid.
+                    int top;
+                    using (var scratch = new Bitmap(1100, 850))
+                    {
+                        scratch.SetResolution(100, 100);
+                        using (var g = Graphics.FromImage(scratch))
+                            top = 40 + (int)typeof(Pr0filePrinter).GetMethod("DrawPageHeader", Private)
+                                .Invoke(printer, new object[] { g, new RectangleF(50, 40, 1000, 770), "Mouse (Left, Right)", "Racing", "Page 1" });
+                    }
+                    object grid = Field(printer, "m_gridpage"), helper = Field(printer, "m_profilehelper");
+                    var controls = (List<NodeControl>)Field(helper, "m_controls");
+                    var heights = (Dictionary<uint, float>)Field(grid, "m_heights");
+                    var widths = (Dictionary<Guid, float>)Field(grid, "m_widths");
+                    var shifts = (ShiftList)Field(helper, "m_shifts");
+                    float w0 = widths[((Shift)shifts.GetChild(0)).Guid], w1 = widths[((Shift)shifts.GetChild(1)).Guid];
+                    int left = (int)(50 + (1000 - w0 - w1) / 2), middle = (int)(left + w0), right = (int)(middle + w1);
+                    float gridtop = top + (float)Field(grid, "m_headerheight") + 1;
 
                     Assert.Equal(2, pages.Count);
-                    foreach (Bitmap page in pages)
+                    Assert.Equal(0, firstRows[0]);
+                    firstRows.Add(controls.Count);   // the last page ends with the last control
+                    for (int p = 0; p < pages.Count; p++)
                     {
-                        Assert.True(Shows(page, Color.Red, 300, 30, 800, 80));          // the device
-                        Assert.True(Shows(page, Color.Lime, 50, 80, 300, 110));         // the profile
-                        Assert.True(Shows(page, Color.Lime, 900, 80, 1050, 110));       // the page number
-                        Assert.True(Shows(page, Color.Blue, 350, 105, 550, 135));       // the shift columns
-                        Assert.True(Shows(page, Color.Blue, 550, 105, 750, 135));
-                        Assert.True(Shows(page, Color.Cyan, 550, 130, 750, 170));       // shift command, fallback
-                        Assert.True(Shows(page, Color.Magenta, 350, 170, 550, 200));    // a control row per column
-                        Assert.True(Shows(page, Color.Magenta, 550, 170, 750, 200));
+                        Bitmap page = pages[p];
+                        Assert.True(Shows(page, Color.Red, 300, 40, 800, top));                  // the device
+                        Assert.True(Shows(page, Color.Lime, 50, 40, 300, top));                  // the profile
+                        Assert.True(Shows(page, Color.Lime, 900, 40, 1050, top));                // the page number
+                        Assert.True(Shows(page, Color.Blue, left, top, middle, (int)gridtop));   // the shift columns
+                        Assert.True(Shows(page, Color.Blue, middle, top, right, (int)gridtop));
+                        Assert.True(Shows(page, Color.Cyan, middle, top, right, (int)gridtop));  // shift command, fallback
                         Assert.False(Shows(page, Color.Orange, 0, 0, 1100, 850));
+
+                        // the rows the page holds, in both columns, the hat's and wheel's with their commands
+                        Assert.True(firstRows[p] < firstRows[p + 1]);
+                        float y = gridtop;
+                        for (int row = firstRows[p]; row < firstRows[p + 1]; row++)
+                        {
+                            uint hid = controls[row].Hid;
+                            int bottom = (int)(y + heights[hid]);
+                            Assert.True(bottom <= 810);
+                            Assert.True(Shows(page, Color.Magenta, left, (int)y, middle, bottom));
+                            Assert.True(Shows(page, Color.Magenta, middle, (int)y, right, bottom));
+                            Assert.Equal(hid >= 100, Shows(page, Color.Cyan, left, (int)y, right, bottom));
+                            y += heights[hid];
+                        }
+                        Assert.False(Shows(page, Color.Magenta, 0, (int)y + 1, 1100, 850));
+                        if (p + 1 < pages.Count)   // the page is full
+                            Assert.True(y + heights[controls[firstRows[p + 1]].Hid] > 810);
                     }
-                    Assert.True(Shows(pages[0], Color.Magenta, 350, 740, 550, 800));   // the first page is full
-                    Assert.False(Same(pages[0], pages[1], 900, 80, 1050, 110));
-                    Assert.True(Shows(pages[1], Color.Cyan, 350, 190, 550, 400));      // the hat's and wheel's commands
-                    Assert.False(Shows(pages[1], Color.Magenta, 350, 450, 750, 800));
+                    Assert.False(Same(pages[0], pages[1], 900, 40, 1050, top));
 
                     var again = PrintToImages(printer);   // as the preview dialog's Print button does
                     Assert.Equal(2, again.Count);
