@@ -31,10 +31,11 @@ namespace Tests.LaunchAPAndLeave
         /// <summary>
         /// A process named ConfigAp runs (a copy of sleep under that name): the found branch calls
         /// ShowWindowAsync and SetForegroundWindow, which must resolve in the user32 stand-in, or
-        /// the program dies of a missing entry point instead of leaving with 0.
+        /// the program dies of a missing entry point instead of leaving with 0. Under Mono the
+        /// process has no main window handle, so no window is raised here.
         /// </summary>
         [Fact]
-        public void RaisesARunningConfigApThroughUser32AndLeaves()
+        public void FoundConfigApBranchResolvesItsUser32CallsAndLeavesWithZero()
         {
             var dir = Path.Combine(Path.GetTempPath(), "LaunchAPAndLeave-" + Process.GetCurrentProcess().Id);
             Directory.CreateDirectory(dir);

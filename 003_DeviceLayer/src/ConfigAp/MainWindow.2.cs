@@ -31,7 +31,7 @@ namespace ConfigAp
     }
 
     /// <summary>
-    /// The device action picked in the macro editor's list ("MultiBurst" for a burst macro).
+    /// The device action name the window checks for a burst macro ("MultiBurst"); nothing sets it yet.
     /// </summary>
     public static class ggetDevActInfo
     {
@@ -188,7 +188,7 @@ namespace ConfigAp
             reset_menu(menu_lightsetting, menu_left_lightsetting);
         }
 
-        // only one menu is marked at a time
+        // every menu back to unmarked
         private void reset_left_func_btn_color()
         {
             reset_mouse_setting_menu_color();
@@ -204,7 +204,7 @@ namespace ConfigAp
             Save_print.BeginAnimation(OpacityProperty, null);
         }
 
-        /// <summary>Marks menu <paramref name="index"/> (named <paramref name="name"/>) as the one chosen.</summary>
+        /// <summary>Logs menu <paramref name="index"/> (named <paramref name="name"/>) as chosen and lets the menus react to the mouse again.</summary>
         private void BtnMenuImg_ReColor(int index, string name)
         {
             dp("Menu " + index + ": " + name);
@@ -325,7 +325,7 @@ namespace ConfigAp
                 m_hardwareService.Start();
         }
 
-        /// <summary>Stores the profile kept for the slot in the mouse's memory.</summary>
+        /// <summary>Writes the slot's whole profile block to the mouse.</summary>
         private bool Btn_MouseEEPROM_update()
         {
             IDevFunc dev = DevFunc();
@@ -380,7 +380,7 @@ namespace ConfigAp
             SenSec_Done();
         }
 
-        /// <summary>After the light-off (2), on/off (3) or speed (4) popup: the lighting goes to the mouse.</summary>
+        /// <summary>After the light-off (2), on/off (3) or speed (4) popup: mode, speed and colour go to the mouse (the light-off minutes are only kept).</summary>
         private void KeyStrokeSetting(int item)
         {
             dp("KeyStrokeSetting " + item);
@@ -406,7 +406,7 @@ namespace ConfigAp
             gLightMode = mode;
         }
 
-        // the colour shown is the one the mouse gets
+        // the colour the lighting writes: blue until one is chosen
         private void colorFBBrush()
         {
             if (BrushChange == null)
