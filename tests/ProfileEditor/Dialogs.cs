@@ -39,6 +39,15 @@ namespace Tests.ProfileEditor
             Form top = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal);
             if (top != null && m_seen.Contains(top) && ++m_stuck > 50) top.DialogResult = DialogResult.Cancel; // an answer that didn't close it: fail, don't hang
             if (top == null || m_seen.Contains(top)) return;
+            // a dialog is answered once drawn, as a user sees it: a dialog that its drawing raises (Mono's preview
+            // control tells so of a missing printer) comes on top and is answered first, whichever came first,
+            // this timer or the dialog's own paint
+            if (m_drawing.Add(top))
+            {
+                top.BeginInvoke((Action)(() => { try { Draw(top); } finally { m_drawn.Add(top); } }));
+                return;
+            }
+            if (!m_drawn.Contains(top)) return;
             m_stuck = 0;
             m_seen.Add(top);
 
@@ -48,6 +57,12 @@ namespace Tests.ProfileEditor
 
             Action<Form> answer = m_answers.Count > 0 ? m_answers.Dequeue() : Accept;
             top.BeginInvoke((Action)(() => answer(top)));
+        }
+
+        static void Draw(Form form)
+        {
+            form.Refresh();
+            foreach (Control c in Controls(form)) c.Update();
         }
 
         static IEnumerable<Control> Controls(Control parent)
@@ -62,6 +77,8 @@ namespace Tests.ProfileEditor
         readonly Queue<Action<Form>> m_answers;
         int m_stuck;
         readonly HashSet<Form> m_seen = new HashSet<Form>();
+        readonly HashSet<Form> m_drawing = new HashSet<Form>();
+        readonly HashSet<Form> m_drawn = new HashSet<Form>();
         readonly Timer m_timer = new Timer();
     }
 }

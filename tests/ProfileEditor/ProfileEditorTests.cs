@@ -268,7 +268,7 @@ namespace Tests.ProfileEditor
             Start();
             string name = null;
             int pages = 0;
-            Menu("m_printPreview", f =>
+            Action<Form> preview = f =>
             {
                 // Mono's preview control draws nothing without an installed printer: the pages are drawn
                 // here from the dialog's document as a print controller does.
@@ -287,7 +287,10 @@ namespace Tests.ProfileEditor
                     }
                 } while (e.HasMorePages && pages < 5);
                 f.Close();
-            });
+            };
+            // without a printer Mono's preview control, as it draws, tells so in an error box over the preview
+            if (PrinterSettings.InstalledPrinters.Count == 0) Menu("m_printPreview", Dialogs.Accept, preview);
+            else Menu("m_printPreview", preview);
             Assert.Equal(Localize.PrintDocumentName + Localize.Untitled, name);
             Assert.Equal(1, pages);
 
