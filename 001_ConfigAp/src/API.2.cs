@@ -167,6 +167,7 @@ public partial class API
                 FullData[ProfileNum][DPI8Y_Low] = (byte)(tic % 0x100);
                 FullData[ProfileNum][DPI8Y_High] = (byte)(tic / 0x100);
                 OnPropertyChanged("DPI8XY_User");
+                OnPropertyChanged("DPI8XY");
             }
         }
 
@@ -946,7 +947,7 @@ public partial class API
             set
             {
                 FullData[ProfileNum][LEDZONE1Method] = value;
-                OnPropertyChanged("LEDZONE1Method");
+                OnPropertyChanged("LEDZONE1METHOD");
             }
         }
 
@@ -967,7 +968,7 @@ public partial class API
                 // becomes a wrapped byte.
                 FullData[ProfileNum][LEDZONE1_Time_Step_Low] = (byte)(value % 0x100);
                 FullData[ProfileNum][LEDZONE1_Time_Step_High] = (byte)(value / 0x100);
-                OnPropertyChanged("LEDZONE1TimeforStepLow");
+                OnPropertyChanged("LEDZONE1TimeforStep");
             }
         }
     }
