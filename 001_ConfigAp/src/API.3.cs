@@ -1022,10 +1022,9 @@ public partial class API
                 // Encoding.Unicode is little-endian UTF-16, so each BMP character takes two bytes,
                 // and characters outside the BMP take four.
                 byte[] naa = System.Text.Encoding.Unicode.GetBytes(value);
-                // The copy runs to the encoded length, not to 30, so a name longer than 15 BMP
-                // characters throws IndexOutOfRangeException here before FullData is touched. A
-                // null name already throws in GetBytes.
-                for (int i = 0; i < naa.Length; i++)
+                // The copy stops at 30 bytes, so a name longer than 15 BMP characters is cut to
+                // fit. A null name already throws in GetBytes.
+                for (int i = 0; i < naa.Length && i < 30; i++)
                 {
                     name[i] = naa[i];
                 }
@@ -1138,14 +1137,16 @@ public partial class API
                 // value is padded with zeros at the end.
                 byte[] macroData = new byte[MacroSize];
 
-                // Each byte goes both into the buffer and into FullData. A value longer than
-                // MacroSize throws at macroData[i] once i reaches MacroSize, after the first
-                // MacroSize bytes were already stored. For a shorter value, only value.Length
-                // bytes of FullData are overwritten.
+                // Each byte goes into the buffer first. A value longer than MacroSize throws at
+                // macroData[i] once i reaches MacroSize, before FullData is touched. The whole
+                // buffer, zero tail included, is then stored in FullData.
                 for (int i = 0; i < value.Length; i++)
                 {
                     macroData[i] = value[i];
-                    FullData[ProfileNum][Macro1DataAddress + i] = value[i];
+                }
+                for (int i = 0; i < MacroSize; i++)
+                {
+                    FullData[ProfileNum][Macro1DataAddress + i] = macroData[i];
                 }
 
                 // The slot index is ProfileNum × UseMacro, and the second macro uses that index
@@ -1246,12 +1247,15 @@ public partial class API
             {
                 byte[] macroData = new byte[MacroSize];
 
-                // Like Macro1Data, the stored range and the sent buffer both come from value, and
-                // a value longer than MacroSize throws partway through.
+                // Like Macro1Data, the stored range and the sent buffer are the same padded
+                // buffer, and a value longer than MacroSize throws before FullData is touched.
                 for (int i = 0; i < value.Length; i++)
                 {
                     macroData[i] = value[i];
-                    FullData[ProfileNum][Macro2DataAddress + i] = value[i];
+                }
+                for (int i = 0; i < MacroSize; i++)
+                {
+                    FullData[ProfileNum][Macro2DataAddress + i] = macroData[i];
                 }
 
                 // The second macro goes to slot ProfileNum × UseMacro + 1, right after the first
