@@ -301,7 +301,7 @@ public partial class API
 		}
 		// The reply can be shifted by one byte, so the version is read from offset 3 or 4
 		// depending on where WheelUpParameter3 sits. If neither byte matches, FW keeps its
-		// incoming value, yet the method still returns true.
+		// incoming value and the method returns false.
 		if (buffer[0] == WheelUpParameter3)
 		{
 			FW = buffer[3];
@@ -309,6 +309,10 @@ public partial class API
 		else if (buffer[1] == WheelUpParameter3)
 		{
 			FW = buffer[4];
+		}
+		else
+		{
+			return false;
 		}
 
 		return true;
@@ -338,6 +342,10 @@ public partial class API
 		{
 			FW = buffer[4];
 		}
+		else
+		{
+			return false;
+		}
 		return true;
 	}
 
@@ -364,6 +372,10 @@ public partial class API
 		else if (buffer[1] == WheelUpParameter3)
 		{
 			FW = buffer[4];
+		}
+		else
+		{
+			return false;
 		}
 		return true;
 	}
@@ -507,24 +519,13 @@ public partial class API
 	internal static RegistryKey openModelRegistry()
 	{
 		// The key path is Software\GAMING MOUSE\ModelName under the current user. CreateSubKey
-		// makes each level when it is missing, and the later OpenSubKey calls reopen it writable.
+		// makes each level when it is missing and opens it writable.
 		RegistryKey ConfigAP_Register = Registry.CurrentUser;
-		ConfigAP_Register = ConfigAP_Register.OpenSubKey("Software", true);
-		ConfigAP_Register = ConfigAP_Register.CreateSubKey("GAMING MOUSE");
-
-		ConfigAP_Register = Registry.CurrentUser;
-		ConfigAP_Register = ConfigAP_Register.OpenSubKey("Software", true);
-		ConfigAP_Register = ConfigAP_Register.OpenSubKey("GAMING MOUSE", true);
-
-		ConfigAP_Register = Registry.CurrentUser;
-		ConfigAP_Register = ConfigAP_Register.OpenSubKey("Software", true);
-		ConfigAP_Register = ConfigAP_Register.OpenSubKey("GAMING MOUSE", true);
-		ConfigAP_Register = ConfigAP_Register.CreateSubKey(ModelName);
-
-		ConfigAP_Register = Registry.CurrentUser;
-		ConfigAP_Register = ConfigAP_Register.OpenSubKey("Software", true);
-		ConfigAP_Register = ConfigAP_Register.OpenSubKey("GAMING MOUSE", true);
-		ConfigAP_Register = ConfigAP_Register.OpenSubKey(ModelName, true);
+		using (RegistryKey SoftwareKey = ConfigAP_Register.OpenSubKey("Software", true))
+		using (RegistryKey GamingMouseKey = SoftwareKey.CreateSubKey("GAMING MOUSE"))
+		{
+			ConfigAP_Register = GamingMouseKey.CreateSubKey(ModelName);
+		}
 
 		return ConfigAP_Register;
 	}
@@ -540,6 +541,7 @@ public partial class API
 
 		ConfigAP_Register.SetValue(PF__ + "App", ProgramInfo[0]);
 		ConfigAP_Register.SetValue(PF__ + "AppName", ProgramInfo[1]);
+		ConfigAP_Register.Close();
 
 
 		return true;
@@ -561,7 +563,10 @@ public partial class API
 				{
 					object aaa = ConfigAP_Register.GetValue("Profile" + i.ToString() + "LinkName");
 					if (aaa != null && aaa.ToString() == Name)
+					{
+						ConfigAP_Register.Close();
 						return false;
+					}
 				}
 				// The write happens only at i = 5, after every other profile has passed the
 				// duplicate check.
@@ -583,6 +588,7 @@ public partial class API
 			ConfigAP_Register.SetValue("Profile" + nProfile.ToString() + "LinkON", On_Off);
         }
 
+		ConfigAP_Register.Close();
 		return true;
 	}
 
@@ -593,6 +599,7 @@ public partial class API
 		RegistryKey ConfigAP_Register = openModelRegistry();
 
 		Object o = ConfigAP_Register.GetValue(strPath);
+		ConfigAP_Register.Close();
 		// Only the exact string "TRUE" counts as enabled. A missing value gives false.
 		if (o != null && o.ToString() == "TRUE")
 			return true;
@@ -604,7 +611,8 @@ public partial class API
     {
         try
         {
-            System.Windows.Forms.OpenFileDialog openFileDialog = new System.Windows.Forms.OpenFileDialog();
+            using (System.Windows.Forms.OpenFileDialog openFileDialog = new System.Windows.Forms.OpenFileDialog())
+            {
             openFileDialog.DereferenceLinks = DereferenceLinks;
             openFileDialog.Filter = "EXE File (*.exe)|*.exe|COM File (*.com)|*.com";
             openFileDialog.ValidateNames = true;
@@ -655,6 +663,7 @@ public partial class API
             // The result holds the full path, the bare file name and the mapped name, in that
             // order.
             return new string[] { openFileDialog.FileName, Path.GetFileNameWithoutExtension(openFileDialog.FileName) , CombinePackage };
+            }
         }
         catch (SystemException)
         {
@@ -684,7 +693,10 @@ public partial class API
 				outStr[2] = i.ToString();
 
 				if (outStr[0] == AppName)
+				{
+					ConfigAP_Register.Close();
 					return outStr;
+				}
 				else
 					outStr = new string[] { "", "", "" };
 			}
@@ -699,6 +711,7 @@ public partial class API
 
 		outStr = new string[] { "", "", "" };
 
+		ConfigAP_Register.Close();
 		return outStr;
 	}
 
@@ -709,7 +722,7 @@ public partial class API
 		{
 			// The loop ends when cancellation is requested or no device is selected. The worker's
 			// Result is then false.
-			if (LinkProgram.CancellationPending || UseDevice == "")
+			if (((BackgroundWorker)sender).CancellationPending || UseDevice == "")
 			{
 				e.Result = false;
 				break;
