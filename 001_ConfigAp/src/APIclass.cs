@@ -52,6 +52,10 @@ public partial class API
                     // returns the new macro.
                     FullData[ProfileNum][Macro21DataAddress + i] = value[i];
                 }
+                for (int i = value.Length; (i < temp.Length); i++)
+                {
+                    FullData[ProfileNum][Macro21DataAddress + i] = 0;
+                }
                 // The slot number is ProfileNum * UseMacro plus a per-macro offset, which gives
                 // each profile its own run of UseMacro slots. With ProfileNum 2, for example, the
                 // slot is 2 * UseMacro + DPIONOFF. The byte cast keeps only the low eight bits of
@@ -153,6 +157,10 @@ public partial class API
                     temp[i] = value[i];
                     FullData[ProfileNum][Macro22DataAddress + i] = value[i];
                 }
+                for (int i = value.Length; (i < temp.Length); i++)
+                {
+                    FullData[ProfileNum][Macro22DataAddress + i] = 0;
+                }
                 // Uses slot offset DPI1X_Low, the constant that Macro21Data uses as its button
                 // code. Here the button code is DPI1X_High.
                 SetMacroData((byte)(ProfileNum * UseMacro + DPI1X_Low), temp);
@@ -229,6 +237,10 @@ public partial class API
                 {
                     temp[i] = value[i];
                     FullData[ProfileNum][Macro23DataAddress + i] = value[i];
+                }
+                for (int i = value.Length; (i < temp.Length); i++)
+                {
+                    FullData[ProfileNum][Macro23DataAddress + i] = 0;
                 }
                 // Slot offset DPI1X_High, paired with button code DPI1Y_Low.
                 SetMacroData((byte)(ProfileNum * UseMacro + DPI1X_High), temp);
@@ -307,6 +319,10 @@ public partial class API
                     temp[i] = value[i];
                     FullData[ProfileNum][Macro24DataAddress + i] = value[i];
                 }
+                for (int i = value.Length; (i < temp.Length); i++)
+                {
+                    FullData[ProfileNum][Macro24DataAddress + i] = 0;
+                }
                 // Slot offset DPI1Y_Low, paired with button code DPI1Y_High.
                 SetMacroData((byte)(ProfileNum * UseMacro + DPI1Y_Low), temp);
                 WriteButtonFunction(DPI1Y_High, "Macro", ProfileNum * UseMacro + DPI1Y_Low, 0);
@@ -384,6 +400,10 @@ public partial class API
                     temp[i] = value[i];
                     FullData[ProfileNum][Macro25DataAddress + i] = value[i];
                 }
+                for (int i = value.Length; (i < temp.Length); i++)
+                {
+                    FullData[ProfileNum][Macro25DataAddress + i] = 0;
+                }
                 // Slot offset DPI1Y_High, paired with button code DPI2X_Low.
                 SetMacroData((byte)(ProfileNum * UseMacro + DPI1Y_High), temp);
                 WriteButtonFunction(DPI2X_Low, "Macro", ProfileNum * UseMacro + DPI1Y_High, 0);
@@ -460,6 +480,10 @@ public partial class API
                 {
                     temp[i] = value[i];
                     FullData[ProfileNum][Macro26DataAddress + i] = value[i];
+                }
+                for (int i = value.Length; (i < temp.Length); i++)
+                {
+                    FullData[ProfileNum][Macro26DataAddress + i] = 0;
                 }
                 SetMacroData((byte)(ProfileNum * UseMacro + DPI2X_Low), temp);
                 // Unlike the other setters, the button code here is the literal 26, paired with
