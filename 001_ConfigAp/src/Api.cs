@@ -172,6 +172,10 @@ public partial class API
     #region Read Profile Thread
     /*Read Profile Thread*/
     #region ReadOnebyteProfile_Thread
+    // True while a reader is still polling for the write workers to become idle.
+    private static volatile bool ReadOnebyteProfileWaiting = false;
+    private static volatile bool ReadProfileBlockWaiting = false;
+    private static volatile bool ReadLowEndProfileBlockWaiting = false;
     private static void ReadOnebyteProfile_Thread_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e) { }
     /// <summary>
     /// BackgroundWorker raises ProgressChanged on the synchronization context of the thread that
@@ -188,6 +192,7 @@ public partial class API
         // The condition is tested before each 50 ms sleep, so cancellation or a lost device is
         // noticed even if no write worker is busy. All three write worker fields must hold a
         // worker, or IsBusy throws.
+        ReadOnebyteProfileWaiting = true;
         do
         {
             if (ReadOnebyteProfile_Thread.CancellationPending || UseDevice == "")
@@ -198,6 +203,7 @@ public partial class API
             }
             Thread.Sleep(50);
         } while (WriteOnebyteProfile_Thread.IsBusy || WriteProfileBlock_Thread.IsBusy || WriteLowEndProfileBlock_Thread.IsBusy);
+        ReadOnebyteProfileWaiting = false;
 
 
         int ProfileCount = (int)e.Argument;
@@ -289,6 +295,7 @@ public partial class API
     /// </summary>
     private static void ReadProfileBlock_Thread_DoWork(object sender, DoWorkEventArgs e)
     {
+        ReadProfileBlockWaiting = true;
         do
         {
             if (ReadProfileBlock_Thread.CancellationPending || UseDevice == "")
@@ -299,6 +306,7 @@ public partial class API
             }
             Thread.Sleep(50);
         } while (WriteOnebyteProfile_Thread.IsBusy || WriteProfileBlock_Thread.IsBusy || WriteLowEndProfileBlock_Thread.IsBusy);
+        ReadProfileBlockWaiting = false;
         // The cast unboxes a byte, which matches ReadProfileBlock passing a byte to
         // RunWorkerAsync. Passing another type would throw InvalidCastException.
         UseProfile = (byte)e.Argument;
@@ -401,6 +409,7 @@ public partial class API
     /// </summary>
     private static void ReadLowEndProfileBlock_Thread_DoWork(object sender, DoWorkEventArgs e)
     {
+        ReadLowEndProfileBlockWaiting = true;
         do
         {
             if (ReadLowEndProfileBlock_Thread.CancellationPending || UseDevice == "")
@@ -411,6 +420,7 @@ public partial class API
             }
             Thread.Sleep(50);
         } while (WriteOnebyteProfile_Thread.IsBusy || WriteProfileBlock_Thread.IsBusy || WriteLowEndProfileBlock_Thread.IsBusy);
+        ReadLowEndProfileBlockWaiting = false;
         Thread.Sleep(50);
         ReadSenMemData(0, ref SensorID);
         UpdateDPIStep();
@@ -448,12 +458,13 @@ public partial class API
                     // fills 256 to 383. This needs ProfileSize of at least 2048.
                     ProfileData.FullData[i][k + (j * 128)] = TempCmd[k + 5];
                     ProfileTempData.FullData[i][k + (j * 128)] = ProfileData.FullData[i][k + (j * 128)];
-                    // Here the restart sets j to -1, so only the current profile's chunk loop
-                    // starts again from chunk 0.
+                    // Here the restart sets i to -1 and ends the chunk loop, so reading starts
+                    // again from profile 0, chunk 0.
                     if (ThreadFlag)
                     {
                         ThreadFlag = false;
-                        j = -1;
+                        i = -1;
+                        j = 16;
                         break;
                     }
                 }
@@ -544,7 +555,7 @@ public partial class API
                 return;
             }
             Thread.Sleep(1);
-        } while (ReadOnebyteProfile_Thread.IsBusy || ReadLowEndProfileBlock_Thread.IsBusy || ReadProfileBlock_Thread.IsBusy);
+        } while ((ReadOnebyteProfile_Thread.IsBusy && !ReadOnebyteProfileWaiting) || (ReadLowEndProfileBlock_Thread.IsBusy && !ReadLowEndProfileBlockWaiting) || (ReadProfileBlock_Thread.IsBusy && !ReadProfileBlockWaiting));
         #region Write Profile Setting Data 
         bool NoUsePostpone = false;
         // ProfileData and ProfileTempData are compared on Profilelevels, which is written to the
@@ -812,7 +823,7 @@ public partial class API
                 return;
             }
             Thread.Sleep(1);
-        } while (ReadOnebyteProfile_Thread.IsBusy || ReadLowEndProfileBlock_Thread.IsBusy || ReadProfileBlock_Thread.IsBusy);
+        } while ((ReadOnebyteProfile_Thread.IsBusy && !ReadOnebyteProfileWaiting) || (ReadLowEndProfileBlock_Thread.IsBusy && !ReadLowEndProfileBlockWaiting) || (ReadProfileBlock_Thread.IsBusy && !ReadProfileBlockWaiting));
         int tempCount = (byte)e.Argument;
         WriteProfileBlock_Thread.ReportProgress(1);
         // Byte 2 is 1 here where the readers send 0, and the reply check expects 1 in byte 3. Byte
@@ -900,7 +911,7 @@ public partial class API
                 return;
             }
             Thread.Sleep(1);
-        } while (ReadOnebyteProfile_Thread.IsBusy || ReadLowEndProfileBlock_Thread.IsBusy || ReadProfileBlock_Thread.IsBusy);
+        } while ((ReadOnebyteProfile_Thread.IsBusy && !ReadOnebyteProfileWaiting) || (ReadLowEndProfileBlock_Thread.IsBusy && !ReadLowEndProfileBlockWaiting) || (ReadProfileBlock_Thread.IsBusy && !ReadProfileBlockWaiting));
         int tempCount = (byte)e.Argument;
         WriteLowEndProfileBlock_Thread.ReportProgress(1);
         byte[] TempCmd = new byte[134];
