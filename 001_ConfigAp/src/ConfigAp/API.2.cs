@@ -184,6 +184,8 @@ namespace ConfigAp.handle
 			}
 		}
 
+		private static int SenRetryDepth = 0;
+
 		/// <summary>
 		/// Reads one byte from a sensor register. Only the low byte of Address is sent, after
 		/// sub-command 0x01, which marks a read; WriteSenMemData sends 0x00 instead. The value
@@ -258,11 +260,17 @@ namespace ConfigAp.handle
 					}
 					else if ((sBufferW[0] == ReportID) && (sBufferW[1] == WheelUpParameter4))
 					{
-						return ReadSenMemData(Address, ref MemData, false);
+						if (SenRetryDepth >= 50) { MemData = (byte)ErrorData; return false; }
+						SenRetryDepth++;
+						try { return ReadSenMemData(Address, ref MemData, false); }
+						finally { SenRetryDepth--; }
 					}
 					else if ((sBufferW[0] == ReportID) && (sBufferW[1] == WheelDownParameter1))
 					{
-						return ReadSenMemData(Address, ref MemData, true);
+						if (SenRetryDepth >= 50) { MemData = (byte)ErrorData; return false; }
+						SenRetryDepth++;
+						try { return ReadSenMemData(Address, ref MemData, true); }
+						finally { SenRetryDepth--; }
 					}
 					else
 					{
@@ -324,11 +332,17 @@ namespace ConfigAp.handle
 					}
 					else if ((sBufferW[0] == ReportID) && (sBufferW[1] == WheelUpParameter4))
 					{
-						return WriteSenMemData(Address, MemData, false);
+						if (SenRetryDepth >= 50) { MemData = (byte)ErrorData; return false; }
+						SenRetryDepth++;
+						try { return WriteSenMemData(Address, MemData, false); }
+						finally { SenRetryDepth--; }
 					}
 					else if ((sBufferW[0] == ReportID) && (sBufferW[1] == WheelDownParameter1))
 					{
-						return WriteSenMemData(Address, MemData, true);
+						if (SenRetryDepth >= 50) { MemData = (byte)ErrorData; return false; }
+						SenRetryDepth++;
+						try { return WriteSenMemData(Address, MemData, true); }
+						finally { SenRetryDepth--; }
 					}
 					else
 					{
