@@ -322,9 +322,9 @@ namespace ConfigAp.handle
                 "Reserved", "Reserved", "Wave", "Reserved", "Reserved", "Reserved", "Reactive", "Reserved",     
                 "Flash", "Reserved", "Reserved", "Reserved", "Reserved"};
 
-            ProfileSize = ProfileMemSize + MacroSize * UseMacro;
             MacroSize = ProfileMemSize;      //一個macro大小和一個Profile相同
             UseMacro = 0x1A;                 //使用Macro數量 0x1A
+            ProfileSize = ProfileMemSize + MacroSize * UseMacro;
 
             // The 26 macro slots (UseMacro 0x1A = 26) lie back to back after the profile area.
             // Because MacroSize equals ProfileMemSize here, macro k starts at ProfileMemSize × k.
@@ -807,7 +807,7 @@ namespace ConfigAp.handle
                 {
                     FullData[ProfileNum][0x03] = (byte)(value % LEDZONE2_Color_5_Brightness);
                     FullData[ProfileNum][0x04] = (byte)(value / LEDZONE2_Color_5_Brightness);
-                    OnPropertyChanged("SleepModeTimeofLowByte");
+                    OnPropertyChanged("SleepModeTime");
                 }
             }
             /// <summary>
@@ -1052,9 +1052,9 @@ namespace ConfigAp.handle
                     }
                     if (DPI_Level >= tmp)
                     {
-                        DPI_Level = tmp--;
+                        DPI_Level = tmp;
                     }
-                    FullData[ProfileNum][0x13] = (byte)(DPI_Level + tmp * 16);
+                    FullData[ProfileNum][0x13] = (byte)((DPI_Level - 1) + tmp * 16);
                     OnPropertyChanged("DPI_Max_Level");
                 }
             }
