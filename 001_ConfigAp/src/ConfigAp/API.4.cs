@@ -72,8 +72,8 @@ namespace ConfigAp.handle {
                     return UpdateSensorDatatoUI(FullData[ProfileNum][SniperX_Low] + FullData[ProfileNum][SniperX_High] * 256) * DPIStep;
                 }
                 set {
-                    FullData[ProfileNum][SniperX_Low] = (byte)UpdateUIDatatoSensor((value / DPIStep) % 256);
-                    FullData[ProfileNum][SniperX_High] = (byte)UpdateUIDatatoSensor((value / DPIStep) / 256);
+                    FullData[ProfileNum][SniperX_Low] = (byte)(UpdateUIDatatoSensor(value / DPIStep) % 256);
+                    FullData[ProfileNum][SniperX_High] = (byte)(UpdateUIDatatoSensor(value / DPIStep) / 256);
                     UpdateSniperButton();
                     OnPropertyChanged("SniperDPIX_User");
                 }
@@ -107,8 +107,8 @@ namespace ConfigAp.handle {
                     return UpdateSensorDatatoUI(FullData[ProfileNum][SniperY_Low] + FullData[ProfileNum][SniperY_High] * 256) * DPIStep;
                 }
                 set {
-                    FullData[ProfileNum][SniperY_Low] = (byte)UpdateUIDatatoSensor((value / DPIStep) % 256);
-                    FullData[ProfileNum][SniperY_High] = (byte)UpdateUIDatatoSensor((value / DPIStep) / 256);
+                    FullData[ProfileNum][SniperY_Low] = (byte)(UpdateUIDatatoSensor(value / DPIStep) % 256);
+                    FullData[ProfileNum][SniperY_High] = (byte)(UpdateUIDatatoSensor(value / DPIStep) / 256);
                     UpdateSniperButton();
                     OnPropertyChanged("SniperDPIY_User");
                 }
