@@ -357,13 +357,18 @@ namespace ConfigAp
                     if (bslot > 4) continue;
                     break;
                 } // retry
-                if (bslot > 4) AutoClosingMessageBox.Show("Can not find device, so leave program.", "Warning", 3000);
+                if (bslot > 4)
+                {
+                    AutoClosingMessageBox.Show("Can not find device, so leave program.", "Warning", 3000);
+                    Current.Shutdown();
+                    return;
+                }
+                // The device slot is zero-based and profile files are one-based, so slot 2 selects
+                // profile 3. When no read happened, no profile is applied.
+                bProfileId = bslot + 1;
+                DWSInterface.Instance.ChangeCurentModeFile(bProfileId);
+                DWSInterface.Instance.RestoreBtnColor(bProfileId);
             }
-            // The device slot is zero-based and profile files are one-based, so slot 2 selects
-            // profile 3. When no read happened, bslot stays 0 and profile 1 is applied.
-            bProfileId = bslot + 1;
-            DWSInterface.Instance.ChangeCurentModeFile(bProfileId);
-            DWSInterface.Instance.RestoreBtnColor(bProfileId);
             // Moving oldTime on every call means the 40-second gap is measured from the previous
             // activation, not from the last slot read.
             oldTime = now;
@@ -443,62 +448,69 @@ namespace ConfigAp
             // until the call reports no more items.
             uint memberIndex = 0;
             List<string> lstDev = new List<string>();
-            while (true)
+            try
             {
-                SetupAPI.SP_DEVICE_INTERFACE_DATA deviceInterfaceData = new SetupAPI.SP_DEVICE_INTERFACE_DATA();
-                deviceInterfaceData.Size = (uint)Marshal.SizeOf(typeof(SetupAPI.SP_DEVICE_INTERFACE_DATA));
-                if (SetupAPI.SetupDiEnumDeviceInterfaces(deviceInfoSet, IntPtr.Zero, ref HidGuid, memberIndex, ref deviceInterfaceData) == 0)
+                while (true)
                 {
-                    var err = Marshal.GetLastWin32Error();
-                    // The code that the log line calls "No more items" ends the enumeration
-                    // normally; any other failure throws Win32Exception.
-                    if (err != 259)
+                    SetupAPI.SP_DEVICE_INTERFACE_DATA deviceInterfaceData = new SetupAPI.SP_DEVICE_INTERFACE_DATA();
+                    deviceInterfaceData.Size = (uint)Marshal.SizeOf(typeof(SetupAPI.SP_DEVICE_INTERFACE_DATA));
+                    if (SetupAPI.SetupDiEnumDeviceInterfaces(deviceInfoSet, IntPtr.Zero, ref HidGuid, memberIndex, ref deviceInterfaceData) == 0)
                     {
-                        Debug.WriteLine("EnumerateExistingDevices: SetupDiEnumDeviceInterfaces failed Error code: " + err);
+                        var err = Marshal.GetLastWin32Error();
+                        // The code that the log line calls "No more items" ends the enumeration
+                        // normally; any other failure throws Win32Exception.
+                        if (err != 259)
+                        {
+                            Debug.WriteLine("EnumerateExistingDevices: SetupDiEnumDeviceInterfaces failed Error code: " + err);
+                            throw new System.ComponentModel.Win32Exception(err);
+                        }
+                        Debug.WriteLine("EnumerateExistingDevices: SetupDiEnumDeviceInterfaces: No more items");
+                        break;
+                    }
+
+                    // Determine the device interface path
+                    uint requiredSize;
+                    SetupAPI.SP_DEVINFO_DATA deviceInfoData = new SetupAPI.SP_DEVINFO_DATA();
+                    deviceInfoData.Size = (uint)Marshal.SizeOf(typeof(SetupAPI.SP_DEVINFO_DATA));
+                    // Called with no buffer only to fill deviceInfoData for the instance ID call; the
+                    // failure that the log calls insufficient data is expected, and requiredSize is
+                    // not used.
+                    if (SetupAPI.SetupDiGetDeviceInterfaceDetail(deviceInfoSet, ref deviceInterfaceData, IntPtr.Zero, 0, out requiredSize, ref deviceInfoData) == 0)
+                    {
+                        var err = Marshal.GetLastWin32Error();
+                        if (err != 122)
+                        {
+                            Debug.WriteLine("EnumerateExistingDevices: SetupDiGetDeviceInterfaceDetail failed Error code: " + err);
+                            throw new System.ComponentModel.Win32Exception(err);
+                        }
+                        Debug.WriteLine("EnumerateExistingDevices: SetupDiGetDeviceInterfaceDetail: Insufficent data");
+                    }
+
+                    // Get the InstanceId
+                    uint reqSize = 260;
+                    // A 260-character buffer; an instance ID that does not fit makes the call fail and
+                    // throw.
+                    StringBuilder instanceId = new StringBuilder(260);
+                    if (SetupAPI.SetupDiGetDeviceInstanceId(deviceInfoSet, ref deviceInfoData, instanceId, reqSize, ref reqSize) == 0)
+                    {
+                        var err = Marshal.GetLastWin32Error();
+                        Debug.WriteLine("EnumerateExistingDevices: SetupDiGetDeviceInstanceId failed Error code: " + err);
                         throw new System.ComponentModel.Win32Exception(err);
                     }
-                    Debug.WriteLine("EnumerateExistingDevices: SetupDiEnumDeviceInterfaces: No more items");
-                    break;
-                }
 
-                // Determine the device interface path
-                uint requiredSize;
-                SetupAPI.SP_DEVINFO_DATA deviceInfoData = new SetupAPI.SP_DEVINFO_DATA();
-                deviceInfoData.Size = (uint)Marshal.SizeOf(typeof(SetupAPI.SP_DEVINFO_DATA));
-                // Called with no buffer only to fill deviceInfoData for the instance ID call; the
-                // failure that the log calls insufficient data is expected, and requiredSize is
-                // not used.
-                if (SetupAPI.SetupDiGetDeviceInterfaceDetail(deviceInfoSet, ref deviceInterfaceData, IntPtr.Zero, 0, out requiredSize, ref deviceInfoData) == 0)
-                {
-                    var err = Marshal.GetLastWin32Error();
-                    if (err != 122)
-                    {
-                        Debug.WriteLine("EnumerateExistingDevices: SetupDiGetDeviceInterfaceDetail failed Error code: " + err);
-                        throw new System.ComponentModel.Win32Exception(err);
-                    }
-                    Debug.WriteLine("EnumerateExistingDevices: SetupDiGetDeviceInterfaceDetail: Insufficent data");
+                    // Builds \\?\ plus the instance ID with backslashes changed to '#' plus #{guid}.
+                    // For example, HID\VID_1234&PID_ABCD&MI_01&COL02\7&1A2B&0&0001 becomes
+                    // \\?\HID#VID_1234&PID_ABCD&MI_01&COL02#7&1A2B&0&0001#{guid}.
+                    string strDev = "\\\\?\\" + instanceId.ToString().Replace('\\', '#') + "#{" + HidGuid.ToString() + "}";
+                    lstDev.Add(strDev);
+                    memberIndex++;
                 }
-
-                // Get the InstanceId
-                uint reqSize = 260;
-                // A 260-character buffer; an instance ID that does not fit makes the call fail and
-                // throw.
-                StringBuilder instanceId = new StringBuilder(260);
-                if (SetupAPI.SetupDiGetDeviceInstanceId(deviceInfoSet, ref deviceInfoData, instanceId, reqSize, ref reqSize) == 0)
-                {
-                    var err = Marshal.GetLastWin32Error();
-                    Debug.WriteLine("EnumerateExistingDevices: SetupDiGetDeviceInstanceId failed Error code: " + err);
-                    throw new System.ComponentModel.Win32Exception(err);
-                }
-
-                // Builds \\?\ plus the instance ID with backslashes changed to '#' plus #{guid}.
-                // For example, HID\VID_1234&PID_ABCD&MI_01&COL02\7&1A2B&0&0001 becomes
-                // \\?\HID#VID_1234&PID_ABCD&MI_01&COL02#7&1A2B&0&0001#{guid}.
-                string strDev = "\\\\?\\" + instanceId.ToString().Replace('\\', '#') + "#{" + HidGuid.ToString() + "}";
-                lstDev.Add(strDev);
-                memberIndex++;
+                return lstDev;
             }
-            return lstDev;
+            finally
+            {
+                SetupAPI.SetupDiDestroyDeviceInfoList(deviceInfoSet);
+            }
         }
         #endregion
     }
