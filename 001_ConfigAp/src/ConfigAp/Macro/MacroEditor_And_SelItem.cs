@@ -133,6 +133,7 @@ public class MacroEditor_ContentData : INotifyPropertyChanged
             if (value != _SrcOp_Desp)
             {
                 _SrcOp_Desp = value;
+                PropertyChanged?.Invoke(this, new PropertyChangedEventArgs("SrcOp_Desp"));
             }
         }
     }
