@@ -83,6 +83,7 @@ namespace DeviceLayer
                     if (ProfileDevice.SetFeature(data, 200) == (int)SetReportReturnCode.SetReportReturn_Success)
                     {
                         Thread.Sleep(200);
+                        ret = true;
                     }
                 }
             }
@@ -193,7 +194,7 @@ namespace DeviceLayer
             bool ret = false;
             slot |= 0x40;
             byte[] data = new byte[] { 0x0C, 0xDE, 0x10, 0x00, slot };
-            if (ProfileDevice.SetFeature(data) == (int)SetReportReturnCode.SetReportReturn_Success)
+            if (ProfileDevice != null && ProfileDevice.SetFeature(data) == (int)SetReportReturnCode.SetReportReturn_Success)
             {
                 ret = true;
             }
@@ -209,6 +210,10 @@ namespace DeviceLayer
                 if (ProfileDevice != null)
                 {
                     byte[] data = new byte[47];
+                    if (profileName.Length > (data.Length - 1) / 2)
+                    {
+                        profileName = profileName.Substring(0, (data.Length - 1) / 2);
+                    }
                     data[0] = (byte)(profileName.Length * 2);
                     ProfileSetString(data, 1, profileName);
                     List<byte> buff = new List<byte>();
@@ -812,6 +817,7 @@ namespace DeviceLayer
                 }
                 catch
                 {
+                    System.Diagnostics.Debug.WriteLine("Raw input listener not started Exception.");
                 }
             }
         }
@@ -916,9 +922,13 @@ namespace DeviceLayer
                 tmp = tmprofilename;
                 tmprofilename = key.GetValue(profilepath).ToString();
                 //去掉文件后缀
-                tmprofilename = tmprofilename.Split(new char[] { '.' })[0];
+                tmprofilename = tmprofilename.Substring(0, tmprofilename.Length - Path.GetExtension(tmprofilename).Length);
                 //获取文件名在文件路径中的index
                 idx = tmprofilename.IndexOf(tmp, 0, tmprofilename.Length);
+                if (idx < 0)
+                {
+                    idx = tmprofilename.Length - Path.GetFileName(tmprofilename).Length;
+                }
                 //移除文件名和后缀，只保留路径 --"D:\\test\\test1\\" + "testName"
                 tmprofilename = tmprofilename.Remove(idx);
                 key.SetValue("CurrentProFilePath", tmprofilename);
@@ -1202,6 +1212,11 @@ namespace DeviceLayer
                                     Debug.WriteLine("Write Macro Data Fail, after {0} byte.", num - 4);
                                     break;
                                 }
+                            }
+                            else
+                            {
+                                ret = false;
+                                break;
                             }
                         }
                     }
