@@ -180,8 +180,8 @@ namespace DeviceLayer
         /// numbering, so Net_Next is Left Alt with 0x4F, the code CharacterSet gives "Right".
         /// </summary>
         public static readonly byte[] Net_Next = new byte[] { FUNC_KEYBOARD_EMU, KBMODIFIER_LALT, 0x4F, 0x00, 0x00 };
-        public static readonly byte[] Net_Stop = new byte[] { FUNC_KEYBOARD_EMU, 0x29, 0x00, 0x00, 0x00 };
-        public static readonly byte[] Net_Refresh = new byte[] { FUNC_KEYBOARD_EMU, KBMODIFIER_LCTRL, 0x09, 0x00, 0x00 };
+        public static readonly byte[] Net_Stop = new byte[] { FUNC_KEYBOARD_EMU, KBMODIFIER_NONE, 0x29, 0x00, 0x00 };
+        public static readonly byte[] Net_Refresh = new byte[] { FUNC_KEYBOARD_EMU, KBMODIFIER_LCTRL, 0x3E, 0x00, 0x00 };
         public static readonly byte[] Net_Search = new byte[] { FUNC_KEYBOARD_EMU, KBMODIFIER_LCTRL, 0x15, 0x00, 0x00 };
         public static readonly byte[] Net_Favorite = new byte[] { FUNC_KEYBOARD_EMU, KBMODIFIER_LCTRL, 0x07, 0x00, 0x00 };
         public static readonly byte[] Net_Browser = new byte[] { FUNC_KEYBOARD_EMU, KBMODIFIER_LCTRL, 0x17, 0x00, 0x00 };
@@ -192,8 +192,8 @@ namespace DeviceLayer
         public static readonly byte[] Media_Next = new byte[] { FUNC_KEYBOARD_EMU, KBMODIFIER_LCTRL, 0x09, 0x00, 0x00 };
         public static readonly byte[] Media_Stop = new byte[] { FUNC_KEYBOARD_EMU, KBMODIFIER_LCTRL, 0x16, 0x00, 0x00 };
         public static readonly byte[] Media_PlayorPause = new byte[] { FUNC_KEYBOARD_EMU, KBMODIFIER_LCTRL, 0x13, 0x00, 0x00 };
-        public static readonly byte[] Media_VolUp = new byte[] { FUNC_KEYBOARD_EMU, 0x41, 0x00, 0x00, 0x00 };
-        public static readonly byte[] Media_VolDn = new byte[] { FUNC_KEYBOARD_EMU, 0x42, 0x00, 0x00, 0x00 };
+        public static readonly byte[] Media_VolUp = new byte[] { FUNC_KEYBOARD_EMU, KBMODIFIER_NONE, 0x41, 0x00, 0x00 };
+        public static readonly byte[] Media_VolDn = new byte[] { FUNC_KEYBOARD_EMU, KBMODIFIER_NONE, 0x42, 0x00, 0x00 };
         public static readonly byte[] Media_MicSilent = new byte[] { FUNC_KEYBOARD_EMU, 0x40, 0x00, 0x00, 0x00 };
         public static readonly byte[] Media_MicUp = new byte[] { FUNC_KEYBOARD_EMU, 0x40, 0x00, 0x00, 0x00 };
         public static readonly byte[] Media_MicDn = new byte[] { FUNC_KEYBOARD_EMU, 0x40, 0x00, 0x00, 0x00 };
