@@ -189,6 +189,7 @@ namespace DeviceLayer
                     m_rawInputDevice = new RawInputDevice(e.Device.LinkName);
                     try
                     {
+                        m_rawInputDevice.StartListenInput();
                         lg.Debug("StartListenInput Pass.");
                     }
                     catch(Exception ex)
