@@ -710,7 +710,7 @@ class HIDFunction
             ISPLibrary.internalFW = null;
             DeviceIC.Add("STM32F103T6"); hasAppBoot.Add("TRUE"); hasVendorBoot.Add("FALSE"); AppBootVID.Add(VID); AppBootPID.Add(PID); VendorBootVID.Add(VID); VendorBootPID.Add(PID);
             isVendorBoot.Add("FALSE");
-            if (SN == 0x4400)
+            if (SN == 0x4000)
                 isAppBoot.Add("TRUE");
             else
                 isAppBoot.Add("FALSE");
