@@ -48,6 +48,8 @@ partial class Macro
         // delay-mode choice in every iteration.
         string[] txt = MacroTxtData[MacroTxtData.Length - 1].Split(',');
         string[] txt2 = MacroTxtData[MacroTxtData.Length - 1].Split(',');
+        if (txt2.Length < 4)
+            txt2 = new string[4] { (txt2[0]), (txt2[1]), (API.Macro_DelayMode.WithDelay), (1.ToString()) };
 
         // Method codes are Repeat 8, RUN_PRESSED 7 and RUN_LOOP 4, each followed by the repeat
         // count text, which Convert.ToByte later parses as decimal, so counts must be 0 to 255;
@@ -172,7 +174,7 @@ partial class Macro
 
     /// <summary>
     /// Begins a recording whose next event number is Count. Selects the current input language
-    /// through LanguageSelect and keeps the low 16 bits of its handle in lan. With Count above 1
+    /// through LanguageSelect and keeps the low 16 bits of its handle in lan. With Count above 0
     /// the timer starts now, so the first new event's delay runs from this call; with Count 0,
     /// RecordMacro starts the timer at the first event.
     /// </summary>
@@ -187,7 +189,7 @@ partial class Macro
         Time2 = 0;
         Time3 = 0;
         Watchtime.Reset();
-        if (MacroCount > 1) Watchtime.Start();
+        if (MacroCount > 0) Watchtime.Start();
     }
 
     /// <summary>
@@ -635,6 +637,8 @@ partial class Macro
             {
                 // SafeFileName is the bare name, so an existing macro with that name is deleted
                 // and replaced; the 100 ms pause separates the delete from the copy.
+                if (string.Equals(Path.GetFullPath(openFileDialog1.FileName), Path.GetFullPath(API.MacroFolder + openFileDialog1.SafeFileName), StringComparison.OrdinalIgnoreCase))
+                    return true;
                 if (File.Exists(API.MacroFolder + openFileDialog1.SafeFileName))
                 {
                     File.Delete(API.MacroFolder + openFileDialog1.SafeFileName);
