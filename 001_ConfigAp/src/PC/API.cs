@@ -590,7 +590,7 @@ namespace ConfigAp.handle
                 set
                 {
                     FullData[ProfileNum][LEDZONE2Method] = value;
-                    OnPropertyChanged(nameof(LEDZONE2Method));
+                    OnPropertyChanged(nameof(LEDZONE2METHOD));
                 }
             }
 
@@ -611,7 +611,7 @@ namespace ConfigAp.handle
                     // fits in one byte.
                     FullData[ProfileNum][LEDZONE2_Time_Step_Low] = (byte)(value % LEDZONE2_Color_5_Brightness);
                     FullData[ProfileNum][LEDZONE2_Time_Step_High] = (byte)(value / LEDZONE2_Color_5_Brightness);
-                    OnPropertyChanged("LEDZONE2TimeforStepLow");
+                    OnPropertyChanged(nameof(LEDZONE2TimeforStep));
                 }
             }
 
