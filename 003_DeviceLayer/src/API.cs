@@ -119,8 +119,13 @@ public partial class API
 
     public static string[] LED_Method;
 
-    [DllImport("Kernel32.dll")]
-    public static extern long WaitForSingleObject(IntPtr hHandle, long dwMilliseconds);
+    [DllImport("Kernel32.dll", EntryPoint = "WaitForSingleObject")]
+    private static extern uint WaitForSingleObjectNative(IntPtr hHandle, uint dwMilliseconds);
+
+    public static long WaitForSingleObject(IntPtr hHandle, long dwMilliseconds)
+    {
+        return WaitForSingleObjectNative(hHandle, unchecked((uint)dwMilliseconds));
+    }
 
     /// <summary>
     /// Profile 標準格式

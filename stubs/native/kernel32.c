@@ -66,10 +66,10 @@ SI_EXPORT void *CreateEventW(void *security, int manual, int initial, const uint
     return si_event_new(manual, initial);
 }
 
-/* Returns 0 (signalled), 0x102 (timeout) or 0xFFFFFFFF; 64-bit so a C# long reads it too. */
-SI_EXPORT uint64_t WaitForSingleObject(void *h, uint64_t ms)
+/* Returns 0 (signalled), 0x102 (timeout) or 0xFFFFFFFF. */
+SI_EXPORT uint32_t WaitForSingleObject(void *h, uint32_t ms)
 {
-    return si_wait(h, (uint32_t)ms);
+    return si_wait(h, ms);
 }
 
 SI_EXPORT uint32_t GetLastError(void)
