@@ -42,7 +42,7 @@ namespace DeviceLayer
                     VerbosityTrace.TraceMsg(Reporter.Verbosity.Level5, Reporter.Component.ConfigApp, "-------------------------------");
                     VerbosityTrace.TraceMsg(Reporter.Verbosity.Level5, Reporter.Component.ConfigApp, "-----BAT6PLUSProfiledDeviceHardwareService.IsDeviceValid --FAIL------");
                     VerbosityTrace.TraceMsg(Reporter.Verbosity.Level5, Reporter.Component.ConfigApp, "-------------------------------");                    
-                    throw new Exception("Dana . Hit message ");
+                    return (isValid);
                 }
             }
 
