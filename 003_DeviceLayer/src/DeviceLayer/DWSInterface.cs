@@ -32,9 +32,11 @@ namespace DeviceLayer
             {
                 FileStream fs;
                 StreamReader sr;
-                fs = File.OpenRead(Application.StartupPath + "\\UsbDevDri\\Driver\\madplus_Ver.txt");
-                sr = new StreamReader(fs, Encoding.UTF8);
-                retVal = sr.ReadLine();
+                using (fs = File.OpenRead(Application.StartupPath + "\\UsbDevDri\\Driver\\madplus_Ver.txt"))
+                using (sr = new StreamReader(fs, Encoding.UTF8))
+                {
+                    retVal = sr.ReadLine();
+                }
 
             }
             catch (Exception ex)
@@ -155,7 +157,7 @@ namespace DeviceLayer
             var actualLength = trait.GetProfileData(profileSlot, buffer);
 
             const int nameOffset = 54 - 4; // skip preamble
-            const int maxPossibleLength = 64 - 54 + 4; // skip CRC, may contain '\0'
+            const int maxPossibleLength = 64; // whole buffer, may contain '\0'
             const int maxNameLength = MaxLengthInBytes - 4; // skip CRC, similar to CheckData()
 
             if (actualLength <= nameOffset || // more than preamble
@@ -274,7 +276,7 @@ namespace DeviceLayer
                     break;
                 }
             }
-            return new string(name);
+            return new string(name).TrimEnd('\0');
         }
 
         /// <summary>
@@ -446,8 +448,7 @@ namespace DeviceLayer
             deviceParams.Buffer[3] = 0x00;
             deviceParams.Buffer[4] = macroNumber;
             Array.Copy(macroData, 0, deviceParams.Buffer, 10, 5); //copy unicode min length
-            device.WriteHID(deviceParams.Buffer, 5000);
-            return true;
+            return device.WriteHID(deviceParams.Buffer, 5000);
         }
 
         /// <summary>
