@@ -36,7 +36,7 @@ namespace DeviceLayer
                     VerbosityTrace.TraceMsg(Reporter.Verbosity.Level5, Reporter.Component.ConfigApp, "-----------------------------------------------------");
                     VerbosityTrace.TraceMsg(Reporter.Verbosity.Level5, Reporter.Component.ConfigApp, "-----DWSProfiledDeviceHardwareService.IsDeviceValid NG-----");
                     VerbosityTrace.TraceMsg(Reporter.Verbosity.Level5, Reporter.Component.ConfigApp, "-----------------------------------------------------");
-                    throw new Exception("Dana . Hit message ");
+                    return (isValid);
                 }
             }
 
