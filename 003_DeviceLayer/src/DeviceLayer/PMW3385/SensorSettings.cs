@@ -53,10 +53,10 @@ namespace DeviceLayer.PMW3385
                         #region check flags for valid settings
                         foreach (ICommonSetting gSetting in this.CommonSettings.Values)
                         {
-                            byte flag_gs = (byte)(1 << gSetting.HidId);
-                            byte flag_ = (byte)(flag_gs >> 3);
+                            int flag_gs = 1 << gSetting.HidId;
+                            int flag_ = (flag_gs >> 8) & 0xFF;
                             //check for third byte and fourth byte bit masks
-                            if (((flag_gs & inBuf[PacketHelper.GLOBAL_SETTING_VALIDITYFIRST_OFFSET]) != inBuf[PacketHelper.GLOBAL_SETTING_VALIDITYFIRST_OFFSET]) || ((flag_ & inBuf[PacketHelper.GLOBAL_SETTING_VALIDITYSECOND_OFFSET]) != inBuf[PacketHelper.GLOBAL_SETTING_VALIDITYSECOND_OFFSET]))
+                            if (((flag_gs & 0xFF & inBuf[PacketHelper.GLOBAL_SETTING_VALIDITYFIRST_OFFSET]) == 0) && ((flag_ & inBuf[PacketHelper.GLOBAL_SETTING_VALIDITYSECOND_OFFSET]) == 0))
                             {
                                 gSetting.Value = gSetting.Default;
                                 gSetting.RecordValue();
