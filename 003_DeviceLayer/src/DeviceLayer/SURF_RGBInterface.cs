@@ -187,13 +187,13 @@ namespace DeviceLayer
         {
             this.ActiveProfileHardwareService.UtilEvents.SetDeviceFriendlyName(this.AttachedDevice);
             List<HidDevice> devices = this.ActiveProfileHardwareService.SelectHidDeviceInterfaces_InputUsage(AttachedDevice.DeviceName, SPECIAL_INPUT_USAGE_STR);
-            if (devices.Count > 1)
+            if (devices.Count > 0)
             {
                 foreach (HidDevice dev in devices)
                 {
                     //scenario of active sensor first
                     ISensorSettings ssb = this.LoadSensorSettings(dev);
-                    if ((ssb != null) && ssb.IsActive && !(this.ActiveSensor != ssb.SensorId && this.ActiveSensor == SupportedSensors.Unknown))
+                    if ((ssb != null) && ssb.IsActive && !(this.ActiveSensor != ssb.SensorId && this.ActiveSensor != SupportedSensors.Unknown))
                     {
                         this.ActiveSensor = ssb.SensorId;
                         return ssb;
