@@ -36,7 +36,6 @@ namespace DeviceLayer
                     VerbosityTrace.TraceMsg(Reporter.Verbosity.Level5, Reporter.Component.ConfigApp, "-----------------------------------------------------");
                     VerbosityTrace.TraceMsg(Reporter.Verbosity.Level5, Reporter.Component.ConfigApp, "-----SURFProfiledDeviceHardwareService.IsDeviceValid NG-----");
                     VerbosityTrace.TraceMsg(Reporter.Verbosity.Level5, Reporter.Component.ConfigApp, "-----------------------------------------------------");
-                    throw new Exception("Dana . Hit message ");
                 }
             }
 
