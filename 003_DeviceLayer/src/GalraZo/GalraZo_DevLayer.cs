@@ -98,10 +98,10 @@ namespace GalraZo
         }
         public void WriteMacroBlockData(int macroIndex, int blockIndex, byte[] blockData)
         {
-            ushort addrStart = (ushort)(0x2FC + (120 * macroIndex) + (blockIndex * 8));
-            byte[] wBuff = new byte[6];
+            ushort addrStart = (ushort)(0x314 + (120 * macroIndex) + (blockIndex * 8));
+            byte[] wBuff = new byte[8];
 
-            Array.Copy(blockData, 0, wBuff, 0, 6);
+            Array.Copy(blockData, 0, wBuff, 0, 8);
             this.DojoWrite(addrStart, (byte)wBuff.Length, wBuff);
 
             Thread.Sleep(10);
@@ -120,7 +120,8 @@ namespace GalraZo
 
                     for (int i = 1; i < 15; i++)
                     {
-                        this.DojoRead((ushort)(addrStart + (8 * i)), 8, ref rBuff);
+                        if (!this.DojoRead((ushort)(addrStart + (8 * i)), 8, ref rBuff))
+                            return false;
 
                         Array.Copy(rBuff, 7, macroData, 8 * i, 8);
                     }
