@@ -73,6 +73,7 @@ namespace WelraVex
 			if (dlg.ShowDialog(parent) == System.Windows.Forms.DialogResult.OK)
 			{
 				m_settings = dlg.PrinterSettings;
+				m_document.PrinterSettings = m_settings;
 				m_document.DefaultPageSettings = m_settings.DefaultPageSettings;
 				m_margin = m_document.DefaultPageSettings.Margins;
 				return true;
@@ -86,9 +87,11 @@ namespace WelraVex
 			{
 				ResetDocument();
 
-				System.Windows.Forms.PrintPreviewDialog dlg = new System.Windows.Forms.PrintPreviewDialog();
-				dlg.Document = m_document;
-				dlg.ShowDialog(parent);
+				using (System.Windows.Forms.PrintPreviewDialog dlg = new System.Windows.Forms.PrintPreviewDialog())
+				{
+					dlg.Document = m_document;
+					dlg.ShowDialog(parent);
+				}
 
 				return true;
 			}
