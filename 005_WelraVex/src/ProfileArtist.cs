@@ -124,7 +124,7 @@ namespace WelraVex
                               if (n is Directional)
                               {
                                     var node = (Directional)n;
-                                    nameh = g.MeasureString(name + "(" + node.Sensitivity.ToString(CultureInfo.CurrentCulture) + ")",this.ControlNameFont);
+                                    nameh = g.MeasureString(name + " (" + node.Sensitivity.ToString(CultureInfo.CurrentCulture) + ")",this.ControlNameFont);
                                     var u = MeasureDirectionalAxis(g, " = " + helper.GetCommandName(node.Up), Resource.IncrementImage);
                                     var d = MeasureDirectionalAxis(g, " = " + helper.GetCommandName(node.Down), Resource.DecrementImage);
                                     nameh.Width = Math.Max(Math.Max(nameh.Width, d.Width), u.Width);
@@ -423,6 +423,7 @@ namespace WelraVex
                   if (m_font_shiftname !=null)  m_font_shiftname.Dispose();
                   if (m_font_subtitle !=null)  m_font_subtitle.Dispose();
                   if (m_font_title !=null)  m_font_title.Dispose();
+                  if (m_fmt !=null)  m_fmt.Dispose();
             }
 
           #region Properties
