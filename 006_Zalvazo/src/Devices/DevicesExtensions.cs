@@ -1,5 +1,7 @@
 using Zalvazo.Helpers;
 using System;
+using System.Collections.Generic;
+using System.Diagnostics;
 using System.Xml;
 using System.Globalization;
 
@@ -50,7 +52,7 @@ namespace Zalvazo.Devices
 
             try
             {
-                feature.Clear();
+                var parsed = new List<KeyValuePair<byte, FeatureMapping.Id>>();
                 FeatureMapping.Id featureNode;
                 byte featureAssignment;
                 foreach (XmlNode node in parentNode)
@@ -59,12 +61,20 @@ namespace Zalvazo.Devices
                     {
                         featureNode = (FeatureMapping.Id)Enum.Parse(typeof(FeatureMapping.Id), node.Attributes[XML_ID_ATTRIBUTE].InnerText);
                         featureAssignment = Byte.Parse(node.Attributes[XML_ASSIGNMENT_ATTRIBUTE].InnerText);
-                        feature.Add(featureAssignment, featureNode);
+                        parsed.Add(new KeyValuePair<byte, FeatureMapping.Id>(featureAssignment, featureNode));
                     }
+                }
+                feature.Clear();
+                foreach (var entry in parsed)
+                {
+                    feature.Add(entry.Key, entry.Value);
                 }
                 success = true;
             }
-            catch { }
+            catch (Exception ex)
+            {
+                Debug.WriteLine("FeatureMapping deserialization failed: " + ex);
+            }
 
             return success;
         }
