@@ -69,12 +69,12 @@ namespace Zalvazo.ProfileControl.StoredProfiles
 
         public override bool Equals(object obj)
         {
-            return (base.Equals(obj));
+            return (this == (obj as Action));
         }
 
         public override int GetHashCode()
         {
-            return (base.GetHashCode());
+            return ((int)Hash);
         }
 
         private void SetDefaults()
