@@ -109,7 +109,10 @@ namespace Zalvazo.ProfileControl.StoredProfiles
 
             set
             {
-                m_actions.Insert(index, value);
+                m_actions[index] = value;
+
+                // Set dirty bale
+                InvalidateHash();
             }
         }
         #endregion Indexers
@@ -122,6 +125,9 @@ namespace Zalvazo.ProfileControl.StoredProfiles
             {
                 // Add the command to the list
                 m_actions.Add(action);
+
+                // Set dirty bale
+                InvalidateHash();
             }
             else
             {
