@@ -83,6 +83,7 @@ namespace Zalvazo.ProfileControl.StoredProfiles
         public void SetActionBlock(ActionBlock actionBlock)
         {
             m_blocks[actionBlock.BlockId] = actionBlock;
+            InvalidateHash();
         }
 
         public void CompleteCommand()
@@ -114,6 +115,9 @@ namespace Zalvazo.ProfileControl.StoredProfiles
             {
                 m_blocks[ActionBlock.Type.Exit].Add(new Action(action.EndPoint, action.Page, action.Usage, 0, 0));
             }
+
+            // Invalidate the hash
+            InvalidateHash();
         }
 
         /// <summary>
