@@ -26,7 +26,7 @@ namespace Zalvazo.ProfileControl.StoredProfiles
         #region Public Properties
         public String Name { get; set; }
 
-        public Guid Id { get; set; }
+        public Guid Id { get => m_id; set { m_id = value; InvalidateHash(); } }
 
         public ReadOnlyCollection<ProgrammableSection> ProgrammableSections => m_readOnlyprogrammableSections;
 
@@ -55,7 +55,7 @@ namespace Zalvazo.ProfileControl.StoredProfiles
                     {
                         break;
                     }
-                    m_hash &= m_commands[i].Hash;
+                    m_hash ^= m_commands[i].Hash;
                 }
 
                 return m_hash;
@@ -90,6 +90,7 @@ namespace Zalvazo.ProfileControl.StoredProfiles
                 throw new InvalidOperationException("Command id already present");
             }
             m_commands.Add(command);
+            InvalidateHash();
         }
 
         public void RemoveCommand(Guid id)
@@ -108,12 +109,14 @@ namespace Zalvazo.ProfileControl.StoredProfiles
             if (command != null)
             {
                 m_commands.Remove(command);
+                InvalidateHash();
             }
         }
 
         public void ClearCommands()
         {
             m_commands.Clear();
+            InvalidateHash();
         }
 
         public void SetProgrammableSectionFlag(int id, ProgrammableSection.Flags flags)
@@ -158,7 +161,8 @@ namespace Zalvazo.ProfileControl.StoredProfiles
         #region Data Members
 
         private const UInt64 INVALID_HASH = 0xFFFFFFFFFFFFFFFF;
-        private UInt64 m_hash;
+        private UInt64 m_hash = INVALID_HASH;
+        private Guid m_id;
         private ProgrammableSection[] m_programmableSections;
 
         private List<Command> m_commands = new List<Command>();
