@@ -75,7 +75,7 @@ public partial class API
             OnPropertyChanged("ReportRate3000");
             OnPropertyChanged("SensorOnOff");
             OnPropertyChanged("LEDSleepMode");
-            OnPropertyChanged("SleepModeTimeofLowByte");
+            OnPropertyChanged("SleepModeTime");
             OnPropertyChanged("AngleSnap");
             OnPropertyChanged("AngleSnapOn");
             OnPropertyChanged("ButtondebounceTime");
@@ -176,7 +176,7 @@ public partial class API
             OnPropertyChanged("B24");
             OnPropertyChanged("WheelUp");
             OnPropertyChanged("WheelDown");
-            OnPropertyChanged("LEDZONE1Method");
+            OnPropertyChanged("LEDZONE1METHOD");
             OnPropertyChanged("LEDZONE1TimeforStepLow");
             OnPropertyChanged("LEDZONE1TimeforBreathonLEDHigh");
             OnPropertyChanged("LEDZONE1TimeforBreathonLEDLow");
@@ -211,7 +211,7 @@ public partial class API
             OnPropertyChanged("LEDZONE1ColorGroup8");
             OnPropertyChanged("LEDZONE1ColorGroup9");
             OnPropertyChanged("LEDZONE1ColorGroup10");
-            OnPropertyChanged("LEDZONE2Method");
+            OnPropertyChanged("LEDZONE2METHOD");
             OnPropertyChanged("LEDZONE2TimeforStepLow");
             OnPropertyChanged("LEDZONE2TimeforBreathonLEDHigh");
             OnPropertyChanged("LEDZONE2TimeforBreathonLEDLow");
@@ -226,7 +226,7 @@ public partial class API
             OnPropertyChanged("LEDZONE2ColorGroup8");
             OnPropertyChanged("LEDZONE2ColorGroup9");
             OnPropertyChanged("LEDZONE2ColorGroup10");
-            OnPropertyChanged("LEDZONE3Method");
+            OnPropertyChanged("LEDZONE3METHOD");
             OnPropertyChanged("LEDZONE3TimeforStepLow");
             OnPropertyChanged("LEDZONE3TimeforBreathonLEDHigh");
             OnPropertyChanged("LEDZONE3TimeforBreathonLEDLow");
@@ -241,7 +241,7 @@ public partial class API
             OnPropertyChanged("LEDZONE3ColorGroup8");
             OnPropertyChanged("LEDZONE3ColorGroup9");
             OnPropertyChanged("LEDZONE3ColorGroup10");
-            OnPropertyChanged("LEDZONE4Method");
+            OnPropertyChanged("LEDZONE4METHOD");
             OnPropertyChanged("LEDZONE4TimeforStepLow");
             OnPropertyChanged("LEDZONE4TimeforBreathonLEDHigh");
             OnPropertyChanged("LEDZONE4TimeforBreathonLEDLow");
@@ -256,7 +256,7 @@ public partial class API
             OnPropertyChanged("LEDZONE4ColorGroup8");
             OnPropertyChanged("LEDZONE4ColorGroup9");
             OnPropertyChanged("LEDZONE4ColorGroup10");
-            OnPropertyChanged("LEDZONE5Method");
+            OnPropertyChanged("LEDZONE5METHOD");
             OnPropertyChanged("LEDZONE5TimeforStepLow");
             OnPropertyChanged("LEDZONE5TimeforBreathonLEDHigh");
             OnPropertyChanged("LEDZONE5TimeforBreathonLEDLow");
@@ -271,7 +271,7 @@ public partial class API
             OnPropertyChanged("LEDZONE5ColorGroup8");
             OnPropertyChanged("LEDZONE5ColorGroup9");
             OnPropertyChanged("LEDZONE5ColorGroup10");
-            OnPropertyChanged("LEDZONE6Method");
+            OnPropertyChanged("LEDZONE6METHOD");
             OnPropertyChanged("LEDZONE6TimeforStepLow");
             OnPropertyChanged("LEDZONE6TimeforBreathonLEDHigh");
             OnPropertyChanged("LEDZONE6TimeforBreathonLEDLow");
@@ -286,7 +286,7 @@ public partial class API
             OnPropertyChanged("LEDZONE6ColorGroup8");
             OnPropertyChanged("LEDZONE6ColorGroup9");
             OnPropertyChanged("LEDZONE6ColorGroup10");
-            OnPropertyChanged("LEDZONE7Method");
+            OnPropertyChanged("LEDZONE7METHOD");
             OnPropertyChanged("LEDZONE7TimeforStepLow");
             OnPropertyChanged("LEDZONE7TimeforBreathonLEDHigh");
             OnPropertyChanged("LEDZONE7TimeforBreathonLEDLow");
@@ -301,7 +301,7 @@ public partial class API
             OnPropertyChanged("LEDZONE7ColorGroup8");
             OnPropertyChanged("LEDZONE7ColorGroup9");
             OnPropertyChanged("LEDZONE7ColorGroup10");
-            OnPropertyChanged("LEDZONE8Method");
+            OnPropertyChanged("LEDZONE8METHOD");
             OnPropertyChanged("LEDZONE8TimeforStepLow");
             OnPropertyChanged("LEDZONE8TimeforBreathonLEDHigh");
             OnPropertyChanged("LEDZONE8TimeforBreathonLEDLow");
@@ -316,7 +316,7 @@ public partial class API
             OnPropertyChanged("LEDZONE8ColorGroup8");
             OnPropertyChanged("LEDZONE8ColorGroup9");
             OnPropertyChanged("LEDZONE8ColorGroup10");
-            OnPropertyChanged("LEDZONE9Method");
+            OnPropertyChanged("LEDZONE9METHOD");
             OnPropertyChanged("LEDZONE9TimeforStepLow");
             OnPropertyChanged("LEDZONE9TimeforBreathonLEDHigh");
             OnPropertyChanged("LEDZONE9TimeforBreathonLEDLow");
@@ -331,7 +331,7 @@ public partial class API
             OnPropertyChanged("LEDZONE9ColorGroup8");
             OnPropertyChanged("LEDZONE9ColorGroup9");
             OnPropertyChanged("LEDZONE9ColorGroup10");
-            OnPropertyChanged("LEDZONE10Method");
+            OnPropertyChanged("LEDZONE10METHOD");
             OnPropertyChanged("LEDZONE10TimeforStepLow");
             OnPropertyChanged("LEDZONE10TimeforBreathonLEDHigh");
             OnPropertyChanged("LEDZONE10TimeforBreathonLEDLow");
