@@ -151,10 +151,11 @@ namespace ConfigAp.handle {
                     FullData[ProfileNum][DPI1X_High] = (byte)(tmp / 256);
                     FullData[ProfileNum][DPI1Y_Low] = (byte)(tmp % 256);
                     FullData[ProfileNum][DPI1Y_High] = (byte)(tmp / 256);
-                    // Only DPI1XY_User is raised, although DPI1XY, DPI1X, DPI1Y and their `_User`
+                    // DPI1XY_User and DPI1XY are raised, although DPI1X, DPI1Y and their `_User`
                     // views read the same bytes and stay stale in bound controls until something
                     // else refreshes them.
                     OnPropertyChanged("DPI1XY_User");
+                    OnPropertyChanged("DPI1XY");
                 }
             }
             /// <summary>
@@ -269,9 +270,10 @@ namespace ConfigAp.handle {
                     FullData[ProfileNum][26] = (byte)(tmp / 256);
                     FullData[ProfileNum][DPI2Y_Low] = (byte)(tmp % 256);
                     FullData[ProfileNum][DPI2Y_High] = (byte)(tmp / 256);
-                    // As with the other both-axes user setters, only this name is announced;
-                    // DPI2XY and the single-axis properties are not.
+                    // As with the other both-axes user setters, this name and DPI2XY are
+                    // announced; the single-axis properties are not.
                     OnPropertyChanged("DPI2XY_User");
+                    OnPropertyChanged("DPI2XY");
                 }
             }
             /// <summary>
@@ -381,6 +383,7 @@ namespace ConfigAp.handle {
                     FullData[ProfileNum][DPI3Y_Low] = (byte)(tmp % 256);
                     FullData[ProfileNum][DPI3Y_High] = (byte)(tmp / 256);
                     OnPropertyChanged("DPI3XY_User");
+                    OnPropertyChanged("DPI3XY");
                 }
             }
             /// <summary>
@@ -489,6 +492,7 @@ namespace ConfigAp.handle {
                     FullData[ProfileNum][DPI4Y_Low] = (byte)(tmp % 256);
                     FullData[ProfileNum][DPI4Y_High] = (byte)(tmp / 256);
                     OnPropertyChanged("DPI4XY_User");
+                    OnPropertyChanged("DPI4XY");
                 }
             }
             /// <summary>
@@ -593,6 +597,7 @@ namespace ConfigAp.handle {
                     FullData[ProfileNum][DPI5Y_Low] = (byte)(tmp % 256);
                     FullData[ProfileNum][DPI5Y_High] = (byte)(tmp / 256);
                     OnPropertyChanged("DPI5XY_User");
+                    OnPropertyChanged("DPI5XY");
                 }
             }
             /// <summary>
@@ -697,6 +702,7 @@ namespace ConfigAp.handle {
                     FullData[ProfileNum][DPI6Y_Low] = (byte)(tmp % 256);
                     FullData[ProfileNum][DPI6Y_High] = (byte)(tmp / 256);
                     OnPropertyChanged("DPI6XY_User");
+                    OnPropertyChanged("DPI6XY");
                 }
             }
             /// <summary>
@@ -800,6 +806,7 @@ namespace ConfigAp.handle {
                     FullData[ProfileNum][DPI7Y_Low] = (byte)(tmp % 256);
                     FullData[ProfileNum][DPI7Y_High] = (byte)(tmp / 256);
                     OnPropertyChanged("DPI7XY_User");
+                    OnPropertyChanged("DPI7XY");
                 }
             }
         }
