@@ -53,12 +53,16 @@ public partial class API
                 // MacroSize - 5 zeros.
                 byte[] cdata = new byte[MacroSize];
                 // The loop is bounded by value.Length, not MacroSize. A value longer than
-                // MacroSize throws at cdata[MacroSize], after the earlier bytes are already in
-                // FullData. A null value throws NullReferenceException before anything is written.
+                // MacroSize throws at cdata[MacroSize], before FullData is touched. A null value
+                // throws NullReferenceException before anything is written. The whole buffer, zero
+                // tail included, is then stored in FullData.
                 for (int sp = 0; value.Length > sp; sp++)
                 {
                     cdata[sp] = value[sp];
-                    FullData[ProfileNum][Macro3DataAddress + sp] = value[sp];
+                }
+                for (int sp = 0; cdata.Length > sp; sp++)
+                {
+                    FullData[ProfileNum][Macro3DataAddress + sp] = cdata[sp];
                 }
                 // The slot is ProfileNum * UseMacro + 2, so each profile owns UseMacro consecutive
                 // slots and this macro is the third of its block; if UseMacro were 20, profile 1
@@ -162,7 +166,10 @@ public partial class API
                 for (int sp = 0; value.Length > sp; sp++)
                 {
                     cdata[sp] = value[sp];
-                    FullData[ProfileNum][Macro4DataAddress + sp] = value[sp];
+                }
+                for (int sp = 0; cdata.Length > sp; sp++)
+                {
+                    FullData[ProfileNum][Macro4DataAddress + sp] = cdata[sp];
                 }
                 // Slot offset 3 pairs with button 4. From macro 3 (offset 2) to macro 10 (offset
                 // 9), the offset is always one less than the macro number.
@@ -242,7 +249,10 @@ public partial class API
                 for (int sp = 0; value.Length > sp; sp++)
                 {
                     cdata[sp] = value[sp];
-                    FullData[ProfileNum][Macro5DataAddress + sp] = value[sp];
+                }
+                for (int sp = 0; cdata.Length > sp; sp++)
+                {
+                    FullData[ProfileNum][Macro5DataAddress + sp] = cdata[sp];
                 }
                 // For profile 0 the slot is 4, and each further profile adds UseMacro to it.
                 SetMacroData((byte)(ProfileNum * UseMacro + 4), cdata);
@@ -318,7 +328,10 @@ public partial class API
                 for (int sp = 0; value.Length > sp; sp++)
                 {
                     cdata[sp] = value[sp];
-                    FullData[ProfileNum][Macro6DataAddress + sp] = value[sp];
+                }
+                for (int sp = 0; cdata.Length > sp; sp++)
+                {
+                    FullData[ProfileNum][Macro6DataAddress + sp] = cdata[sp];
                 }
                 // Slot offset 5 goes with button 6. The steps run in a fixed order: FullData
                 // first, then SetMacroData, then WriteButtonFunction.
@@ -395,7 +408,10 @@ public partial class API
                 for (int sp = 0; value.Length > sp; sp++)
                 {
                     cdata[sp] = value[sp];
-                    FullData[ProfileNum][Macro7DataAddress + sp] = value[sp];
+                }
+                for (int sp = 0; cdata.Length > sp; sp++)
+                {
+                    FullData[ProfileNum][Macro7DataAddress + sp] = cdata[sp];
                 }
                 // Slot offset 6 goes with button 7, following the one-less-than-the-number
                 // pattern.
@@ -471,7 +487,10 @@ public partial class API
                 for (int sp = 0; value.Length > sp; sp++)
                 {
                     cdata[sp] = value[sp];
-                    FullData[ProfileNum][Macro8DataAddress + sp] = value[sp];
+                }
+                for (int sp = 0; cdata.Length > sp; sp++)
+                {
+                    FullData[ProfileNum][Macro8DataAddress + sp] = cdata[sp];
                 }
                 // Slot offset 7 with button 8. The byte cast matters only once ProfileNum *
                 // UseMacro + 7 passes 255.
@@ -545,7 +564,10 @@ public partial class API
                 for (int sp = 0; value.Length > sp; sp++)
                 {
                     cdata[sp] = value[sp];
-                    FullData[ProfileNum][Macro9DataAddress + sp] = value[sp];
+                }
+                for (int sp = 0; cdata.Length > sp; sp++)
+                {
+                    FullData[ProfileNum][Macro9DataAddress + sp] = cdata[sp];
                 }
                 // Slot offset 8 with button 9.
                 SetMacroData((byte)(ProfileNum * UseMacro + 8), cdata);
@@ -619,7 +641,10 @@ public partial class API
                 for (int sp = 0; value.Length > sp; sp++)
                 {
                     cdata[sp] = value[sp];
-                    FullData[ProfileNum][Macro10DataAddress + sp] = value[sp];
+                }
+                for (int sp = 0; cdata.Length > sp; sp++)
+                {
+                    FullData[ProfileNum][Macro10DataAddress + sp] = cdata[sp];
                 }
                 // Offset 9 with button 10 ends the run of literal numbers. Macros 11 to 20 take
                 // their slot offsets and button numbers partly from named constants.
@@ -693,7 +718,10 @@ public partial class API
                 for (int sp = 0; value.Length > sp; sp++)
                 {
                     cdata[sp] = value[sp];
-                    FullData[ProfileNum][Macro11DataAddress + sp] = value[sp];
+                }
+                for (int sp = 0; cdata.Length > sp; sp++)
+                {
+                    FullData[ProfileNum][Macro11DataAddress + sp] = cdata[sp];
                 }
                 SetMacroData((byte)(ProfileNum * UseMacro + 10), cdata);
                 // The button argument here is the constant Min_SQUAL_Run_Default, the same
@@ -767,7 +795,10 @@ public partial class API
                 for (int sp = 0; value.Length > sp; sp++)
                 {
                     cdata[sp] = value[sp];
-                    FullData[ProfileNum][Macro12DataAddress + sp] = value[sp];
+                }
+                for (int sp = 0; cdata.Length > sp; sp++)
+                {
+                    FullData[ProfileNum][Macro12DataAddress + sp] = cdata[sp];
                 }
                 // Slot offset Min_SQUAL_Run_Default with button Current_Lift_cut_off.
                 // Current_Lift_cut_off is reused as macro 13's slot offset, so each button
@@ -841,7 +872,10 @@ public partial class API
                 for (int sp = 0; value.Length > sp; sp++)
                 {
                     cdata[sp] = value[sp];
-                    FullData[ProfileNum][Macro13DataAddress + sp] = value[sp];
+                }
+                for (int sp = 0; cdata.Length > sp; sp++)
+                {
+                    FullData[ProfileNum][Macro13DataAddress + sp] = cdata[sp];
                 }
                 // Slot offset Current_Lift_cut_off with button Pixel_Threshold_1.
                 // Pixel_Threshold_1 in turn becomes macro 14's offset.
@@ -914,7 +948,10 @@ public partial class API
                 for (int sp = 0; value.Length > sp; sp++)
                 {
                     cdata[sp] = value[sp];
-                    FullData[ProfileNum][Macro14DataAddress + sp] = value[sp];
+                }
+                for (int sp = 0; cdata.Length > sp; sp++)
+                {
+                    FullData[ProfileNum][Macro14DataAddress + sp] = cdata[sp];
                 }
                 // Slot offset Pixel_Threshold_1 with button Min_SQUAL_Run_1, which is macro 15's
                 // offset.
@@ -987,7 +1024,10 @@ public partial class API
                 for (int sp = 0; value.Length > sp; sp++)
                 {
                     cdata[sp] = value[sp];
-                    FullData[ProfileNum][Macro15DataAddress + sp] = value[sp];
+                }
+                for (int sp = 0; cdata.Length > sp; sp++)
+                {
+                    FullData[ProfileNum][Macro15DataAddress + sp] = cdata[sp];
                 }
                 // Slot offset Min_SQUAL_Run_1 with button Pixel_Threshold_2, which is macro 16's
                 // offset.
@@ -1060,7 +1100,10 @@ public partial class API
                 for (int sp = 0; value.Length > sp; sp++)
                 {
                     cdata[sp] = value[sp];
-                    FullData[ProfileNum][Macro16DataAddress + sp] = value[sp];
+                }
+                for (int sp = 0; cdata.Length > sp; sp++)
+                {
+                    FullData[ProfileNum][Macro16DataAddress + sp] = cdata[sp];
                 }
                 // Slot offset Pixel_Threshold_2 with the literal button 16. Macro 17 uses that
                 // same literal 16 as its offset, so the chain carries on.
@@ -1133,7 +1176,10 @@ public partial class API
                 for (int sp = 0; value.Length > sp; sp++)
                 {
                     cdata[sp] = value[sp];
-                    FullData[ProfileNum][Macro17DataAddress + sp] = value[sp];
+                }
+                for (int sp = 0; cdata.Length > sp; sp++)
+                {
+                    FullData[ProfileNum][Macro17DataAddress + sp] = cdata[sp];
                 }
                 // Slot offset 16 with button 17. Macro 18 takes 17 as its offset.
                 SetMacroData((byte)(ProfileNum * UseMacro + 16), cdata);
@@ -1205,7 +1251,10 @@ public partial class API
                 for (int sp = 0; value.Length > sp; sp++)
                 {
                     cdata[sp] = value[sp];
-                    FullData[ProfileNum][Macro18DataAddress + sp] = value[sp];
+                }
+                for (int sp = 0; cdata.Length > sp; sp++)
+                {
+                    FullData[ProfileNum][Macro18DataAddress + sp] = cdata[sp];
                 }
                 SetMacroData((byte)(ProfileNum * UseMacro + 17), cdata);
                 // Button Min_SQUAL_Run_3 for slot offset 17. Min_SQUAL_Run_3 is macro 19's offset.
@@ -1277,7 +1326,10 @@ public partial class API
                 for (int sp = 0; value.Length > sp; sp++)
                 {
                     cdata[sp] = value[sp];
-                    FullData[ProfileNum][Macro19DataAddress + sp] = value[sp];
+                }
+                for (int sp = 0; cdata.Length > sp; sp++)
+                {
+                    FullData[ProfileNum][Macro19DataAddress + sp] = cdata[sp];
                 }
                 // Slot offset Min_SQUAL_Run_3 with button DPI. DPI is then macro 20's offset.
                 SetMacroData((byte)(ProfileNum * UseMacro + Min_SQUAL_Run_3), cdata);
@@ -1349,7 +1401,10 @@ public partial class API
                 for (int sp = 0; value.Length > sp; sp++)
                 {
                     cdata[sp] = value[sp];
-                    FullData[ProfileNum][Macro20DataAddress + sp] = value[sp];
+                }
+                for (int sp = 0; cdata.Length > sp; sp++)
+                {
+                    FullData[ProfileNum][Macro20DataAddress + sp] = cdata[sp];
                 }
                 // Slot offset DPI with button DPIONOFF, the last pair in the chain.
                 SetMacroData((byte)(ProfileNum * UseMacro + DPI), cdata);
