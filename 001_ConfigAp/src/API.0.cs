@@ -845,9 +845,12 @@ public partial class API
     {
         if (Data[0] == 0x0F)
         {
-            object App = openModelRegistry().GetValue("Profile" + ProfileData.ProfileNum.ToString() + "Button" + Button.ToString() + "AppName");
-            if (App != null)
-                return App.ToString();
+            using (var Key = openModelRegistry())
+            {
+                object App = Key.GetValue("Profile" + ProfileData.ProfileNum.ToString() + "Button" + Button.ToString() + "AppName");
+                if (App != null)
+                    return App.ToString();
+            }
         }
         string Name = "";
         for (int i = 0; i < KeyFunction.GetLength(0); i++)
@@ -896,7 +899,9 @@ public partial class API
     /// </summary>
     private static bool GetLaunchAP(int nProfile, int Button, bool Run)
     {
-        object App = openModelRegistry().GetValue("Profile" + nProfile.ToString() + "Button" + Button.ToString() + "App");
+        object App;
+        using (var Key = openModelRegistry())
+            App = Key.GetValue("Profile" + nProfile.ToString() + "Button" + Button.ToString() + "App");
         if (!Run || App == null || App.ToString() == "")
             return false;
         Process.Start(App.ToString());

@@ -439,6 +439,7 @@ namespace ConfigAp.handle
                 catch(SystemException)
                 {
                 }
+                registry.Close();
                 return linkProgram;
               }
             }
