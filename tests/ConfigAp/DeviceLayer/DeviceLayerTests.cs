@@ -324,7 +324,8 @@ namespace Tests.ConfigAp.DeviceLayer
                 Assert.Equal(0, hid.SetFeature(new byte[] { 0x00, 0xC5, 0x00, 0xFF, 0x01 }));
                 settings.ResetGlobalSettings(hid);
                 Assert.Equal(0x00, ReadRegister(hid, 0xFF));
-                Assert.Equal(7, ((SensorSettingsBase)settings).SavedGlobalSettings[8]);
+                // after the reset the flags no longer mark setting 8, so it takes its default
+                Assert.Equal(1, ((SensorSettingsBase)settings).SavedGlobalSettings[8]);
             }
             finally
             {

@@ -87,10 +87,8 @@ namespace DeviceLayer.PMW3385
                         #region check flags for valid settings
                         foreach (ICommonSetting gSetting in this.CommonSettings.Values)
                         {
-                            byte flag_gs = (byte)(1 << gSetting.HidId);
-                            byte flag_ = (byte)(flag_gs >> 3);
                             //check for third byte and fourth byte bit masks
-                            if (((flag_gs & inBuf[PacketHelper.GLOBAL_SETTING_VALIDITYFIRST_OFFSET]) != inBuf[PacketHelper.GLOBAL_SETTING_VALIDITYFIRST_OFFSET]) || ((flag_ & inBuf[PacketHelper.GLOBAL_SETTING_VALIDITYSECOND_OFFSET]) != inBuf[PacketHelper.GLOBAL_SETTING_VALIDITYSECOND_OFFSET]))
+                            if (!isGlobalSetting((byte)gSetting.HidId, inBuf))
                             {
                                 gSetting.Value = gSetting.Default;
                                 gSetting.RecordValue();
