@@ -1,5 +1,6 @@
 using System.Linq;
 using System.Runtime.InteropServices;
+using System.Threading;
 using ConfigAp.handle;
 using Xunit;
 
@@ -51,6 +52,16 @@ namespace Tests.ConfigAp.Api
             API.ProfileData.Profilelevels = 0x20;
             Assert.Equal(50, API.ProfileData.DPI2X);
             Assert.Equal(Profile(API.ProfileDefaultData.FullData, 1), Profile(API.ProfileData.FullData, 1));
+
+            // a read and a write started together both finish
+            var read = new ManualResetEventSlim();
+            var written = new ManualResetEventSlim();
+            API.SetDevicePercentageCallBack(p => { if (p == 100) read.Set(); });
+            API.SetWriteDevicePercentageCallBack(p => { if (p == 100) written.Set(); });
+            Assert.True(API.ReadProfile(2));
+            Assert.True(API.WriteProfileBlock(0));
+            Assert.True(written.Wait(30000));
+            Assert.True(read.Wait(30000));
         }
 
         [Fact]

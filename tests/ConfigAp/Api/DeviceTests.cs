@@ -100,6 +100,7 @@ namespace Tests.ConfigAp.Api
             int slot = 1 * API.UseMacro + 6;
             Assert.Equal(new byte[] { 6, (byte)slot, 0, 0, 0 }, API.ProfileData.B7);
             var padded = macro.Concat(new byte[256 - 40]).ToArray();
+            Assert.Equal(padded, API.ProfileData.Macro7Data);
             for (byte chunk = 0; chunk < 2; chunk++)
             {
                 Assert.True(API.SendCommand(new byte[] { API.ReportID, 0xC6, 0x00, (byte)slot, chunk }));

@@ -29,6 +29,11 @@ namespace Tests.ConfigAp.Api
             Assert.Equal(16, p.FullData[2][API.DPI1X_Low]);
             Assert.Equal("Profile2", p.ProfileAllName[1]);
             Assert.Equal((byte)'W', p.FullData[2][API.ProfileNameAdd]);
+            p.ProfileName = "Competition Mode";
+            Assert.Equal("Competition Mod", p.ProfileName);
+            p.DPI_Level = 3;
+            p.DPI_Max_Level = 5;
+            Assert.Equal(new byte[] { 5, 3 }, p.DPILevels);
 
             p.Macro5Name = "Burst";
             Assert.Equal("Burst", p.Macro5Name);

@@ -164,6 +164,8 @@ namespace Tests.ConfigAp.DeviceLayer
             {
                 Assert.True(dws.SetProfileName(2, "Sniper"));
                 Assert.Equal("Sniper", dws.GetProfileName(2));
+                Assert.True(dws.SetProfileName(1, "Sniper rifle long range 25"));
+                Assert.Equal("Sniper rifle long range", dws.GetProfileName(1));
                 Assert.Equal("", dws.GetProfileName(3));
             }
             finally
