@@ -164,6 +164,8 @@ namespace Tests.ConfigAp.DeviceLayer
             {
                 Assert.True(dws.SetProfileName(2, "Sniper"));
                 Assert.Equal("Sniper", dws.GetProfileName(2));
+                Assert.True(dws.SetProfileName(1, "Sniper rifle long range 25"));
+                Assert.Equal("Sniper rifle long range", dws.GetProfileName(1));
                 Assert.Equal("", dws.GetProfileName(3));
             }
             finally
@@ -324,7 +326,8 @@ namespace Tests.ConfigAp.DeviceLayer
                 Assert.Equal(0, hid.SetFeature(new byte[] { 0x00, 0xC5, 0x00, 0xFF, 0x01 }));
                 settings.ResetGlobalSettings(hid);
                 Assert.Equal(0x00, ReadRegister(hid, 0xFF));
-                Assert.Equal(7, ((SensorSettingsBase)settings).SavedGlobalSettings[8]);
+                // after the reset the flags no longer mark setting 8, so it takes its default
+                Assert.Equal(1, ((SensorSettingsBase)settings).SavedGlobalSettings[8]);
             }
             finally
             {
