@@ -1794,7 +1794,7 @@ public partial class API
     }
 
 #if API_003_OUTLINE
-    // Data, Macro_Method and Macro_DelayMode stand in ConfigAp/API.3.cs.
+    // Data, Macro_Method and Macro_DelayMode stand in ConfigAp/API.StateAndTables.cs.
     /// <summary>
     /// Macro Type
     /// </summary>
