@@ -175,7 +175,7 @@ namespace Zalvazo.ProfileControl.StoredProfiles
 
         private UInt64 RecalculateHash()
         {
-            UInt64 hash = (UInt64) 0;
+            UInt64 hash = 0;
             // Hash by the sum of each block found.
             foreach (ActionBlock.Type type in Enum.GetValues(typeof(ActionBlock.Type)))
             {
@@ -183,7 +183,7 @@ namespace Zalvazo.ProfileControl.StoredProfiles
                 ActionBlock actionBlock = GetActionBlock(type);
                 if (actionBlock != null)
                 {
-                    hash += (UInt64) actionBlock.Hash;
+                    hash += actionBlock.Hash;
                 }
             }
 
@@ -211,7 +211,7 @@ namespace Zalvazo.ProfileControl.StoredProfiles
 
         private void InvalidateHash()
         {
-            m_hash = (UInt64) 0;
+            m_hash = 0;
         }
         #endregion  Functions
     }
