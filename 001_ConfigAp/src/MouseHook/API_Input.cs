@@ -726,15 +726,15 @@ namespace ConfigAp.handle
 
 
                 // Otherwise, when the last entry is a key-up, the list is scanned backward and
-                // key-down entries are removed whenever that last entry's key equals the key of D,
-                // the event just added. After each removal, the index moves back up one if the end
+                // the key-down entries whose key equals the key of D, the event just added, are
+                // removed. After each removal, the index moves back up one if the end
                 // is still a key-up.
                 dx = (Data)MacroUIData[MacroUIData.Count - 1];
                 if (dx.DownOrUp == "Key up")
                 {
                     for (int s = MacroUIData.Count - 1; s >= 0 && MacroUIData.Count > 0; s--)
                     {
-                        if (((Data)MacroUIData[s]).DownOrUp == "Key down" && dx.KeyOrDelay==D.KeyOrDelay)
+                        if (((Data)MacroUIData[s]).DownOrUp == "Key down" && ((Data)MacroUIData[s]).KeyOrDelay==D.KeyOrDelay)
                         {
                             MacroUIData.RemoveAt(s);
                             dx = (Data)MacroUIData[MacroUIData.Count - 1];
@@ -862,19 +862,19 @@ namespace ConfigAp.handle
                 tempTB[1] = Repeat;
                 tempTB[2] = 0x01;
 
-                // Record i starts at offset 5 + i*4. An entry whose first column is 0x03 writes
-                // six bytes: 0x03, column 3 little-endian, 0x01, then column 2 little-endian, and
-                // the length grows by 6.
+                // Each record starts right after the one before, at offset 5 + macroLength. An
+                // entry whose first column is 0x03 writes six bytes: 0x03, column 3 little-endian,
+                // 0x01, then column 2 little-endian, and the length grows by 6.
                 for (int i = 0; i < Macrodata.GetLength(0); i++)
                 {
                     if (Macrodata[i, 0] == 0x03)
                     {
-                        tempTB[5 + i * 4 + 0] = (byte)Macrodata[i, 0];
-                        tempTB[5 + i * 4 + 1] = (byte)(Macrodata[i, 3] % 256);
-                        tempTB[5 + i * 4 + 2] = (byte)(Macrodata[i, 3] / 256);
-                        tempTB[5 + i * 4 + 3] = 0x01;
-                        tempTB[5 + i * 4 + 4] = (byte)(Macrodata[i, 2] % 256);
-                        tempTB[5 + i * 4 + 5] = (byte)(Macrodata[i, 2] / 256);
+                        tempTB[5 + macroLength + 0] = (byte)Macrodata[i, 0];
+                        tempTB[5 + macroLength + 1] = (byte)(Macrodata[i, 3] % 256);
+                        tempTB[5 + macroLength + 2] = (byte)(Macrodata[i, 3] / 256);
+                        tempTB[5 + macroLength + 3] = 0x01;
+                        tempTB[5 + macroLength + 4] = (byte)(Macrodata[i, 2] % 256);
+                        tempTB[5 + macroLength + 5] = (byte)(Macrodata[i, 2] / 256);
                         macroLength += 6;
                     }
                     else
@@ -882,10 +882,10 @@ namespace ConfigAp.handle
                         // Any other entry writes four bytes: column 0 plus 0x80 times column 1,
                         // then 0x01, then column 2 little-endian. For example, the line "05#1#0A"
                         // gives 0x85, 0x01, 0x0A, 0x00.
-                        tempTB[5 + i * 4 + 0] = (byte)(Macrodata[i, 0] + Macrodata[i, 1] * 0x80);
-                        tempTB[5 + i * 4 + 1] = 0x01;
-                        tempTB[5 + i * 4 + 2] = (byte)(Macrodata[i, 2] % 256);
-                        tempTB[5 + i * 4 + 3] = (byte)(Macrodata[i, 2] / 256);
+                        tempTB[5 + macroLength + 0] = (byte)(Macrodata[i, 0] + Macrodata[i, 1] * 0x80);
+                        tempTB[5 + macroLength + 1] = 0x01;
+                        tempTB[5 + macroLength + 2] = (byte)(Macrodata[i, 2] % 256);
+                        tempTB[5 + macroLength + 3] = (byte)(Macrodata[i, 2] / 256);
                         macroLength += 4;
                     }
                 }

@@ -1,7 +1,9 @@
+using System.IO;
 using System.Linq;
 using System.Runtime.InteropServices;
 using System.Threading;
 using ConfigAp.handle;
+using Tests.ProfileEditor;
 using Xunit;
 
 namespace Tests.ConfigAp.Api
@@ -78,6 +80,20 @@ namespace Tests.ConfigAp.Api
             Assert.True(API.SendCommand(new byte[] { API.ReportID, 0xC6, 0x00, (byte)slot, 0 }));
             Assert.True(API.GetCommand(out byte[] reply));
             Assert.Equal(macro, reply.Skip(5).Take(API.MacroSize));
+        }
+
+        [Fact]
+        public void MacroTextFileIsUploadedRecordAfterRecord()
+        {
+            Select("0C13");
+            Directory.CreateDirectory(Folder);
+            string file = Path.Combine(Folder, "test.txt");
+            File.WriteAllLines(file, new[] { "03#0#0A#1E", "05#1#0A", "05#0#0A" });
+            using (new Dialogs(Dialogs.FileName(file)))
+                Assert.True(API.SetTestModeMacroData(2, 3, 1, 2));
+            Assert.True(API.SendCommand(new byte[] { API.ReportID, 0xC6, 0x00, 3, 0 }));
+            Assert.True(API.GetCommand(out byte[] reply));
+            Assert.Equal(new byte[] { 1, 2, 1, 14, 0, 0x03, 0x1E, 0, 0x01, 0x0A, 0, 0x85, 0x01, 0x0A, 0, 0x05, 0x01, 0x0A, 0, 0 }, reply.Skip(5).Take(20));
         }
 
         [Fact]

@@ -40,5 +40,28 @@ namespace Tests.ConfigAp.Api
             Assert.Equal(API.MacroUIData[2].KeyOrDelay, API.MacroUIData[3].KeyOrDelay);
             Assert.True(int.Parse(API.MacroUIData[0].ms) >= 30);
         }
+
+        [Fact]
+        public void AKeyUpPastTheLimitTakesOutOnlyThatKeysPresses()
+        {
+            API.MacroUIData.Clear();
+            for (int i = 0; i < 509; i++)
+                API.MacroUIData.Add(new API.Data { KeyOrDelay = "B", DownOrUp = i % 2 == 0 ? "Key down" : "Key up", ms = "0" });
+            API.Enable_Macro_Record = true;
+            Macro.initKeyDatax();
+            Macro.StartRecord(0);
+            try
+            {
+                Assert.True(API.RawInput_Record_Mouse_Keyboard(Key(0, 0x1E, 0x41), true, false, "0", false));
+                Assert.False(API.RawInput_Record_Mouse_Keyboard(Key(1, 0x1E, 0x41), true, false, "0", false));
+            }
+            finally
+            {
+                API.Enable_Macro_Record = false;
+            }
+            Assert.Equal(510, API.MacroUIData.Count);
+            Assert.Equal(255, API.MacroUIData.Count(d => d.DownOrUp == "Key down" && d.KeyOrDelay == "B"));
+            Assert.Equal("Key up", Assert.Single(API.MacroUIData, d => d.KeyOrDelay == "A").DownOrUp);
+        }
     }
 }
