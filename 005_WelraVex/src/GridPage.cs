@@ -119,7 +119,7 @@ namespace WelraVex
 			if (m_heights.TryGetValue(ctrl.Hid, out float oldheight))
 				m_heights[ctrl.Hid] = Math.Min(Math.Max(bigsize.Height, oldheight), clientrect.Height - 1);
 			else
-				m_heights[ctrl.Hid] = bigsize.Height;
+				m_heights[ctrl.Hid] = Math.Min(bigsize.Height, clientrect.Height - 1);
 
 			// the control column sizes are not limited
 			float width = Math.Max(m_widths[shift.Guid], bigsize.Width);
@@ -178,6 +178,9 @@ namespace WelraVex
 					float ctrlh = m_heights[ctrl.Hid];
 					if (top + ctrlh > pagerect.Bottom)
 					{
+						// the first row on a page must fit, as the first shift must
+						if (controlindex == m_startcontrol)
+							throw new PageWontFitException();
 						// start here the next page
 						m_nextstartcontrol = controlindex;
 						morepages = true;

@@ -209,10 +209,19 @@ namespace Tests.WelraVex
         }
 
         [Fact]
-        public void AColumnWiderThanThePageWontFit()
+        public void AColumnWiderOrARowTallerThanThePageWontFit()
         {
             var profile = MakeProfile(1, "Normal");
             ProfileParts.FindControlList(ProfileParts.FindController(profile, Alias)).GetChild(0).Name = new string('W', 80);
+            using (var printer = MakePrinter())
+            {
+                Assert.True(printer.SetProfileData(profile, Alias));
+                Assert.Throws<PageWontFitException>(() => PrintToImages(printer));
+            }
+
+            profile = MakeProfile(1, "Normal");
+            var wheel = ControlProgrammable.FindProgrammableControl(101, ProfileParts.FindShiftList(ProfileParts.FindController(profile, Alias)));
+            for (uint v = 0; v < 60; v++) new Band((Bands)wheel.GetChild(0)) { Value = v, Command = Fire };
             using (var printer = MakePrinter())
             {
                 Assert.True(printer.SetProfileData(profile, Alias));
