@@ -11,6 +11,7 @@ namespace ConfigAp
             {
                 Title = title //窗体的主题
             };
+            message.MsgText.Text = text;
             // 最后返回窗体,并显示
             return message.ShowDialog();
         }
@@ -22,6 +23,7 @@ namespace ConfigAp
             {
                 Title = "提示"
             };
+            message.MsgText.Text = text;
 
             return message.ShowDialog();
 
