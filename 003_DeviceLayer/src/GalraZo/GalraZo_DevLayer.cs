@@ -112,7 +112,7 @@ namespace GalraZo
 
             ushort addrStart = (ushort)(0x314 + (macroIndex * 120));
 
-            if (this.DojoRead(addrStart, 120, ref rBuff))
+            if (this.DojoRead(addrStart, 8, ref rBuff))
             {
                 if (rBuff[7] != 0)
                 {
