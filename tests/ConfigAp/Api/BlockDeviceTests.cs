@@ -89,6 +89,8 @@ namespace Tests.ConfigAp.Api
             Directory.CreateDirectory(Folder);
             string file = Path.Combine(Folder, "test.txt");
             File.WriteAllLines(file, new[] { "03#0#0A#1E", "05#1#0A", "05#0#0A" });
+            // Mono's file dialog opens at the desktop folder, which a user's desktop has, and refuses a typed path without it
+            Directory.CreateDirectory(System.Environment.GetFolderPath(System.Environment.SpecialFolder.Desktop, System.Environment.SpecialFolderOption.DoNotVerify));
             using (new Dialogs(Dialogs.FileName(file)))
                 Assert.True(API.SetTestModeMacroData(2, 3, 1, 2));
             Assert.True(API.SendCommand(new byte[] { API.ReportID, 0xC6, 0x00, 3, 0 }));
